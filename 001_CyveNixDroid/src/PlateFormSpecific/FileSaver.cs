@@ -1,0 +1,143 @@
+using System;
+using CyveNix.Core.Models.Documents;
+using CyveNix.Core.Interfaces;
+
+using System.IO;
+using System.Threading.Tasks;
+using Android.Content;
+using Android.Provider;
+using CyveNix.Core.Models.Persons;
+using Android.OS;
+using Java.IO;
+using Android.Database;
+using Android.Webkit;
+using Android.Graphics;
+using Android.App;
+using File = Java.IO.File;
+
+namespace CyveNix.Droid.PlateFormSpecific
+{
+    public class FileSaver : IFileSaver
+    {
+        #region Private Methods
+        /// <summary>
+        /// The stream is disposed after copying, so callers must not reuse it.
+        /// </summary>
+        private Task<string> SaveStreamToFile(MemoryStream content, string filename)
+        {
+            return Task.Run(() =>
+            {
+                string path;
+                File fileStorageDirectory = new File(Android.OS.Environment.GetExternalStoragePublicDirectory(
+                    Android.OS.Environment.DirectoryPictures), "GedDoc");
+                if (!fileStorageDirectory.Exists())
+                {
+                    fileStorageDirectory.Mkdirs();
+                }
+                using ( MemoryStream mStream = content)
+                using ( var fileStream = new FileStream(fileStorageDirectory.AbsolutePath + filename, FileMode.Create, FileAccess.Write) )
+                {
+                    // The stream is rewound first so that data already written to it is copied
+                    // from the beginning.
+                    mStream.Position = 0;
+                    int byteRead;
+                    byte[] copyBuffer = new byte[4];
+                    while ((byteRead = mStream.Read(copyBuffer, 0, copyBuffer.Length)) > 0)
+                    {
+                        fileStream.Write(copyBuffer, 0, byteRead);
+                    }
+                }
+                path = fileStorageDirectory.AbsolutePath + filename;
+                return path;
+            });
+        }
+        #endregion
+
+        #region IFileSaver Members
+
+        public Task<string> SaveStreamToFile(Stream content, string filename)
+        {
+            // A stream that is not a MemoryStream becomes null here, and the copy then throws
+            // NullReferenceException.
+            return SaveStreamToFile(content as MemoryStream, filename);
+        }
+
+        public Task<string> LocalFileName(Document doc)
+        {
+            return Task.Run(() =>
+            {
+                // Each document gets its own folder named by its Id, so two documents with the
+                // same file name do not overwrite each other. The folder is created up front so
+                // callers can write to the returned path.
+                var docDirectory = new File(System.IO.Path.Combine(Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads).AbsolutePath, doc.Id));
+                if (!docDirectory.Exists())
+                {
+                    docDirectory.Mkdirs();
+                }
+                return System.IO.Path.Combine(docDirectory.AbsolutePath, doc.FileName);
+            });
+
+        }
+
+        public Task<string> LocalFileName(DocumentId doc)
+        {
+            return Task.Run(() =>
+            {
+                var docDirectory = new File(System.IO.Path.Combine(Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads).AbsolutePath, doc.Guid));
+                if (!docDirectory.Exists())
+                {
+                    docDirectory.Mkdirs();
+                }
+                return System.IO.Path.Combine(docDirectory.AbsolutePath, doc.FileName);
+            });
+        }
+
+        public Task<string> LocalFileName(string docGuid,string docFileName)
+        {
+            return Task.Run(() =>
+            {
+                var docDirectory = new File(System.IO.Path.Combine(Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads).AbsolutePath, docGuid));
+                if (!docDirectory.Exists())
+                {
+                    docDirectory.Mkdirs();
+                }
+                return System.IO.Path.Combine(docDirectory.AbsolutePath, docFileName);
+            });
+        }
+
+        public Task RemoveFile(string docUrl)
+        {
+            return Task.Run(() =>
+            {
+                //remove local file
+                var fileToDelete = new Java.IO.File(docUrl);
+                // Delete returns false, without throwing, when the file is missing, and that
+                // result is discarded.
+                fileToDelete.Delete();
+                return;
+            });
+        }
+
+        public Task<string> FileExists(string docUrl)
+        {
+            return Task.Run(() =>
+            {
+                var fileExists = new Java.IO.File(docUrl);
+                // Returns the absolute path when the file exists and null otherwise.
+                if (fileExists.Exists())
+                    return fileExists.AbsolutePath;
+                else
+                    return null;
+            });
+        }
+
+        public bool IsTempFile(string docUrl)
+        {
+            // Always false on Android.
+            return false;
+
+        }
+
+        #endregion
+    }
+}

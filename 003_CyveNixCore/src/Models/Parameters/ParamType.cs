@@ -1,0 +1,10 @@
+namespace CyveNix.Core.Models.Parameters
+{
+    /// <summary>
+    /// Kinds of user settings; Twitter is the only one.
+    /// </summary>
+    public enum ParamType
+    {
+        Twitter
+    }
+}

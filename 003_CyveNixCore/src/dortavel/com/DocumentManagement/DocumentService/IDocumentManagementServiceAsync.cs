@@ -1,0 +1,5 @@
+namespace dortavel.com.DocumentManagement.DocumentService
+{
+	using System.ServiceModel;
+	using dortavel.com.DocumentManagement.DocumentService;
+}
