@@ -9,6 +9,12 @@ namespace CyveNix.Droid
 		public class Drawable
 		{
 			
+			// aapt resource value: 0x7f0200b7
+			public const int Favoris = 2130837687;
+			
+			// aapt resource value: 0x7f0200b8
+			public const int NonFavoris = 2130837688;
+			
 			// aapt resource value: 0x7f020000
 			public const int abc_ab_share_pack_mtrl_alpha = 2130837504;
 			
@@ -462,6 +468,9 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f020096
 			public const int loader_24 = 2130837654;
 			
+			// aapt resource value: 0x7f0200b9
+			public const int logo_attente = 2130837689;
+			
 			// aapt resource value: 0x7f020097
 			public const int logo_ixriren = 2130837655;
 			
@@ -571,17 +580,26 @@ namespace CyveNix.Droid
 		public class Id
 		{
 			
+			// aapt resource value: 0x7f0c015c
+			public const int AboutButton = 2131493212;
+			
 			// aapt resource value: 0x7f0c012e
 			public const int AddButton = 2131493166;
 			
 			// aapt resource value: 0x7f0c010b
 			public const int Armoire = 2131493131;
 			
+			// aapt resource value: 0x7f0c0164
+			public const int AssistantPage = 2131493220;
+			
 			// aapt resource value: 0x7f0c00fc
 			public const int Author = 2131493116;
 			
 			// aapt resource value: 0x7f0c0127
 			public const int AuthorTwit = 2131493159;
+			
+			// aapt resource value: 0x7f0c0166
+			public const int AutoCompleteTextViewCustomer = 2131493222;
 			
 			// aapt resource value: 0x7f0c0143
 			public const int Buttons = 2131493187;
@@ -591,6 +609,12 @@ namespace CyveNix.Droid
 			
 			// aapt resource value: 0x7f0c006a
 			public const int City = 2131492970;
+			
+			// aapt resource value: 0x7f0c0165
+			public const int ContactAssistantGridView = 2131493221;
+			
+			// aapt resource value: 0x7f0c0163
+			public const int ContactGridView = 2131493219;
 			
 			// aapt resource value: 0x7f0c0101
 			public const int Cupboard = 2131493121;
@@ -616,6 +640,12 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c00a6
 			public const int DossierName = 2131493030;
 			
+			// aapt resource value: 0x7f0c0167
+			public const int EditTextName = 2131493223;
+			
+			// aapt resource value: 0x7f0c0168
+			public const int EditTextSubject = 2131493224;
+			
 			// aapt resource value: 0x7f0c006e
 			public const int Email = 2131492974;
 			
@@ -637,11 +667,23 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c0060
 			public const int FunctionWording = 2131492960;
 			
+			// aapt resource value: 0x7f0c0162
+			public const int ImageFavorite = 2131493218;
+			
 			// aapt resource value: 0x7f0c0103
 			public const int Insert = 2131493123;
 			
+			// aapt resource value: 0x7f0c015e
+			public const int KeyBoardPcEditName = 2131493214;
+			
 			// aapt resource value: 0x7f0c0115
 			public const int Linear = 2131493141;
+			
+			// aapt resource value: 0x7f0c015f
+			public const int LoadingSpinnerID = 2131493215;
+			
+			// aapt resource value: 0x7f0c015b
+			public const int LoginButton = 2131493211;
 			
 			// aapt resource value: 0x7f0c0150
 			public const int MenuSearch = 2131493200;
@@ -657,6 +699,9 @@ namespace CyveNix.Droid
 			
 			// aapt resource value: 0x7f0c012c
 			public const int MyButton = 2131493164;
+			
+			// aapt resource value: 0x7f0c0161
+			public const int MyContactGridView = 2131493217;
 			
 			// aapt resource value: 0x7f0c005d
 			public const int Name = 2131492957;
@@ -705,6 +750,9 @@ namespace CyveNix.Droid
 			
 			// aapt resource value: 0x7f0c00fd
 			public const int User = 2131493117;
+			
+			// aapt resource value: 0x7f0c015d
+			public const int Version = 2131493213;
 			
 			// aapt resource value: 0x7f0c0102
 			public const int Workbook = 2131493122;
@@ -1246,6 +1294,9 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c0108
 			public const int pager_documents = 2131493128;
 			
+			// aapt resource value: 0x7f0c0160
+			public const int pagercalendarCenter = 2131493216;
+			
 			// aapt resource value: 0x7f0c00b3
 			public const int paiecab = 2131493043;
 			
@@ -1662,6 +1713,15 @@ namespace CyveNix.Droid
 		public class Layout
 		{
 			
+			// aapt resource value: 0x7f030069
+			public const int BackgroundImage = 2130903145;
+			
+			// aapt resource value: 0x7f03006a
+			public const int KeyBoardPcView = 2130903146;
+			
+			// aapt resource value: 0x7f03006b
+			public const int Loading = 2130903147;
+			
 			// aapt resource value: 0x7f030000
 			public const int abc_action_bar_title_item = 2130903040;
 			
@@ -1926,6 +1986,9 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f030057
 			public const int notification_template_part_time = 2130903127;
 			
+			// aapt resource value: 0x7f03006c
+			public const int page_about = 2130903148;
+			
 			// aapt resource value: 0x7f030058
 			public const int pagerslidingtabstrip_texttab = 2130903128;
 			
@@ -2024,11 +2087,17 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f060015
 			public const int ApplicationName = 2131099669;
 			
+			// aapt resource value: 0x7f060021
+			public const int Cancel = 2131099681;
+			
 			// aapt resource value: 0x7f060014
 			public const int Hello = 2131099668;
 			
 			// aapt resource value: 0x7f060019
 			public const int MenuSearch = 2131099673;
+			
+			// aapt resource value: 0x7f060020
+			public const int Ok = 2131099680;
 			
 			// aapt resource value: 0x7f06001b
 			public const int SearchHint = 2131099675;

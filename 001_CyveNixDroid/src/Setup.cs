@@ -11,7 +11,6 @@ using MvvmCross.Droid.Platform;
 using MvvmCross.Plugins.Json;
 using MvvmCross.Plugins.PictureChooser.Droid;
 using MvvmCross.Droid.Views;
-using MvvmCross.Droid.FullFragging.Fragments;
 using MvvmCross.Platform;
 using Android.App;
 using Android.Content;
@@ -111,7 +110,7 @@ namespace CyveNix.Droid
                 toReturn.Add(typeof(Android.Support.V7.App.ActionBar).Assembly);
                 toReturn.Add(typeof(ViewPager).Assembly);
                 toReturn.Add(typeof(PagerSlidingTabStrip.PagerSlidingTabStrip).Assembly);
-                toReturn.Add(typeof(MvxSwipeRefreshLayout).Assembly);
+                toReturn.Add(typeof(MvvmCross.Droid.Support.V4.MvxSwipeRefreshLayout).Assembly);
 
                 return toReturn as IEnumerable<Assembly>;
             }
@@ -132,7 +131,7 @@ namespace CyveNix.Droid
             Mvx.ConstructAndRegisterSingleton<Core.Interfaces.IValidateObject, ValidateObject>();
             Mvx.ConstructAndRegisterSingleton<IMvxJsonConverter, MvxJsonConverter>();
             Mvx.RegisterSingleton(() => (Core.Interfaces.ITitleSetter)new TitleSetter());
-            Mvx.RegisterSingleton(() => (Core.Interfaces.ISearchInView)new SearchInView());
+            // Not compiled until HomeMenu and CustomerSearchView are: Mvx.RegisterSingleton(() => (Core.Interfaces.ISearchInView)new SearchInView());
             Mvx.RegisterSingleton(() => (Core.Interfaces.IShowWaitingView)new ShowWaiting());
 
             // The session service is registered last, after the dialog and helper services it may

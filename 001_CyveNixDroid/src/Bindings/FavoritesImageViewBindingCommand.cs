@@ -10,7 +10,6 @@ using MvvmCross.Binding;
 using MvvmCross.Droid.Support.V4;
 using Android.Support.V4.App;
 using Android.Views;
-using CyveNix.Core.ViewModels.ContactsApp;
 using MvvmCross.Binding.Droid.Views;
 
 namespace CyveNix.Droid.Bindings

@@ -83,6 +83,24 @@ namespace CyveNix.Droid.PlateFormSpecific
 
         }
 
+        /// <summary>
+        /// Same mail, with the local file attached.
+        /// </summary>
+        public void LaunchMail(string mail, string fileName)
+        {
+            this.LaunchMail(mail, fileName, "");
+        }
+
+        public void LaunchMail(string mail, string fileName, string text)
+        {
+            var intent = new Intent(Intent.ActionSend);
+            intent.SetType("message/rfc822");
+            intent.PutExtra(Intent.ExtraEmail, new[] { mail });
+            intent.PutExtra(Intent.ExtraText, text);
+            intent.PutExtra(Intent.ExtraStream, Android.Net.Uri.FromFile(new Java.IO.File(fileName)));
+            Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.StartActivity(Intent.CreateChooser(intent, "Envoyer un mail"));
+        }
+
 
         public void LaunchWebSite(string webSite)
         {
@@ -139,6 +157,23 @@ namespace CyveNix.Droid.PlateFormSpecific
             }
         }
 
+        /// <summary>
+        /// Opens a remote address in the viewer that handles it.
+        /// </summary>
+        public void LaunchPreviewURL(string fileName)
+        {
+            var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(fileName));
+            Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.StartActivity(intent);
+        }
+
+        /// <summary>
+        /// Opens the add-document screen for the file.
+        /// </summary>
+        public void LaunchAddDocument(string urlFileName)
+        {
+            Mvx.Resolve<ICommandLauncher>().GoAdddocumentFromFileSystem(urlFileName);
+        }
+
         public void LaunchSMS(string phoneNumber)
         {
             var uri = Android.Net.Uri.Parse("smsto:" + phoneNumber);
@@ -152,6 +187,14 @@ namespace CyveNix.Droid.PlateFormSpecific
         public void LaunchPreview(DocumentId doc)
         {
             this.LaunchPreview(doc.FileName);
+        }
+
+        /// <summary>
+        /// The sender is ignored; only the link is opened.
+        /// </summary>
+        public void OpenTwitter(object sender, string link)
+        {
+            this.OpenTwitter(link);
         }
 
         public void OpenTwitter(string link)

@@ -20,29 +20,29 @@ namespace CyveNix.Core.Services
 {
 	public class CyveNixService : ServiceBase, ICyveNixService
 	{
-		readonly string _findDossiersUrl = "https://api.docservice.example/InternalManagementModuleService/DossierService.svc/json/FindDossiersId?cryptedIxrirenId=" + "{0}" + "&pageIndex=" + "{1}" + "&pageCount=" + "{2}";
-		readonly string _findOneFileUrl = "https://api.docservice.example/InternalManagementModuleService/DossierService.svc/json/FindOneFile?cryptedIxrirenId={0}&guid={1}";
-		readonly string _findDossierContainsUrl = "https://api.docservice.example/InternalManagementModuleService/DossierService.svc/json/FindDossierContains?cryptedIxrirenId={0}&text={1}";
-		readonly string _findDossierContactsUrl = "https://api.docservice.example/InternalManagementModuleService/ContactService.svc/json/FindDossierContacts?cryptedIxrirenId={0}&dossierGuid={1}";
-		readonly string _findDossierContributorsUrl = "https://api.docservice.example/InternalManagementModuleService/DossierService.svc/json/FindDossierContributors?cryptedIxrirenId={0}&guid={1}";
-		readonly string _findOneYearBookContactUrl = "https://api.docservice.example/InternalManagementModuleService/ContactService.svc/json/FindOneYearBookContact?cryptedIxrirenId={0}&contactId={1}&number={2}";
-		readonly string _findOneCustomerContactUrl = "https://api.docservice.example/InternalManagementModuleService/ContactService.svc/json/FindOneCustomerContact?cryptedIxrirenId={0}&contactId={1}&number={2}";
-		readonly string _getDocumentUrl = "https://api.docservice.example/DocumentManagementModuleService/DocumentManagementService.svc/json/GetDocumentForRead?cryptedIxrirenId={0}&id={1}";
-		readonly string _getFileUrl = "https://api.docservice.example/DocumentManagementModuleService/DocumentManagementService.svc/json/GetFile?cryptedIxrirenId={0}&id={1}";
-		readonly string _getGetAllCupboardsByLevelUrl = "https://api.docservice.example/DocumentManagementModuleService/DocumentManagementService.svc/json/GetAllCupboardsByLevel?cryptedIxrirenId={0}&treeType={1}";
-		readonly string _getGetAllWorkbookFromCupboardUrl = "https://api.docservice.example/DocumentManagementModuleService/DocumentManagementService.svc/json/GetAllWorkbookFromCupboard?cryptedIxrirenId={0}&cupboardCode={1}";
-		readonly string _getGetAllInsetFromWorkbookUrl = "https://api.docservice.example/DocumentManagementModuleService/DocumentManagementService.svc/json/GetAllInsetFromWorkbook?cryptedIxrirenId={0}&workbookCode={1}";
-		readonly string _getGetAllDocumentsByTreeUrl = "https://api.docservice.example/DocumentManagementModuleService/DocumentManagementService.svc/json/GetAllDocumentsByTreeByPage?cryptedIxrirenId={0}&code={1}&pageIndex={2}&pageCount={3}";
-		readonly string _getGetAllDocumentsByTreeByDossierUrl = "https://api.docservice.example/DocumentManagementModuleService/DocumentManagementService.svc/json/GetAllDocumentsByDossierAndTree?cryptedIxrirenId={0}&dossier={1}&code={2}";
-		readonly string _getGetAllDocumentsByTreeByDossierByPageUrl = "https://api.docservice.example/DocumentManagementModuleService/DocumentManagementService.svc/json/GetAllDocumentsByDossierAndTreeByPage?cryptedIxrirenId={0}&dossier={1}&code={2}&pageIndex={3}&pageCount={4}";
+		readonly string _findDossiersUrl = Helpers.Settings.ServiceBaseUrl + "InternalManagementModuleService/DossierService.svc/json/FindDossiersId?cryptedIxrirenId=" + "{0}" + "&pageIndex=" + "{1}" + "&pageCount=" + "{2}";
+		readonly string _findOneFileUrl = Helpers.Settings.ServiceBaseUrl + "InternalManagementModuleService/DossierService.svc/json/FindOneFile?cryptedIxrirenId={0}&guid={1}";
+		readonly string _findDossierContainsUrl = Helpers.Settings.ServiceBaseUrl + "InternalManagementModuleService/DossierService.svc/json/FindDossierContains?cryptedIxrirenId={0}&text={1}";
+		readonly string _findDossierContactsUrl = Helpers.Settings.ServiceBaseUrl + "InternalManagementModuleService/ContactService.svc/json/FindDossierContacts?cryptedIxrirenId={0}&dossierGuid={1}";
+		readonly string _findDossierContributorsUrl = Helpers.Settings.ServiceBaseUrl + "InternalManagementModuleService/DossierService.svc/json/FindDossierContributors?cryptedIxrirenId={0}&guid={1}";
+		readonly string _findOneYearBookContactUrl = Helpers.Settings.ServiceBaseUrl + "InternalManagementModuleService/ContactService.svc/json/FindOneYearBookContact?cryptedIxrirenId={0}&contactId={1}&number={2}";
+		readonly string _findOneCustomerContactUrl = Helpers.Settings.ServiceBaseUrl + "InternalManagementModuleService/ContactService.svc/json/FindOneCustomerContact?cryptedIxrirenId={0}&contactId={1}&number={2}";
+		readonly string _getDocumentUrl = Helpers.Settings.ServiceBaseUrl + "DocumentManagementModuleService/DocumentManagementService.svc/json/GetDocumentForRead?cryptedIxrirenId={0}&id={1}";
+		readonly string _getFileUrl = Helpers.Settings.ServiceBaseUrl + "DocumentManagementModuleService/DocumentManagementService.svc/json/GetFile?cryptedIxrirenId={0}&id={1}";
+		readonly string _getGetAllCupboardsByLevelUrl = Helpers.Settings.ServiceBaseUrl + "DocumentManagementModuleService/DocumentManagementService.svc/json/GetAllCupboardsByLevel?cryptedIxrirenId={0}&treeType={1}";
+		readonly string _getGetAllWorkbookFromCupboardUrl = Helpers.Settings.ServiceBaseUrl + "DocumentManagementModuleService/DocumentManagementService.svc/json/GetAllWorkbookFromCupboard?cryptedIxrirenId={0}&cupboardCode={1}";
+		readonly string _getGetAllInsetFromWorkbookUrl = Helpers.Settings.ServiceBaseUrl + "DocumentManagementModuleService/DocumentManagementService.svc/json/GetAllInsetFromWorkbook?cryptedIxrirenId={0}&workbookCode={1}";
+		readonly string _getGetAllDocumentsByTreeUrl = Helpers.Settings.ServiceBaseUrl + "DocumentManagementModuleService/DocumentManagementService.svc/json/GetAllDocumentsByTreeByPage?cryptedIxrirenId={0}&code={1}&pageIndex={2}&pageCount={3}";
+		readonly string _getGetAllDocumentsByTreeByDossierUrl = Helpers.Settings.ServiceBaseUrl + "DocumentManagementModuleService/DocumentManagementService.svc/json/GetAllDocumentsByDossierAndTree?cryptedIxrirenId={0}&dossier={1}&code={2}";
+		readonly string _getGetAllDocumentsByTreeByDossierByPageUrl = Helpers.Settings.ServiceBaseUrl + "DocumentManagementModuleService/DocumentManagementService.svc/json/GetAllDocumentsByDossierAndTreeByPage?cryptedIxrirenId={0}&dossier={1}&code={2}&pageIndex={3}&pageCount={4}";
 
-		string _addNewDocumentUrl = "https://api.docservice.example/DocumentManagementModuleService/DocumentManagementService.svc/json/AddNewDocumentForMobile";
-		string _uploadFileUrl = "https://api.docservice.example/DocumentManagementModuleService/DocumentManagementService.svc/json/UploadFile";
+		string _addNewDocumentUrl = Helpers.Settings.ServiceBaseUrl + "DocumentManagementModuleService/DocumentManagementService.svc/json/AddNewDocumentForMobile";
+		string _uploadFileUrl = Helpers.Settings.ServiceBaseUrl + "DocumentManagementModuleService/DocumentManagementService.svc/json/UploadFile";
 
-		readonly string _getPersonElementsUrl = "https://api.docservice.example/SearchManagement/SearchManagementService.svc/json/GetPersonElements?cryptedIxrirenId={0}&text={1}";
-		readonly string _getDocumentElementsUrl = "https://api.docservice.example/SearchManagement/SearchManagementService.svc/json/GetDocumentElementsByPage?cryptedIxrirenId={0}&text={1}&pageIndex={2}&pageCount={3}";
+		readonly string _getPersonElementsUrl = Helpers.Settings.ServiceBaseUrl + "SearchManagement/SearchManagementService.svc/json/GetPersonElements?cryptedIxrirenId={0}&text={1}";
+		readonly string _getDocumentElementsUrl = Helpers.Settings.ServiceBaseUrl + "SearchManagement/SearchManagementService.svc/json/GetDocumentElementsByPage?cryptedIxrirenId={0}&text={1}&pageIndex={2}&pageCount={3}";
 
-		readonly string _getAllAssistantsUrl = "https://api.docservice.example/InternalManagementModuleService/AssistantService.svc/json/GetAllAssistantsByPage?cryptedIxrirenId={0}&pageIndex={1}&pageCount={2}";
+		readonly string _getAllAssistantsUrl = Helpers.Settings.ServiceBaseUrl + "InternalManagementModuleService/AssistantService.svc/json/GetAllAssistantsByPage?cryptedIxrirenId={0}&pageIndex={1}&pageCount={2}";
 
 		public CyveNixService()
 		{
@@ -69,7 +69,7 @@ namespace CyveNix.Core.Services
 		{
 			get
 			{
-				return "https://api.docservice.example/";
+				return Helpers.Settings.ServiceBaseUrl;
 			}
 		}
 
@@ -267,7 +267,7 @@ namespace CyveNix.Core.Services
 			{
 				BasicHttpBinding binding = CreateBasicHttp();
 				EndpointAddress remoteAddress = new EndpointAddress("https://www.uploadhost.example/DocumentManagementModuleService/DocumentManagementService.svc");
-				var ServiceClient = new DocumentManagementServiceClient(binding, remoteAddress);
+				var ServiceClient = new dortavel.com.DocumentManagement.DocumentService.DocumentManagementServiceClient(binding, remoteAddress);
 				ServiceClient.AddNewDocumentCompleted += (sender, e) =>
 				{
 					var result = false;
@@ -282,18 +282,15 @@ namespace CyveNix.Core.Services
 
 				dortavel.com.DocumentManagement.DocumentService.DocumentDTO docDTO = new dortavel.com.DocumentManagement.DocumentService.DocumentDTO()
 				{
-					FileName = document.FileName,
-					Description = document.Description,
-					Code = document.Code,
-					Tree = document.Tree,
-					Month = document.Month,
-					Year = document.Year,
-					NumDossier = document.NumDossier,
-					FileCreationDate = document.FileCreationDate,
-					FileModificationDate = document.FileModificationDate,
-					ValidBeginingDate = document.ValidBeginingDate,
-					ValideEndDate = document.ValideEndDate,
-					Content = document.Content
+					// The proxy's contract has no field for code, tree, dossier, month, year or validity.
+					Libelle = document.Description,
+					File = new dortavel.com.DocumentManagement.DocumentService.FileDTO()
+					{
+						FileName = document.FileName,
+						CreationDate = document.FileCreationDate,
+						LastModificationDate = document.FileModificationDate,
+						FileRawValue = document.Content
+					}
 				};
 
 				// Only starts the call; the result arrives through AddNewDocumentCompleted.

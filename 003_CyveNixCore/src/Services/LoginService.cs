@@ -15,15 +15,19 @@ namespace CyveNix.Core.Services
    public class LoginService : ServiceBase , ILoginService
    {
       private readonly string GetLoginUrl =
-         "https://ceapi.example/LoginModuleService/LoginModuleService.svc/json/GetIxrirenId?login={0}&password={1}&foldernameAndDatabaseId={2}";
+         Helpers.Settings.LoginBaseUrl + "LoginModuleService/LoginModuleService.svc/json/GetIxrirenId?login={0}&password={1}&foldernameAndDatabaseId={2}";
 
       public LoginService()
       {
          MvxTrace.Trace("LoginService creation ...");
       }
 
+      // The last sign-in's credentials, which RenewAccessToken sends again.
+      private string[] _credentials;
+
       public async Task<IxrirenExpertLogin> GetLogin(string login, string password, string folder)
       {
+         _credentials = new[] { login, password, folder };
          var httpClient = CreateClient();
 
          if (httpClient.DefaultRequestHeaders.CacheControl == null) { httpClient.DefaultRequestHeaders.CacheControl = new System.Net.Http.Headers.CacheControlHeaderValue(); }
@@ -40,6 +44,24 @@ namespace CyveNix.Core.Services
 
          var result = await this.DeserializeObjectAsync<IxrirenExpertLogin>(httpResult);
          return result;
+      }
+
+      /// <summary>
+      /// Signs in again with the last credentials; false with none, or when the back office refuses
+      /// them or cannot be reached.
+      /// </summary>
+      public async Task<bool> RenewAccessToken()
+      {
+         if (_credentials == null) return false;
+         try
+         {
+            var result = await GetLogin(_credentials[0], _credentials[1], _credentials[2]);
+            return result != null && !string.IsNullOrEmpty(result.AccessToken);
+         }
+         catch (Exception)
+         {
+            return false;
+         }
       }
    }
 }

@@ -72,7 +72,7 @@ namespace CyveNix.Core.ViewModels
             return _isBusyTask[t];
         }
 
-        public void SetThisBusy(TaskType t, bool value)
+        public void SetThisBusy(TaskType t, bool value = true)
         {
             _isBusyTask[t] = value;
             // IsBusy is true while any task is busy, so clearing one task keeps the screen busy
@@ -334,7 +334,7 @@ namespace CyveNix.Core.ViewModels
         private MvxCommand<Models.Documents.Document> _goAdddocumentFromFileSystem;
 
         // Go to Document Detail =>   DocumentDetailViewModel
-        public void GoShowDocument(DocumentId docin, bool forShow)
+        public void GoShowDocument(DocumentId docin, bool forShow = false)
         {
             // The document id is sent as JSON because navigation parameters carry simple values
             // only.

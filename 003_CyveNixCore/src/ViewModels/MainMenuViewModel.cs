@@ -5,9 +5,7 @@ using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using System.Windows.Input;
 using CyveNix.Core.Models.Tasks;
-using MvvmCross.Platform.Plugins;
 using CyveNix.Core.Interfaces;
-using CyveNix.Core.Models.Signup;
 using CyveNix.Core.Helpers;
 using System.Collections.ObjectModel;
 using CyveNix.Core.Models.Twitter;
@@ -17,7 +15,6 @@ using CyveNix.Core.Models.Command;
 using ELNENIX.RssReader;
 using System.Text.RegularExpressions;
 using System.Net;
-using CyveNix.Core.Controls.Converters;
 using System.Linq.Expressions;
 
 namespace CyveNix.Core.ViewModels

@@ -4,7 +4,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using MvvmCross.Droid.Views;
-using CyveNix.Core.Constants;
 
 namespace CyveNix.Droid.Views.About
 {

@@ -1,6 +1,5 @@
 using CyveNix.Core.Models.Persons;
 using CyveNix.Core.Interfaces;
-using CyveNix.Core.Interop;
 using System;
 using System.Collections.Generic;
 using System.Linq;

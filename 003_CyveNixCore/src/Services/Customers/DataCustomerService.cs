@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Linq;
 using CyveNix.Core.Models.Persons;
 using SQLiteNetExtensions.Extensions;
-using CyveNix.Core.Models.Configurations;
 using SQLite.Net;
 using SQLite.Net.Interop;
 using MvvmCross.Platform;

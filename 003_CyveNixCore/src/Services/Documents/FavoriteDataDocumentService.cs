@@ -1,5 +1,4 @@
 using CyveNix.Core.Interfaces;
-using CyveNix.Core.Interop;
 using CyveNix.Core.Models.Documents;
 using System;
 using System.Collections.Generic;

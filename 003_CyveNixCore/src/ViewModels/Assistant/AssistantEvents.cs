@@ -3,7 +3,6 @@ using MvvmCross.Platform;
 using CyveNix.Core.Helpers;
 using CyveNix.Core.Interfaces;
 using CyveNix.Core.Models.Persons;
-using CyveNix.Core.ViewModels.Core;
 using System.ComponentModel;
 
 namespace CyveNix.Core.ViewModels.Assistant

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform.Platform;
-using CyveNix.Core.Gamme;
 using CyveNix.Core.Interfaces;
 using CyveNix.Core.Models.Documents;
 using MvvmCross.Platform;

@@ -10,7 +10,6 @@ namespace CyveNix.Core.ViewModels.Document
     using MvvmCross.Platform.Platform;
     using MvvmCross.Core.ViewModels;
     using Interfaces;
-    using Models.Customers;
     using Models.Documents;
     using Models.Dossier;
     using CyveNix.Core.Services.Responses;

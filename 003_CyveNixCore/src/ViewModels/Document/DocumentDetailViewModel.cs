@@ -3,12 +3,7 @@ using System.Threading.Tasks;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using CyveNix.Core.Interfaces;
-using CyveNix.Core.Lib.ApplicationLibrary;
-using CyveNix.Core.Lib.InternalEventArgs;
-using CyveNix.Core.Lib.Messages;
 using CyveNix.Core.Models.Documents;
-using CyveNix.Core.Models.Favorites;
-using CyveNix.Core.ViewModels.Favorites;
 
 namespace CyveNix.Core.ViewModels.Document
 {

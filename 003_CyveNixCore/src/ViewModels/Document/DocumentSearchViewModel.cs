@@ -4,9 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using MvvmCross.Core.ViewModels;
 using CyveNix.Core.Interfaces;
-using CyveNix.Core.Lib.ApplicationLibrary;
 using CyveNix.Core.Models.Documents;
-using CyveNix.Core.Models.Favorites;
 using CyveNix.Core.Services.Responses;
 
 namespace CyveNix.Core.ViewModels.Document

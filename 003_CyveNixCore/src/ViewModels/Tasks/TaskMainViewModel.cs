@@ -4,11 +4,8 @@ using System.Linq;
 using System.Windows.Input;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
-using CyveNix.Core.Behaviours;
-using CyveNix.Core.Events;
 using CyveNix.Core.Interfaces;
 using CyveNix.Core.Models.Tasks;
-using CyveNix.Core.Models.Types;
 
 namespace CyveNix.Core.ViewModels.Tasks
 {

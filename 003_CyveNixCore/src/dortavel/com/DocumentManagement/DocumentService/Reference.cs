@@ -442,43 +442,6 @@ namespace dortavel.com.DocumentManagement.DocumentService {
             }
         }
     }
-    
-    [System.Runtime.Serialization.DataContractAttribute(Name="TreeType", Namespace="http://schemas.datacontract.org/2004/07/IXRIRENFramework.DocumentManagementReferenti" +
-        "al.Business.Entities")]
-    public enum TreeType : int {
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Invalid = 0,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Predefined = 1,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Cupboard = 2,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Workbook = 3,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Inset = 4,
-    }
-    
-    [System.Runtime.Serialization.DataContractAttribute(Name="Predefined", Namespace="http://schemas.datacontract.org/2004/07/IXRIRENFramework.DocumentManagementReferenti" +
-        "al.Services.Services.DataContract")]
-    public enum Predefined : int {
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        OpenedDossiers = 0,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        ManagementPeriod = 1,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        ClosingPeriod = 2,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        ManagementAndClosingPeriods = 3,
-    }
 }
 
 #pragma warning restore 1591

@@ -1,0 +1,173 @@
+// Stand-in for Android.App: Activity (lifecycle driven by the device's activity stack),
+// Application, the attributes, AlertDialog and Dialog (shown in the device's printed screen).
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Android.Content;
+using Android.Host;
+using Android.OS;
+using Android.Views;
+
+namespace Android.App
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ActivityAttribute : Attribute
+    {
+        public string Label { get; set; }
+        public string Theme { get; set; }
+        public string Icon { get; set; }
+        public bool MainLauncher { get; set; }
+        public bool NoHistory { get; set; }
+        public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
+        public Android.Content.PM.LaunchMode LaunchMode { get; set; }
+    }
+
+    public class Application : ContextWrapper
+    {
+        public static Context Context { get; } = new Application();
+    }
+
+    public class Activity : ContextWrapper
+    {
+        View _content;
+        bool _resumed;
+
+        public Intent Intent { get; set; }
+        public Window Window { get; } = new Window();
+        public bool IsFinishing { get; private set; }
+
+        string _title;
+        public string Title
+        {
+            get { return _title ?? GetType().GetCustomAttribute<ActivityAttribute>()?.Label ?? Handset.ApplicationLabel; }
+            set { _title = value; }
+        }
+
+        protected virtual void OnCreate(Bundle savedInstanceState) { }
+        protected virtual void OnStart() { }
+        protected virtual void OnPostCreate(Bundle savedInstanceState) { }
+        protected virtual void OnResume() { }
+        protected virtual void OnPause() { }
+        protected virtual void OnStop() { }
+        protected virtual void OnDestroy() { }
+        public virtual void OnBackPressed() { Finish(); }
+
+        public virtual void SetContentView(int layoutResID)
+        {
+            SetContentView(LayoutInflater.From(this).Inflate(layoutResID, null));
+        }
+
+        public virtual void SetContentView(View view)
+        {
+            _content = view;
+            if (_resumed) view.DispatchAttachedToWindow();
+        }
+
+        /// <summary>The view tree the device prints.</summary>
+        public View ContentView { get { return _content; } }
+
+        public T FindViewById<T>(int id) where T : View { return _content?.FindViewById<T>(id); }
+        public View FindViewById(int id) { return FindViewById<View>(id); }
+
+        public void RunOnUiThread(Action action) { UiLoop.Post(action); }
+
+        public virtual void Finish()
+        {
+            IsFinishing = true;
+            Handset.Finish(this);
+        }
+
+        internal void Create()
+        {
+            OnCreate(null);
+            OnStart();
+            OnPostCreate(null);
+            Resume();
+        }
+
+        internal void Resume()
+        {
+            OnResume();
+            _resumed = true;
+            _content?.DispatchAttachedToWindow();
+        }
+
+        internal void Pause()
+        {
+            _resumed = false;
+            OnPause();
+            OnStop();
+        }
+
+        internal void Destroy()
+        {
+            if (_resumed) Pause();
+            OnDestroy();
+        }
+    }
+
+    public class Dialog : Java.Lang.Object
+    {
+        internal string TitleText, Message;
+        internal View View;
+        internal bool Cancelable = true;
+        internal readonly List<KeyValuePair<string, EventHandler<DialogClickEventArgs>>> Buttons = new List<KeyValuePair<string, EventHandler<DialogClickEventArgs>>>();
+
+        public void Show()
+        {
+            lock (Handset.Dialogs) if (!Handset.Dialogs.Contains(this)) Handset.Dialogs.Add(this);
+        }
+
+        public void Hide() { Dismiss(); }
+
+        public void Dismiss() { lock (Handset.Dialogs) Handset.Dialogs.Remove(this); }
+
+        /// <summary>Presses button <paramref name="index"/> (0 = first printed) and closes the dialog.</summary>
+        internal void Press(int index)
+        {
+            Dismiss();
+            var handler = Buttons[index].Value;
+            handler?.Invoke(this, new DialogClickEventArgs(-1 - index));
+        }
+    }
+
+    public class AlertDialog : Dialog
+    {
+        /// <summary>Buttons print in this order: positive, negative, neutral.</summary>
+        public class Builder : Java.Lang.Object
+        {
+            readonly Context _context;
+            readonly AlertDialog _dialog = new AlertDialog();
+            EventHandler<DialogClickEventArgs> _positive, _negative, _neutral;
+            string _positiveText, _negativeText, _neutralText;
+
+            public Builder(Context context) { _context = context; }
+
+            public Builder SetTitle(string title) { _dialog.TitleText = title; return this; }
+            public Builder SetMessage(string message) { _dialog.Message = message; return this; }
+            public Builder SetCancelable(bool cancelable) { _dialog.Cancelable = cancelable; return this; }
+            public Builder SetView(View view) { _dialog.View = view; return this; }
+
+            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { _positiveText = text; _positive = handler; return this; }
+            public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) { return SetPositiveButton(_context.Resources.GetString(textId), handler); }
+            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { _negativeText = text; _negative = handler; return this; }
+            public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) { return SetNegativeButton(_context.Resources.GetString(textId), handler); }
+            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { _neutralText = text; _neutral = handler; return this; }
+
+            public AlertDialog Create()
+            {
+                if (_positiveText != null) _dialog.Buttons.Add(new KeyValuePair<string, EventHandler<DialogClickEventArgs>>(_positiveText, _positive));
+                if (_negativeText != null) _dialog.Buttons.Add(new KeyValuePair<string, EventHandler<DialogClickEventArgs>>(_negativeText, _negative));
+                if (_neutralText != null) _dialog.Buttons.Add(new KeyValuePair<string, EventHandler<DialogClickEventArgs>>(_neutralText, _neutral));
+                return _dialog;
+            }
+
+            public AlertDialog Show()
+            {
+                var dialog = Create();
+                dialog.Show();
+                return dialog;
+            }
+        }
+    }
+}

@@ -1,0 +1,314 @@
+// Stand-in for Android.Content (Context, Intent, the contacts ContentResolver, shared
+// preferences), Android.Content.PM, Android.Content.Res and Android.Database: what the app calls,
+// served by the device stand-in (Android.Host.Handset).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
+using Android.Host;
+
+namespace Android.Content
+{
+    public abstract class Context : Java.Lang.Object
+    {
+        public const string ConnectivityService = "connectivity";
+        public const string TelephonyService = "phone";
+        public const string SearchService = "search";
+        public const string InputMethodService = "input_method";
+
+        public virtual void StartActivity(Intent intent) { Handset.StartActivity(intent); }
+        public virtual Context ApplicationContext { get { return Android.App.Application.Context; } }
+        public virtual Res.Resources Resources { get { return Res.Resources.Instance; } }
+        public virtual ContentResolver ContentResolver { get { return ContentResolver.Instance; } }
+        public virtual PM.PackageManager PackageManager { get { return PM.PackageManager.Instance; } }
+        public virtual string PackageName { get { return Handset.PackageName; } }
+
+        public virtual Java.Lang.Object GetSystemService(string name)
+        {
+            switch (name)
+            {
+                case ConnectivityService: return new Net.ConnectivityManager();
+                case TelephonyService: return new Telephony.TelephonyManager();
+                case InputMethodService: return new Views.InputMethods.InputMethodManager();
+                default: return null;
+            }
+        }
+    }
+
+    public class ContextWrapper : Context { }
+
+    public class ActivityNotFoundException : Exception { }
+
+    [Flags]
+    public enum ActivityFlags { NewTask = 0x10000000, ClearTop = 0x4000000 }
+
+    public class Intent : Java.Lang.Object
+    {
+        public const string ActionView = "android.intent.action.VIEW";
+        public const string ActionSend = "android.intent.action.SEND";
+        public const string ActionSendto = "android.intent.action.SENDTO";
+        public const string ActionSearch = "android.intent.action.SEARCH";
+        public const string ActionChooser = "android.intent.action.CHOOSER";
+        public const string ExtraEmail = "android.intent.extra.EMAIL";
+        public const string ExtraText = "android.intent.extra.TEXT";
+        public const string ExtraStream = "android.intent.extra.STREAM";
+        public const string ExtraIntent = "android.intent.extra.INTENT";
+        public const string ExtraTitle = "android.intent.extra.TITLE";
+
+        readonly Dictionary<string, object> _extras = new Dictionary<string, object>();
+
+        public Intent() { }
+        public Intent(string action) { Action = action; }
+        public Intent(string action, Android.Net.Uri uri) { Action = action; Data = uri; }
+        public Intent(Context packageContext, Type type) { ComponentType = type; }
+
+        /// <summary>The activity class this intent names, if any.</summary>
+        public Type ComponentType { get; private set; }
+        public string Action { get; private set; }
+        public Android.Net.Uri Data { get; private set; }
+        public string Type { get; private set; }
+        public ActivityFlags Flags { get; private set; }
+
+        public Intent SetAction(string action) { Action = action; return this; }
+        public Intent SetData(Android.Net.Uri data) { Data = data; return this; }
+        public Intent SetType(string type) { Type = type; return this; }
+        public Intent SetDataAndType(Android.Net.Uri data, string type) { Data = data; Type = type; return this; }
+        public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
+        public Intent PutExtra(string name, string value) { _extras[name] = value; return this; }
+        public Intent PutExtra(string name, string[] value) { _extras[name] = value; return this; }
+        public Intent PutExtra(string name, Android.OS.IParcelable value) { _extras[name] = value; return this; }
+        public Intent PutStringArrayListExtra(string name, IList<string> value) { _extras[name] = value; return this; }
+        internal Intent PutExtra(string name, object value) { _extras[name] = value; return this; }
+        internal object GetExtra(string name) { object value; return _extras.TryGetValue(name, out value) ? value : null; }
+        public string GetStringExtra(string name) { return GetExtra(name) as string; }
+        public IList<string> GetStringArrayListExtra(string name) { return GetExtra(name) as IList<string>; }
+
+        public static Intent CreateChooser(Intent target, string title)
+        {
+            return new Intent(ActionChooser).PutExtra(ExtraIntent, (object)target).PutExtra(ExtraTitle, title);
+        }
+
+        /// <summary>ACTION DATA EXTRAS, as the device prints an intent sent to another app.</summary>
+        internal string Describe()
+        {
+            var parts = new List<string> { Action ?? "(no action)" };
+            if (Data != null) parts.Add(Data.ToString());
+            if (Type != null) parts.Add("type=" + Type);
+            foreach (var extra in _extras)
+            {
+                var value = extra.Value is Intent inner ? "[" + inner.Describe() + "]"
+                    : extra.Value is System.Collections.IEnumerable list && !(extra.Value is string) ? "[" + string.Join(", ", list.Cast<object>()) + "]"
+                    : extra.Value;
+                parts.Add(extra.Key + "=" + value);
+            }
+            return string.Join(" ", parts);
+        }
+    }
+
+    public class DialogClickEventArgs : EventArgs
+    {
+        public DialogClickEventArgs(int which) { Which = which; }
+        public int Which { get; }
+    }
+
+    public class ContentValues : Dictionary<string, object> { }
+
+    /// <summary>One operation of a batch; the device's contacts provider applies it.</summary>
+    public class ContentProviderOperation : Java.Lang.Object
+    {
+        internal Android.Net.Uri Uri;
+        internal bool IsInsert;
+        internal ContentValues Values = new ContentValues();
+        internal Dictionary<string, int> BackReferences = new Dictionary<string, int>();
+
+        public static Builder NewInsert(Android.Net.Uri uri) { return new Builder(new ContentProviderOperation { Uri = uri, IsInsert = true }); }
+        public static Builder NewUpdate(Android.Net.Uri uri) { return new Builder(new ContentProviderOperation { Uri = uri }); }
+
+        public class Builder : Java.Lang.Object
+        {
+            readonly ContentProviderOperation _operation;
+            internal Builder(ContentProviderOperation operation) { _operation = operation; }
+            public Builder WithValue(string key, object value) { _operation.Values[key] = value; return this; }
+            public Builder WithValueBackReference(string key, int previousResult) { _operation.BackReferences[key] = previousResult; return this; }
+            public ContentProviderOperation Build() { return _operation; }
+        }
+    }
+
+    public class ContentProviderResult : Java.Lang.Object
+    {
+        public ContentProviderResult(Android.Net.Uri uri) { Uri = uri; }
+        public Android.Net.Uri Uri { get; }
+    }
+
+    /// <summary>
+    /// The phone's contacts provider: keeps in memory the rows that batches insert or update, and
+    /// answers queries on the contacts' display names ("given family").
+    /// </summary>
+    public class ContentResolver : Java.Lang.Object
+    {
+        internal static readonly ContentResolver Instance = new ContentResolver();
+        /// <summary>The rows of the provider, each with its table ("raw_contacts" or "data") and "_id".</summary>
+        public static readonly List<ContentValues> Rows = new List<ContentValues>();
+
+        public ContentProviderResult[] ApplyBatch(string authority, IList<ContentProviderOperation> operations)
+        {
+            lock (Rows)
+            {
+                var results = new List<ContentProviderResult>();
+                foreach (var operation in operations)
+                {
+                    var values = new ContentValues();
+                    foreach (var value in operation.Values) values[value.Key] = value.Value;
+                    foreach (var reference in operation.BackReferences)
+                        values[reference.Key] = long.Parse(results[reference.Value].Uri.LastPathSegment);
+                    values["table"] = operation.Uri.LastPathSegment;
+                    if (operation.IsInsert)
+                    {
+                        values["_id"] = (long)Rows.Count + 1;
+                        Rows.Add(values);
+                    }
+                    else
+                    {
+                        foreach (var row in Rows.Where(r => Equals(r["table"], values["table"])))
+                            foreach (var value in values.Where(v => v.Key != "_id" && v.Key != "raw_contact_id")) row[value.Key] = value.Value;
+                        values["_id"] = 0L;
+                    }
+                    results.Add(new ContentProviderResult(Android.Net.Uri.Parse(operation.Uri + "/" + values["_id"])));
+                }
+                return results.ToArray();
+            }
+        }
+
+        /// <summary>Only "display_name = ?" selections on the contacts are answered.</summary>
+        public Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
+        {
+            lock (Rows)
+            {
+                var names = Rows.Where(r => Equals(r["table"], "data") && Equals(r.GetValueOrDefault("mimetype"), "vnd.android.cursor.item/name"))
+                    .Select(r => (r.GetValueOrDefault("data2") + " " + r.GetValueOrDefault("data3")).Trim());
+                return new Database.ListCursor(names.Where(n => selectionArgs == null || n == selectionArgs[0]).ToList());
+            }
+        }
+    }
+
+    public interface ISharedPreferences
+    {
+        string GetString(string key, string defValue);
+        ISharedPreferencesEditor Edit();
+    }
+
+    public interface ISharedPreferencesEditor
+    {
+        ISharedPreferencesEditor PutString(string key, string value);
+        bool Commit();
+    }
+
+    /// <summary>The app's default preferences, kept as a JSON file under the device's data directory.</summary>
+    internal class SharedPreferences : Java.Lang.Object, ISharedPreferences
+    {
+        internal static SharedPreferences Default { get { return new SharedPreferences(); } }
+
+        static string FilePath { get { return Path.Combine(Handset.DataDirectory, "shared_prefs", Handset.PackageName + "_preferences.json"); } }
+
+        static Dictionary<string, string> Read()
+        {
+            return File.Exists(FilePath) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FilePath)) : new Dictionary<string, string>();
+        }
+
+        public string GetString(string key, string defValue) { string value; return Read().TryGetValue(key, out value) ? value : defValue; }
+        public ISharedPreferencesEditor Edit() { return new Editor(); }
+
+        sealed class Editor : Java.Lang.Object, ISharedPreferencesEditor
+        {
+            readonly Dictionary<string, string> _puts = new Dictionary<string, string>();
+            public ISharedPreferencesEditor PutString(string key, string value) { _puts[key] = value; return this; }
+            public bool Commit()
+            {
+                lock (typeof(SharedPreferences))
+                {
+                    var values = Read();
+                    foreach (var put in _puts) values[put.Key] = put.Value;
+                    Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
+                    File.WriteAllText(FilePath, JsonSerializer.Serialize(values));
+                }
+                return true;
+            }
+        }
+    }
+}
+
+namespace Android.Content.PM
+{
+    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1 }
+    public enum LaunchMode { Standard = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3 }
+    [Flags] public enum PackageInfoFlags { None = 0 }
+
+    public class PackageInfo : Java.Lang.Object
+    {
+        public string PackageName;
+        public string VersionName;
+    }
+
+    /// <summary>Knows the app's own package only; any other package is not installed.</summary>
+    public class PackageManager : Java.Lang.Object
+    {
+        internal static readonly PackageManager Instance = new PackageManager();
+
+        public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
+        {
+            if (packageName != Handset.PackageName) throw new NameNotFoundException(packageName);
+            return new PackageInfo { PackageName = packageName, VersionName = Handset.VersionName };
+        }
+
+        public class NameNotFoundException : Exception
+        {
+            public NameNotFoundException(string name) : base(name) { }
+        }
+    }
+}
+
+namespace Android.Content.Res
+{
+    public class Configuration : Java.Lang.Object { }
+
+    /// <summary>The app's resources: strings from Resources/values/strings.xml.</summary>
+    public class Resources : Java.Lang.Object
+    {
+        internal static readonly Resources Instance = new Resources();
+
+        public string GetString(int id)
+        {
+            return Layouts.String(Layouts.NameOf("String", id));
+        }
+
+        /// <summary>Resources/drawable/NAME: an &lt;animation-list&gt; XML file gives an AnimationDrawable.</summary>
+        public Android.Graphics.Drawables.Drawable GetDrawable(int id)
+        {
+            var path = Layouts.DrawablePath(Layouts.NameOf("Drawable", id));
+            if (path == null) throw new NotFoundException("drawable " + id);
+            return path.EndsWith(".xml") && System.Xml.Linq.XDocument.Load(path).Root.Name.LocalName == "animation-list"
+                ? new Android.Graphics.Drawables.AnimationDrawable() : new Android.Graphics.Drawables.Drawable();
+        }
+
+        public class NotFoundException : Exception
+        {
+            public NotFoundException(string name) : base(name) { }
+        }
+    }
+}
+
+namespace Android.Database
+{
+    public interface ICursor : IDisposable
+    {
+        int Count { get; }
+    }
+
+    internal class ListCursor : Java.Lang.Object, ICursor
+    {
+        readonly List<string> _rows;
+        public ListCursor(List<string> rows) { _rows = rows; }
+        public int Count { get { return _rows.Count; } }
+    }
+}

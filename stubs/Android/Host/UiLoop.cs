@@ -1,0 +1,83 @@
+// Part of the device stand-in (no Android counterpart as a class): the one UI thread of the phone,
+// a dispatcher loop that RunOnUiThread and MvvmCross's main-thread dispatch post to, and the
+// "settle" wait the device does before it prints a screen.
+using System;
+using System.Collections.Concurrent;
+using System.Threading;
+
+namespace Android.Host
+{
+    public static class UiLoop
+    {
+        static readonly BlockingCollection<Action> Queue = new BlockingCollection<Action>();
+        static Thread _thread;
+        static int _pending, _asyncOperations;
+        static long _lastWork;
+
+        public static bool IsUiThread { get { return Thread.CurrentThread == _thread; } }
+
+        public static void Start()
+        {
+            if (_thread != null) return;
+            _thread = new Thread(Run) { IsBackground = true, Name = "main" };
+            _thread.Start();
+        }
+
+        public static void Post(Action action)
+        {
+            Interlocked.Increment(ref _pending);
+            Touch();
+            Queue.Add(action);
+        }
+
+        /// <summary>Runs the action on the UI thread and waits for it.</summary>
+        public static void Invoke(Action action)
+        {
+            if (IsUiThread) { action(); return; }
+            using (var done = new ManualResetEventSlim())
+            {
+                Post(() => { try { action(); } finally { done.Set(); } });
+                done.Wait();
+            }
+        }
+
+        static void Touch() { Interlocked.Exchange(ref _lastWork, Environment.TickCount64); }
+
+        static void Run()
+        {
+            SynchronizationContext.SetSynchronizationContext(new UiContext());
+            foreach (var action in Queue.GetConsumingEnumerable())
+            {
+                try { action(); }
+                catch (Exception e) { Handset.Log("error: " + (e.InnerException ?? e).GetType().Name + ": " + (e.InnerException ?? e).Message); }
+                finally { Touch(); Interlocked.Decrement(ref _pending); }
+            }
+        }
+
+        /// <summary>
+        /// Waits until the UI thread has been idle for a quiet spell. While an
+        /// async void handler started on the UI thread is still running (a tap waiting on the back
+        /// office), the spell is longer, unless a dialog is waiting for the user.
+        /// </summary>
+        public static void Settle(int maxMilliseconds = 30000)
+        {
+            var start = Environment.TickCount64;
+            while (Environment.TickCount64 - start < maxMilliseconds)
+            {
+                Thread.Sleep(20);
+                if (Volatile.Read(ref _pending) > 0) continue;
+                var quiet = Volatile.Read(ref _asyncOperations) > 0 && !Handset.WaitsForUser ? 1500 : 150;
+                if (Environment.TickCount64 - Interlocked.Read(ref _lastWork) >= quiet) return;
+            }
+        }
+
+        sealed class UiContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state) { UiLoop.Post(() => d(state)); }
+            public override void Send(SendOrPostCallback d, object state) { Invoke(() => d(state)); }
+            public override void OperationStarted() { Interlocked.Increment(ref _asyncOperations); Touch(); }
+            public override void OperationCompleted() { Interlocked.Decrement(ref _asyncOperations); Touch(); }
+            public override SynchronizationContext CreateCopy() { return this; }
+        }
+    }
+}

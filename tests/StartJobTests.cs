@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using Xunit;
+
+namespace CyveNix.Tests
+{
+    public class StartJobTests : IClassFixture<BackOfficeFixture>
+    {
+        readonly BackOfficeFixture _backOffice;
+
+        public StartJobTests(BackOfficeFixture backOffice) { _backOffice = backOffice; }
+
+        [Fact]
+        public void TheAppStartsOnTheLoginScreenWithItsVersion()
+        {
+            var screen = Device.Phone.Start(new Dictionary<string, string>
+            {
+                { "ServiceBaseUrl", _backOffice.BaseUrl },
+                { "LoginBaseUrl", _backOffice.BaseUrl },
+                { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
+            });
+
+            Assert.Contains("LoginButton: Se connecter", screen);
+            Assert.Contains("AboutButton: À propos", screen);
+            Assert.Contains("Version: 1.0", screen);
+        }
+    }
+}
