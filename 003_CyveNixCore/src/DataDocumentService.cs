@@ -55,6 +55,7 @@ namespace CyveNix.Core
 		/// <returns></returns>
 		public Task<List<DocumentId>> GetOfflineCustomerDocuments(string dossier, string codeGed)
 		{
+			codeGed = codeGed.Trim();
 			// Each query runs on a worker task and locks its own connection, so calls on the same
 			// database are serialised while the three databases stay independent.
 			return Task.Factory.StartNew(() =>
@@ -98,6 +99,7 @@ namespace CyveNix.Core
 		/// <returns></returns>
 		public Task<List<DocumentId>> GetOfflineDocuments(string codeGed)
 		{
+			codeGed = codeGed.Trim();
 			return Task.Factory.StartNew(() =>
 			{
 				lock (connectionDocumentId)

@@ -282,7 +282,7 @@ namespace CyveNix.Core.ViewModels
         // Go to Add Document from Camera ==> AddDocumentViewModelFromCamera.
         public void GoAdddocumentFromCamera(string url)
         {
-            this.ShowViewModel<AddDocumentViewModelFromCamera>(url);
+            this.ShowViewModel<AddDocumentViewModelFromCamera>(new { url });
         }
 
         // Go to Add Document from Camera ==> AddDocumentViewModelFromCamera.
@@ -290,7 +290,7 @@ namespace CyveNix.Core.ViewModels
         {
             // The document's folder number and code are passed as named navigation values with an
             // empty url.
-            this.ShowViewModel<AddDocumentViewModelFromCamera>(new { url = string.Empty, numDossier = doc.NumDossier, code = doc.Code });
+            this.ShowViewModel<AddDocumentViewModelFromCamera>(new { Url = string.Empty, NoDossier = doc.NumDossier, Code = doc.Code });
         }
 
         // Go to Add Document from File ==> AddDocumentViewModelFromFileSystem.
@@ -308,7 +308,7 @@ namespace CyveNix.Core.ViewModels
 
         // Go to Add Document from File ==> AddDocumentViewModelFromFileSystem.
         public void GoAdddocumentFromFileSystem(Models.Documents.Document docin, string urlin)         {
-            this.ShowViewModel<AddDocumentViewModelFromFileSystem>(new { url = urlin, numDossier = docin.NumDossier, code = docin.Code });
+            this.ShowViewModel<AddDocumentViewModelFromFileSystem>(new { Url = urlin, NoDossier = docin.NumDossier, Code = docin.Code });
             
         }
         
@@ -316,14 +316,14 @@ namespace CyveNix.Core.ViewModels
         public void GoAdddocumentFromFileSystem(CustomerId customerin, string urlin)
         {
             // An empty code is passed because only the customer's folder is known.
-            this.ShowViewModel<AddDocumentViewModelFromFileSystem>(new { url = urlin, numDossier = customerin.DossierCode, code = string.Empty });
+            this.ShowViewModel<AddDocumentViewModelFromFileSystem>(new { Url = urlin, NoDossier = customerin.DossierCode, Code = string.Empty });
             
         }
 
         // Go to Add Document from File ==> AddDocumentViewModelFromFileSystem.
         public void GoAdddocumentFromFileSystem(Models.Documents.Document docin)
         {
-            this.ShowViewModel<AddDocumentViewModelFromFileSystem>(new { url = string.Empty, numDossier = docin.NumDossier, code = docin.Code });
+            this.ShowViewModel<AddDocumentViewModelFromFileSystem>(new { Url = string.Empty, NoDossier = docin.NumDossier, Code = docin.Code });
         }
 
         /// <summary>
@@ -338,7 +338,7 @@ namespace CyveNix.Core.ViewModels
         {
             // The document id is sent as JSON because navigation parameters carry simple values
             // only.
-            ShowViewModel<DocumentDetailViewModel>(new { document = docin.ToJSON(), forShow = forShow });
+            ShowViewModel<DocumentDetailViewModel>(new { parameter = docin.ToJSON(), ForShow = forShow });
 
         }
         

@@ -157,13 +157,6 @@ namespace CyveNix.Core.ViewModels
             _commands = new ObservableCollection<CyveNix.Core.Models.Command.Command>();
 
             _tasks = new ObservableCollection<TaskEvents>();
-            if (_dataTwitterService != null)
-            {
-                // The Twitter store is emptied every time this view model is built, so the Empty
-                // check below always succeeds here and the default feeds are re-inserted on each
-                // construction.
-                _dataTwitterService.DeleteAll();    
-            }
 
             // Ids 1 to 4 given here are the keys ExecuteCommand switches on, so a shortcut's Id
             // and its case must change together. The list is never cleared first, so a second call
@@ -300,6 +293,7 @@ namespace CyveNix.Core.ViewModels
 
                 try
                 {
+                RssAgregator.BaseUrl = Settings.RssBaseUrl;
                 var agregator = new RssAgregator(_feedsToAggregate);
 
                     var rssResults = agregator.Items;
@@ -452,7 +446,7 @@ namespace CyveNix.Core.ViewModels
         public void ExecuteDoPersonSearch()
         {
             // On Android the platform search view is used. Elsewhere navigation passes the query
-            // as "searchText", a name the target view model must use for its parameter.
+            // as "query", the name of CustomerSearchViewModel.Init's parameter.
             if (Mvx.Resolve<IDevice>().isAndroid)
             {
                 Mvx.Resolve<ISearchInView>().LaunchPersonSearch(QueryString);
@@ -462,7 +456,7 @@ namespace CyveNix.Core.ViewModels
             {
                 ShowViewModel<CustomerSearchViewModel>(new
                 {
-                    searchText = QueryString,
+                    query = QueryString,
                 });
             }
         }

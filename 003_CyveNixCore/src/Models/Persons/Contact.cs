@@ -59,6 +59,7 @@ namespace CyveNix.Core.Models.Persons
             return new Contact()
             {
                 Main = contact.Main,
+                Number = contact.Number,
                 Identification = new ContactIdentification()
                 {
                     Name = contact.Identification.Name ?? "",

@@ -144,11 +144,11 @@ namespace CyveNix.Core.ViewModels.Customers
 		public MvxCommand<CustomerIdEvents> CustomerSelected { get { return new MvxCommand<CustomerIdEvents>(DoCustomerEventSelect); } }
 		private void DoCustomerEventSelect(CustomerIdEvents obj)
 		{
-			this.ShowViewModel<CustomerDetailViewModel>(new { customerCode = obj.Customer.CustomerCode, dossierCode = obj.Customer.DossierCode });
+			this.ShowViewModel<CustomerDetailViewModel>(new { customerCode = obj.Customer.CustomerCode, fileNumber = obj.Customer.DossierCode });
 		}
 		private void DoCustomerSelect(CustomerId customerId)
 		{
-			ShowViewModel<CustomerDetailViewModel>(new { customerCode = customerId.CustomerCode, dossierCode = customerId.DossierCode });
+			ShowViewModel<CustomerDetailViewModel>(new { customerCode = customerId.CustomerCode, fileNumber = customerId.DossierCode });
 		}
 
 		/// <summary>

@@ -45,7 +45,7 @@ namespace CyveNix.Core.ViewModels.Customers
 		/// Sets only the title from the search item; Contributor is left as it was, so the
 		/// visibility flags are not recomputed.
 		/// </summary>
-		protected void RealInit (ItemSearch item) 
+		public void Init (ItemSearch item) 
 		{
 			if (Mvx.Resolve<IDevice>().isAndroid|| Mvx.Resolve<IDevice>().isWindowsPhone)
 			{

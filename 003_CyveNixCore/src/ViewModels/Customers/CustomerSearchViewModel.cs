@@ -66,20 +66,20 @@ namespace CyveNix.Core.ViewModels.Customers
                 switch (itemSearch.Type)
                 {
                     case ElementType.Customer:
-                        this.ShowViewModel<CustomerDetailViewModel>(new { code = itemSearch.Code, dossier = itemSearch.DossierCode });
+                        this.ShowViewModel<CustomerDetailViewModel>(new { customerCode = itemSearch.Code, fileNumber = itemSearch.DossierCode });
                         break;
                     case ElementType.ContactCustomer:
                         // "C" and "Y" tell the contact screen which kind of contact the number
                         // belongs to.
-                        this.ShowViewModel<ContactViewModel>(new { code = itemSearch.Code, numContact = itemSearch.NumContact.ToString(), type = "C" });
+                        this.ShowViewModel<ContactViewModel>(new { contactCode = itemSearch.Code, number = itemSearch.NumContact.ToString(), type = "C" });
                         break;
 
                     case ElementType.ContactYearBook:
-                        this.ShowViewModel<ContactViewModel>(new { code = itemSearch.Code, numContact = itemSearch.NumContact.ToString(), type = "Y" });
+                        this.ShowViewModel<ContactViewModel>(new { contactCode = itemSearch.Code, number = itemSearch.NumContact.ToString(), type = "Y" });
                         break;
 
                     case ElementType.YearBook:
-                        this.ShowViewModel<ContributorViewModel>(new { guid = itemSearch.Code });
+                        this.ShowViewModel<ContributorViewModel>(itemSearch);
                         break;
                     default:
                         break;

@@ -110,12 +110,12 @@ namespace CyveNix.Core.ViewModels.Tasks
         {
             // Passes the task's own file number and name, whereas DoTaskSelect passes empty
             // strings.
-            ShowViewModel<TaskDetailViewModel>(new { taskId = obj.Task.ID, favorite = false,forRecord=false,fileNumber=obj.Task.FileNumber,fileName=obj.Task.FileName });
+            ShowViewModel<TaskDetailViewModel>(new { taskId = obj.Task.ID, forPlay = false,forRecord=false,forFileNumber=obj.Task.FileNumber,forFileName=obj.Task.FileName });
         }
 
         private void DoTaskSelect(Task task)
         {
-            ShowViewModel<TaskDetailViewModel>(new { taskId = task.ID, favorite = false ,forRecord=false,fileNumber=string.Empty,fileName=string.Empty});
+            ShowViewModel<TaskDetailViewModel>(new { taskId = task.ID, forPlay = false ,forRecord=false,forFileNumber=string.Empty,forFileName=string.Empty});
         }
 
         //Delete
@@ -216,7 +216,7 @@ namespace CyveNix.Core.ViewModels.Tasks
         private void DoDetail()
         {
             // taskId 0 with forRecord opens a new task bound to the current dossier code and name.
-            ShowViewModel<TaskDetailViewModel>(new { taskId = 0, favorite = false, forRecord = true,fileNumber=DossierCode,fileName=DossierName });
+            ShowViewModel<TaskDetailViewModel>(new { taskId = 0, forPlay = false, forRecord = true,forFileNumber=DossierCode,forFileName=DossierName });
         }
         #endregion
         /// <summary>
@@ -288,7 +288,7 @@ namespace CyveNix.Core.ViewModels.Tasks
         }
         private void DoTaskSelectForRecord(Task task)
         {
-            ShowViewModel<TaskDetailViewModel>(new { taskId = task.ID, favorite = false, forRecord = true,fileNumber=string.Empty,fileName=string.Empty });
+            ShowViewModel<TaskDetailViewModel>(new { taskId = task.ID, forPlay = false, forRecord = true,forFileNumber=string.Empty,forFileName=string.Empty });
         }
         public ICommand TaskSelectedCommandForPlay
         {
@@ -300,8 +300,8 @@ namespace CyveNix.Core.ViewModels.Tasks
         }
         private void DoTaskSelectForPlay(Task task)
         {
-            // favorite is true here, and no file number or name is passed.
-            ShowViewModel<TaskDetailViewModel>(new { taskId = task.ID, favorite = true, forRecord = false});
+            // forPlay is true here, and no file number or name is passed.
+            ShowViewModel<TaskDetailViewModel>(new { taskId = task.ID, forPlay = true, forRecord = false});
         }
 
         public void Toggle(object obj)
