@@ -31,7 +31,7 @@ namespace CyveNix.Tests
         }
 
         [Fact]
-        public void Favourite_customers_are_keyed_by_customer_code()
+        public async System.Threading.Tasks.Task Favourite_customers_are_keyed_by_customer_code()
         {
             using (var favourites = new FavoriteDataCustomerService(NewStore()))
             {
@@ -39,7 +39,7 @@ namespace CyveNix.Tests
                 favourites.Insert(new CustomerId { CustomerCode = "C2", Name = "Durand" });
                 favourites.Insert(new CustomerId { CustomerCode = "C1", Name = "Martin SA" });
 
-                Assert.Equal(new[] { "Durand", "Martin SA" }, favourites.GetCustomersId().Result.Select(c => c.Name));
+                Assert.Equal(new[] { "Durand", "Martin SA" }, (await favourites.GetCustomersId()).Select(c => c.Name));
                 favourites.Delete(new CustomerId { CustomerCode = "C1" });
                 Assert.Null(favourites.GetFavourites("C1"));
                 Assert.Equal("Durand", favourites.GetFavourites("C2").Name);
@@ -47,7 +47,7 @@ namespace CyveNix.Tests
         }
 
         [Fact]
-        public void Notes_get_their_id_from_the_store_and_are_updated_and_deleted_by_it()
+        public async System.Threading.Tasks.Task Notes_get_their_id_from_the_store_and_are_updated_and_deleted_by_it()
         {
             using (var notes = new DataTaskService(NewStore()))
             {
@@ -65,12 +65,12 @@ namespace CyveNix.Tests
 
                 notes.Delete(first);
                 Assert.Null(notes.GetTask(first.ID));
-                Assert.Equal(new[] { second.ID }, notes.GetTasks().Result.Select(t => t.ID));
+                Assert.Equal(new[] { second.ID }, (await notes.GetTasks()).Select(t => t.ID));
             }
         }
 
         [Fact]
-        public void Feeds_give_their_names_and_captions_until_deleted()
+        public async System.Threading.Tasks.Task Feeds_give_their_names_and_captions_until_deleted()
         {
             using (var feeds = new DataTwitterService(NewStore()))
             {
@@ -79,12 +79,12 @@ namespace CyveNix.Tests
                 var added = new Feed { Name = "Fiscal", Description = "Actu fiscale" };
                 feeds.Insert(added);
 
-                Assert.Equal(new[] { "IxrirenGroup", "Fiscal" }, feeds.GetFeedsName().Result);
+                Assert.Equal(new[] { "IxrirenGroup", "Fiscal" }, await feeds.GetFeedsName());
                 Assert.Equal("Actu fiscale", feeds.GetFeedCaption("Fiscal"));
                 Assert.Equal("Inconnu", feeds.GetFeedCaption("Inconnu"));
 
                 feeds.Delete(added);
-                Assert.Equal(new[] { "IxrirenGroup" }, feeds.GetFeedsName().Result);
+                Assert.Equal(new[] { "IxrirenGroup" }, await feeds.GetFeedsName());
                 feeds.DeleteAll();
                 Assert.True(feeds.Empty());
             }

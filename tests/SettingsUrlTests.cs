@@ -16,7 +16,7 @@ namespace CyveNix.Tests
     public class SettingsUrlTests
     {
         [Fact]
-        public void The_service_calls_the_back_office_at_the_address_of_the_settings()
+        public async Task The_service_calls_the_back_office_at_the_address_of_the_settings()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -37,7 +37,7 @@ namespace CyveNix.Tests
             Mvx.RegisterSingleton<ISettings>(new MemorySettings { ["ServiceBaseUrl"] = $"http://127.0.0.1:{port}/office/" });
             Mvx.RegisterSingleton<ISession>(new SignedIn());
 
-            var found = new CyveNixService().GetPersonElements("mar").Result;
+            var found = await new CyveNixService().GetPersonElements("mar");
 
             Assert.Equal("Martin", found.Elements.Single().Name);
             Assert.Equal("/office/SearchManagement/SearchManagementService.svc/json/GetPersonElements?cryptedIxrirenId=ID1&text=mar", asked);

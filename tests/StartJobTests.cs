@@ -3,6 +3,7 @@ using Xunit;
 
 namespace CyveNix.Tests
 {
+    [Collection("Device")]
     public class StartJobTests : IClassFixture<BackOfficeFixture>
     {
         readonly BackOfficeFixture _backOffice;

@@ -9,11 +9,35 @@ namespace CyveNix.Droid
 		public class Drawable
 		{
 			
+			// aapt resource value: 0x7f0200bb
+			public const int Books = 2130837691;
+			
+			// aapt resource value: 0x7f0200bf
+			public const int Chat = 2130837695;
+			
 			// aapt resource value: 0x7f0200b7
 			public const int Favoris = 2130837687;
 			
+			// aapt resource value: 0x7f0200c2
+			public const int Instruction = 2130837698;
+			
+			// aapt resource value: 0x7f0200c7
+			public const int Message = 2130837703;
+			
 			// aapt resource value: 0x7f0200b8
 			public const int NonFavoris = 2130837688;
+			
+			// aapt resource value: 0x7f0200c8
+			public const int Note = 2130837704;
+			
+			// aapt resource value: 0x7f0200c9
+			public const int Photo = 2130837705;
+			
+			// aapt resource value: 0x7f0200ca
+			public const int Pre = 2130837706;
+			
+			// aapt resource value: 0x7f0200cb
+			public const int Tasks = 2130837707;
 			
 			// aapt resource value: 0x7f020000
 			public const int abc_ab_share_pack_mtrl_alpha = 2130837504;
@@ -267,6 +291,9 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f020053
 			public const int background_tabs_diagonal = 2130837587;
 			
+			// aapt resource value: 0x7f0200ba
+			public const int bin = 2130837690;
+			
 			// aapt resource value: 0x7f020054
 			public const int bloc_notes = 2130837588;
 			
@@ -285,8 +312,14 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f020059
 			public const int btn_star_off_normal_holo_dark = 2130837593;
 			
+			// aapt resource value: 0x7f0200bc
+			public const int btn_star_off_normal_holo_dark_D = 2130837692;
+			
 			// aapt resource value: 0x7f02005a
 			public const int btn_star_on_normal_holo_light = 2130837594;
+			
+			// aapt resource value: 0x7f0200bd
+			public const int btn_star_on_normal_holo_light_D = 2130837693;
 			
 			// aapt resource value: 0x7f02005b
 			public const int button_default = 2130837595;
@@ -296,6 +329,15 @@ namespace CyveNix.Droid
 			
 			// aapt resource value: 0x7f02005d
 			public const int button_selector = 2130837597;
+			
+			// aapt resource value: 0x7f0200be
+			public const int call = 2130837694;
+			
+			// aapt resource value: 0x7f0200c0
+			public const int drawer_shadow_ixriren = 2130837696;
+			
+			// aapt resource value: 0x7f0200c1
+			public const int ic_bin = 2130837697;
 			
 			// aapt resource value: 0x7f02005e
 			public const int ixriren_footer = 2130837598;
@@ -468,6 +510,15 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f020096
 			public const int loader_24 = 2130837654;
 			
+			// aapt resource value: 0x7f0200c3
+			public const int loading = 2130837699;
+			
+			// aapt resource value: 0x7f0200c4
+			public const int loading_animation = 2130837700;
+			
+			// aapt resource value: 0x7f0200c5
+			public const int logo = 2130837701;
+			
 			// aapt resource value: 0x7f0200b9
 			public const int logo_attente = 2130837689;
 			
@@ -476,6 +527,9 @@ namespace CyveNix.Droid
 			
 			// aapt resource value: 0x7f020098
 			public const int logo_yourcegid_bulle = 2130837656;
+			
+			// aapt resource value: 0x7f0200c6
+			public const int logorebord = 2130837702;
 			
 			// aapt resource value: 0x7f020099
 			public const int mdp = 2130837657;
@@ -583,6 +637,9 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c015c
 			public const int AboutButton = 2131493212;
 			
+			// aapt resource value: 0x7f0c0171
+			public const int ActionOptionsSaveContactToPhone = 2131493233;
+			
 			// aapt resource value: 0x7f0c012e
 			public const int AddButton = 2131493166;
 			
@@ -610,14 +667,29 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c006a
 			public const int City = 2131492970;
 			
+			// aapt resource value: 0x7f0c018f
+			public const int CommandName = 2131493263;
+			
+			// aapt resource value: 0x7f0c0190
+			public const int CommandPicture = 2131493264;
+			
 			// aapt resource value: 0x7f0c0165
 			public const int ContactAssistantGridView = 2131493221;
 			
 			// aapt resource value: 0x7f0c0163
 			public const int ContactGridView = 2131493219;
 			
+			// aapt resource value: 0x7f0c0191
+			public const int ContactLayout = 2131493265;
+			
 			// aapt resource value: 0x7f0c0101
 			public const int Cupboard = 2131493121;
+			
+			// aapt resource value: 0x7f0c0194
+			public const int CustomersViewPager = 2131493268;
+			
+			// aapt resource value: 0x7f0c0195
+			public const int CustomersViewTabs = 2131493269;
 			
 			// aapt resource value: 0x7f0c010a
 			public const int DataHeader = 2131493130;
@@ -652,6 +724,9 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c0062
 			public const int EstablishmentWording = 2131492962;
 			
+			// aapt resource value: 0x7f0c0199
+			public const int ExpandableCustomerLinksList = 2131493273;
+			
 			// aapt resource value: 0x7f0c00fe
 			public const int FileModificationDate = 2131493118;
 			
@@ -664,8 +739,17 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c0078
 			public const int FirstNameOrComplementName = 2131492984;
 			
+			// aapt resource value: 0x7f0c019d
+			public const int Function = 2131493277;
+			
 			// aapt resource value: 0x7f0c0060
 			public const int FunctionWording = 2131492960;
+			
+			// aapt resource value: 0x7f0c019e
+			public const int Grid_customers = 2131493278;
+			
+			// aapt resource value: 0x7f0c019f
+			public const int Grid_doc = 2131493279;
 			
 			// aapt resource value: 0x7f0c0162
 			public const int ImageFavorite = 2131493218;
@@ -679,11 +763,38 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c0115
 			public const int Linear = 2131493141;
 			
+			// aapt resource value: 0x7f0c01a7
+			public const int LinksLoading = 2131493287;
+			
+			// aapt resource value: 0x7f0c01a8
+			public const int LinksRefresher = 2131493288;
+			
 			// aapt resource value: 0x7f0c015f
 			public const int LoadingSpinnerID = 2131493215;
 			
 			// aapt resource value: 0x7f0c015b
 			public const int LoginButton = 2131493211;
+			
+			// aapt resource value: 0x7f0c01aa
+			public const int Main = 2131493290;
+			
+			// aapt resource value: 0x7f0c01ac
+			public const int MainMenu_RssItems = 2131493292;
+			
+			// aapt resource value: 0x7f0c01ad
+			public const int MainMenu_Search = 2131493293;
+			
+			// aapt resource value: 0x7f0c01ae
+			public const int MainMenu_Task_AddButton = 2131493294;
+			
+			// aapt resource value: 0x7f0c01af
+			public const int MainMenu_Task_mainGridView = 2131493295;
+			
+			// aapt resource value: 0x7f0c01b0
+			public const int MainMenu_TwitterImageButton = 2131493296;
+			
+			// aapt resource value: 0x7f0c01ab
+			public const int MainMenu_gridView = 2131493291;
 			
 			// aapt resource value: 0x7f0c0150
 			public const int MenuSearch = 2131493200;
@@ -718,14 +829,35 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c00f9
 			public const int NumDossier = 2131493113;
 			
+			// aapt resource value: 0x7f0c01b3
+			public const int Office = 2131493299;
+			
 			// aapt resource value: 0x7f0c006c
 			public const int Phone = 2131492972;
+			
+			// aapt resource value: 0x7f0c01b5
+			public const int Progress1 = 2131493301;
+			
+			// aapt resource value: 0x7f0c01b7
+			public const int ProgressBarView = 2131493303;
+			
+			// aapt resource value: 0x7f0c01b6
+			public const int ProgressBar_custumers = 2131493302;
 			
 			// aapt resource value: 0x7f0c0129
 			public const int PublTwit = 2131493161;
 			
 			// aapt resource value: 0x7f0c0110
 			public const int RelativeLayout1 = 2131493136;
+			
+			// aapt resource value: 0x7f0c01be
+			public const int SelectionIcon = 2131493310;
+			
+			// aapt resource value: 0x7f0c01bf
+			public const int Service = 2131493311;
+			
+			// aapt resource value: 0x7f0c01c0
+			public const int Spinner = 2131493312;
 			
 			// aapt resource value: 0x7f0c013f
 			public const int Suppr = 2131493183;
@@ -760,8 +892,20 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c0069
 			public const int ZipCode = 2131492969;
 			
+			// aapt resource value: 0x7f0c0169
+			public const int abc_search_edit_frame = 2131493225;
+			
+			// aapt resource value: 0x7f0c016a
+			public const int abc_search_go_btn = 2131493226;
+			
+			// aapt resource value: 0x7f0c016b
+			public const int abc_search_voice_btn = 2131493227;
+			
 			// aapt resource value: 0x7f0c0131
 			public const int action0 = 2131493169;
+			
+			// aapt resource value: 0x7f0c01cb
+			public const int action_add = 2131493323;
 			
 			// aapt resource value: 0x7f0c004b
 			public const int action_bar = 2131492939;
@@ -805,11 +949,29 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c002d
 			public const int action_mode_close_button = 2131492909;
 			
+			// aapt resource value: 0x7f0c016c
+			public const int action_newfs = 2131493228;
+			
+			// aapt resource value: 0x7f0c016d
+			public const int action_newscan = 2131493229;
+			
+			// aapt resource value: 0x7f0c016e
+			public const int action_params = 2131493230;
+			
+			// aapt resource value: 0x7f0c016f
+			public const int action_search = 2131493231;
+			
 			// aapt resource value: 0x7f0c0151
 			public const int action_settings = 2131493201;
 			
+			// aapt resource value: 0x7f0c0170
+			public const int action_today = 2131493232;
+			
 			// aapt resource value: 0x7f0c002e
 			public const int activity_chooser_view_content = 2131492910;
+			
+			// aapt resource value: 0x7f0c0172
+			public const int addContacts = 2131493234;
 			
 			// aapt resource value: 0x7f0c0152
 			public const int add_doc = 2131493202;
@@ -835,6 +997,60 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c00ed
 			public const int apercu = 2131493101;
 			
+			// aapt resource value: 0x7f0c0173
+			public const int article_apercu = 2131493235;
+			
+			// aapt resource value: 0x7f0c0174
+			public const int assistant_content = 2131493236;
+			
+			// aapt resource value: 0x7f0c0175
+			public const int assistant_detail_address1_text = 2131493237;
+			
+			// aapt resource value: 0x7f0c0176
+			public const int assistant_detail_address2_text = 2131493238;
+			
+			// aapt resource value: 0x7f0c0177
+			public const int assistant_detail_address3_text = 2131493239;
+			
+			// aapt resource value: 0x7f0c0178
+			public const int assistant_detail_city_text = 2131493240;
+			
+			// aapt resource value: 0x7f0c0179
+			public const int assistant_detail_firstname_text = 2131493241;
+			
+			// aapt resource value: 0x7f0c017a
+			public const int assistant_detail_function_text = 2131493242;
+			
+			// aapt resource value: 0x7f0c017b
+			public const int assistant_detail_geoloc_button = 2131493243;
+			
+			// aapt resource value: 0x7f0c017c
+			public const int assistant_detail_lastname_text = 2131493244;
+			
+			// aapt resource value: 0x7f0c017d
+			public const int assistant_detail_mail_text = 2131493245;
+			
+			// aapt resource value: 0x7f0c017e
+			public const int assistant_detail_mobile_phone_text = 2131493246;
+			
+			// aapt resource value: 0x7f0c017f
+			public const int assistant_detail_phone_text = 2131493247;
+			
+			// aapt resource value: 0x7f0c0180
+			public const int assistant_detail_postal_code_text = 2131493248;
+			
+			// aapt resource value: 0x7f0c0181
+			public const int assistant_detail_service_text = 2131493249;
+			
+			// aapt resource value: 0x7f0c0182
+			public const int assistant_detail_tag_text = 2131493250;
+			
+			// aapt resource value: 0x7f0c0183
+			public const int assistant_detail_team_text = 2131493251;
+			
+			// aapt resource value: 0x7f0c0184
+			public const int assistant_progress = 2131493252;
+			
 			// aapt resource value: 0x7f0c00bd
 			public const int assistantchamp1 = 2131493053;
 			
@@ -853,6 +1069,24 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c00c4
 			public const int assistantnom3 = 2131493060;
 			
+			// aapt resource value: 0x7f0c0185
+			public const int assistants_favAssistants = 2131493253;
+			
+			// aapt resource value: 0x7f0c0186
+			public const int assistants_pager = 2131493254;
+			
+			// aapt resource value: 0x7f0c0187
+			public const int assistants_tabs = 2131493255;
+			
+			// aapt resource value: 0x7f0c0188
+			public const int assistantsrecents_loader = 2131493256;
+			
+			// aapt resource value: 0x7f0c0189
+			public const int assistantsrecents_pulltorefresh = 2131493257;
+			
+			// aapt resource value: 0x7f0c018a
+			public const int assistantsrecents_recentAssistants = 2131493258;
+			
 			// aapt resource value: 0x7f0c00e9
 			public const int autoComplete = 2131493097;
 			
@@ -865,8 +1099,17 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c001c
 			public const int beginning = 2131492892;
 			
+			// aapt resource value: 0x7f0c01cc
+			public const int bookSearch = 2131493324;
+			
 			// aapt resource value: 0x7f0c0024
 			public const int both = 2131492900;
+			
+			// aapt resource value: 0x7f0c018b
+			public const int btnRemoveText = 2131493259;
+			
+			// aapt resource value: 0x7f0c018c
+			public const int btnSave = 2131493260;
 			
 			// aapt resource value: 0x7f0c0114
 			public const int btn_favorite = 2131493140;
@@ -882,6 +1125,12 @@ namespace CyveNix.Droid
 			
 			// aapt resource value: 0x7f0c0035
 			public const int buttonPanel = 2131492917;
+			
+			// aapt resource value: 0x7f0c018d
+			public const int cabSearch = 2131493261;
+			
+			// aapt resource value: 0x7f0c018e
+			public const int callouttextview = 2131493262;
 			
 			// aapt resource value: 0x7f0c0132
 			public const int cancel_action = 2131493170;
@@ -934,6 +1183,9 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c0158
 			public const int contacts = 2131493208;
 			
+			// aapt resource value: 0x7f0c0192
+			public const int containerSizeFile = 2131493266;
+			
 			// aapt resource value: 0x7f0c003b
 			public const int contentPanel = 2131492923;
 			
@@ -960,6 +1212,9 @@ namespace CyveNix.Droid
 			
 			// aapt resource value: 0x7f0c0040
 			public const int customPanel = 2131492928;
+			
+			// aapt resource value: 0x7f0c0193
+			public const int customer_lv = 2131493267;
 			
 			// aapt resource value: 0x7f0c0086
 			public const int customerbalance = 2131492998;
@@ -1002,6 +1257,15 @@ namespace CyveNix.Droid
 			
 			// aapt resource value: 0x7f0c0028
 			public const int dismiss = 2131492904;
+			
+			// aapt resource value: 0x7f0c0196
+			public const int document_thumbnail_preview = 2131493270;
+			
+			// aapt resource value: 0x7f0c0197
+			public const int dosCriteria = 2131493271;
+			
+			// aapt resource value: 0x7f0c0198
+			public const int dosSearch = 2131493272;
 			
 			// aapt resource value: 0x7f0c0159
 			public const int down_doc = 2131493209;
@@ -1048,6 +1312,12 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c0042
 			public const int expanded_menu = 2131492930;
 			
+			// aapt resource value: 0x7f0c019a
+			public const int fav_off = 2131493274;
+			
+			// aapt resource value: 0x7f0c019b
+			public const int fav_on = 2131493275;
+			
 			// aapt resource value: 0x7f0c0156
 			public const int favourites_add_item = 2131493206;
 			
@@ -1059,6 +1329,9 @@ namespace CyveNix.Droid
 			
 			// aapt resource value: 0x7f0c0122
 			public const int filenumber = 2131493154;
+			
+			// aapt resource value: 0x7f0c019c
+			public const int filesize = 2131493276;
 			
 			// aapt resource value: 0x7f0c00a8
 			public const int firstName = 2131493032;
@@ -1147,8 +1420,17 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c0087
 			public const int imagebalance = 2131492999;
 			
+			// aapt resource value: 0x7f0c01a1
+			public const int imgSearch = 2131493281;
+			
+			// aapt resource value: 0x7f0c01a0
+			public const int img_loading = 2131493280;
+			
 			// aapt resource value: 0x7f0c00b7
 			public const int imposition = 2131493047;
+			
+			// aapt resource value: 0x7f0c01a2
+			public const int inSearch = 2131493282;
 			
 			// aapt resource value: 0x7f0c014e
 			public const int indic = 2131493198;
@@ -1201,6 +1483,18 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c0119
 			public const int item_text = 2131493145;
 			
+			// aapt resource value: 0x7f0c01a4
+			public const int layoutListBase_textView_item = 2131493284;
+			
+			// aapt resource value: 0x7f0c01a5
+			public const int layoutListBase_textView_subTitle = 2131493285;
+			
+			// aapt resource value: 0x7f0c01a6
+			public const int layoutListBase_textView_title = 2131493286;
+			
+			// aapt resource value: 0x7f0c01a3
+			public const int layout_listBase_radioButton_document = 2131493283;
+			
 			// aapt resource value: 0x7f0c011e
 			public const int layout_modif = 2131493150;
 			
@@ -1240,6 +1534,9 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c0124
 			public const int list_item_title = 2131493156;
 			
+			// aapt resource value: 0x7f0c01a9
+			public const int loading = 2131493289;
+			
 			// aapt resource value: 0x7f0c0081
 			public const int mail = 2131492993;
 			
@@ -1251,6 +1548,9 @@ namespace CyveNix.Droid
 			
 			// aapt resource value: 0x7f0c0134
 			public const int media_actions = 2131493172;
+			
+			// aapt resource value: 0x7f0c01b1
+			public const int menuitemtextview = 2131493297;
 			
 			// aapt resource value: 0x7f0c001e
 			public const int middle = 2131492894;
@@ -1269,6 +1569,9 @@ namespace CyveNix.Droid
 			
 			// aapt resource value: 0x7f0c008a
 			public const int name = 2131493002;
+			
+			// aapt resource value: 0x7f0c01b2
+			public const int nbr_documents = 2131493298;
 			
 			// aapt resource value: 0x7f0c0022
 			public const int never = 2131492898;
@@ -1318,6 +1621,9 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c0095
 			public const int procodepost = 2131493013;
 			
+			// aapt resource value: 0x7f0c01b4
+			public const int progress = 2131493300;
+			
 			// aapt resource value: 0x7f0c00e4
 			public const int progressBar = 2131493092;
 			
@@ -1354,6 +1660,9 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c0096
 			public const int proville = 2131493014;
 			
+			// aapt resource value: 0x7f0c01b8
+			public const int pullToRefresh = 2131493304;
+			
 			// aapt resource value: 0x7f0c0045
 			public const int radio = 2131492933;
 			
@@ -1369,8 +1678,17 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c0125
 			public const int radiobutton = 2131493157;
 			
+			// aapt resource value: 0x7f0c01b9
+			public const int radiogroup = 2131493305;
+			
 			// aapt resource value: 0x7f0c00ef
 			public const int rangement = 2131493103;
+			
+			// aapt resource value: 0x7f0c01ba
+			public const int recentDocumentsGridViewId = 2131493306;
+			
+			// aapt resource value: 0x7f0c01bb
+			public const int recentDocumentsRefresherLayoutId = 2131493307;
 			
 			// aapt resource value: 0x7f0c0144
 			public const int record = 2131493188;
@@ -1402,8 +1720,14 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c002a
 			public const int revealDismiss = 2131492906;
 			
+			// aapt resource value: 0x7f0c01bc
+			public const int rgDossierType = 2131493308;
+			
 			// aapt resource value: 0x7f0c0026
 			public const int right = 2131492902;
+			
+			// aapt resource value: 0x7f0c01bd
+			public const int rootGridView = 2131493309;
 			
 			// aapt resource value: 0x7f0c0018
 			public const int screen = 2131492888;
@@ -1482,6 +1806,15 @@ namespace CyveNix.Droid
 			
 			// aapt resource value: 0x7f0c0036
 			public const int spacer = 2131492918;
+			
+			// aapt resource value: 0x7f0c01c1
+			public const int spinnerCupboard = 2131493313;
+			
+			// aapt resource value: 0x7f0c01c2
+			public const int spinnerInsert = 2131493314;
+			
+			// aapt resource value: 0x7f0c01c3
+			public const int spinnerWorkBook = 2131493315;
 			
 			// aapt resource value: 0x7f0c0007
 			public const int split_action_bar = 2131492871;
@@ -1606,6 +1939,15 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c007d
 			public const int textView7 = 2131492989;
 			
+			// aapt resource value: 0x7f0c01c4
+			public const int textViewCustomerName = 2131493316;
+			
+			// aapt resource value: 0x7f0c01c5
+			public const int textViewDossierCode = 2131493317;
+			
+			// aapt resource value: 0x7f0c01c6
+			public const int textViewDossierName = 2131493318;
+			
 			// aapt resource value: 0x7f0c0123
 			public const int text_menu = 2131493155;
 			
@@ -1627,8 +1969,20 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c0038
 			public const int topPanel = 2131492920;
 			
+			// aapt resource value: 0x7f0c01c7
+			public const int tvCount = 2131493319;
+			
+			// aapt resource value: 0x7f0c01c8
+			public const int tvId = 2131493320;
+			
 			// aapt resource value: 0x7f0c0147
 			public const int tvTimer = 2131493191;
+			
+			// aapt resource value: 0x7f0c01c9
+			public const int tvValue = 2131493321;
+			
+			// aapt resource value: 0x7f0c01ca
+			public const int tvValueLine2 = 2131493322;
 			
 			// aapt resource value: 0x7f0c00b8
 			public const int tvacab = 2131493048;
@@ -1713,14 +2067,47 @@ namespace CyveNix.Droid
 		public class Layout
 		{
 			
+			// aapt resource value: 0x7f03006e
+			public const int AssistantDetailView = 2130903150;
+			
+			// aapt resource value: 0x7f03006f
+			public const int AssistantView = 2130903151;
+			
 			// aapt resource value: 0x7f030069
 			public const int BackgroundImage = 2130903145;
+			
+			// aapt resource value: 0x7f030070
+			public const int ContactView = 2130903152;
+			
+			// aapt resource value: 0x7f030072
+			public const int CustomersSearchViewController = 2130903154;
+			
+			// aapt resource value: 0x7f030073
+			public const int CustomersViewController = 2130903155;
+			
+			// aapt resource value: 0x7f030071
+			public const int Customers_Links = 2130903153;
+			
+			// aapt resource value: 0x7f030075
+			public const int FavoritesAssistantsView = 2130903157;
 			
 			// aapt resource value: 0x7f03006a
 			public const int KeyBoardPcView = 2130903146;
 			
 			// aapt resource value: 0x7f03006b
 			public const int Loading = 2130903147;
+			
+			// aapt resource value: 0x7f030079
+			public const int MenuImageListCallout = 2130903161;
+			
+			// aapt resource value: 0x7f03007a
+			public const int MenuImageListSelection = 2130903162;
+			
+			// aapt resource value: 0x7f03007f
+			public const int RecentAssistantsView = 2130903167;
+			
+			// aapt resource value: 0x7f030080
+			public const int TasksListCell = 2130903168;
 			
 			// aapt resource value: 0x7f030000
 			public const int abc_action_bar_title_item = 2130903040;
@@ -1803,6 +2190,9 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f03001a
 			public const int assistant_detail = 2130903066;
 			
+			// aapt resource value: 0x7f03006d
+			public const int assistant_listitem = 2130903149;
+			
 			// aapt resource value: 0x7f03001b
 			public const int assistants_favoris = 2130903067;
 			
@@ -1884,6 +2274,9 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f030035
 			public const int document_tree_itemradio = 2130903093;
 			
+			// aapt resource value: 0x7f030074
+			public const int documents_archive = 2130903156;
+			
 			// aapt resource value: 0x7f030036
 			public const int documents_favorites = 2130903094;
 			
@@ -1895,6 +2288,12 @@ namespace CyveNix.Droid
 			
 			// aapt resource value: 0x7f030039
 			public const int documents_tree = 2130903097;
+			
+			// aapt resource value: 0x7f030076
+			public const int fragment_document_apercu = 2130903158;
+			
+			// aapt resource value: 0x7f030077
+			public const int fragment_recentdocuments = 2130903159;
 			
 			// aapt resource value: 0x7f03003a
 			public const int group_cupboard = 2130903098;
@@ -1910,6 +2309,9 @@ namespace CyveNix.Droid
 			
 			// aapt resource value: 0x7f03003e
 			public const int home_menu = 2130903102;
+			
+			// aapt resource value: 0x7f030078
+			public const int homemenu = 2130903160;
 			
 			// aapt resource value: 0x7f03003f
 			public const int item_about = 2130903103;
@@ -1962,6 +2364,9 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f03004f
 			public const int MainMenuView = 2130903119;
 			
+			// aapt resource value: 0x7f03007b
+			public const int menuitem = 2130903163;
+			
 			// aapt resource value: 0x7f030050
 			public const int notification_media_action = 2130903120;
 			
@@ -1988,6 +2393,15 @@ namespace CyveNix.Droid
 			
 			// aapt resource value: 0x7f03006c
 			public const int page_about = 2130903148;
+			
+			// aapt resource value: 0x7f03007c
+			public const int page_document_thumbnail = 2130903164;
+			
+			// aapt resource value: 0x7f03007d
+			public const int page_documents_viewpager = 2130903165;
+			
+			// aapt resource value: 0x7f03007e
+			public const int page_task_main_view = 2130903166;
 			
 			// aapt resource value: 0x7f030058
 			public const int pagerslidingtabstrip_texttab = 2130903128;
@@ -2037,6 +2451,15 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f030067
 			public const int task_main_ = 2130903143;
 			
+			// aapt resource value: 0x7f030081
+			public const int view_customers = 2130903169;
+			
+			// aapt resource value: 0x7f030082
+			public const int view_customers_recents = 2130903170;
+			
+			// aapt resource value: 0x7f030083
+			public const int view_doc_last = 2130903171;
+			
 			// aapt resource value: 0x7f030068
 			public const int wait_loading = 2130903144;
 			
@@ -2052,6 +2475,15 @@ namespace CyveNix.Droid
 		
 		public class Menu
 		{
+			
+			// aapt resource value: 0x7f0e0007
+			public const int Customers_detail_options = 2131623943;
+			
+			// aapt resource value: 0x7f0e0006
+			public const int action_fav = 2131623942;
+			
+			// aapt resource value: 0x7f0e0008
+			public const int main = 2131623944;
 			
 			// aapt resource value: 0x7f0e0000
 			public const int mainmenu = 2131623936;
@@ -2192,6 +2624,41 @@ namespace CyveNix.Droid
 			}
 			
 			private String()
+			{
+			}
+		}
+		
+		public class Color
+		{
+			
+			// aapt resource value: 0x7f050000
+			public const int cyvenix_color = 2131034112;
+			
+			// aapt resource value: 0x7f050001
+			public const int other_color = 2131034113;
+
+			static Color()
+			{
+				Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color()
+			{
+			}
+		}
+		
+		public class Animation
+		{
+			
+			// aapt resource value: 0x7f040000
+			public const int slide_in_top = 2130968576;
+
+			static Animation()
+			{
+				Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Animation()
 			{
 			}
 		}

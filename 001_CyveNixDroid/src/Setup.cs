@@ -131,7 +131,7 @@ namespace CyveNix.Droid
             Mvx.ConstructAndRegisterSingleton<Core.Interfaces.IValidateObject, ValidateObject>();
             Mvx.ConstructAndRegisterSingleton<IMvxJsonConverter, MvxJsonConverter>();
             Mvx.RegisterSingleton(() => (Core.Interfaces.ITitleSetter)new TitleSetter());
-            // Not compiled until HomeMenu and CustomerSearchView are: Mvx.RegisterSingleton(() => (Core.Interfaces.ISearchInView)new SearchInView());
+            Mvx.RegisterSingleton(() => (Core.Interfaces.ISearchInView)new SearchInView());
             Mvx.RegisterSingleton(() => (Core.Interfaces.IShowWaitingView)new ShowWaiting());
 
             // The session service is registered last, after the dialog and helper services it may

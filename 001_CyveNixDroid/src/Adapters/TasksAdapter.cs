@@ -12,7 +12,6 @@ using MvvmCross.Binding.Droid.Views;
 using Android.OS;
 using System.Collections;
 using CyveNix.Core.ViewModels.Tasks;
-using CyveNix.Droid.Activity;
 using System.Linq;
 using MvvmCross.Plugins.Visibility;
 

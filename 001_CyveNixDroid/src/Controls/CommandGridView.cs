@@ -3,7 +3,6 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Binding.Droid.Views;
 using MvvmCross.Core.ViewModels;
-using MvvmCross.Platform.Droid.Views;
 using MvvmCross.Binding.Droid.Target;
 using Android.Util;
 using Android.Views;

@@ -4,7 +4,6 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Binding.Droid.Target;
 using MvvmCross.Binding.Droid.Views;
-using MvvmCross.Platform.Droid.Views;
 using Android.Content;
 using Android.Views;
 using CyveNix.Core.Models;

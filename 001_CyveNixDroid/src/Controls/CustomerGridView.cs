@@ -3,13 +3,10 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Binding.Droid.Views;
 using MvvmCross.Core.ViewModels;
-using MvvmCross.Platform.Droid.Views;
 using MvvmCross.Binding.Droid.Target;
 using Android.Util;
 using Android.Views;
 using Android.Content;
-using CyveNix.Core.ViewModels.Order;
-using CyveNix.Core.Models.Manager;
 using CyveNix.Core.ViewModels;
 
 namespace CyveNix.Droid.Controls

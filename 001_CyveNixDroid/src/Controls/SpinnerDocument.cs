@@ -5,7 +5,6 @@ using Android.Widget;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Binding.Droid.Views;
-using CyveNix.Core.Enums;
 using CyveNix.Core.Models.Documents;
 
 namespace CyveNix.Droid.Controls

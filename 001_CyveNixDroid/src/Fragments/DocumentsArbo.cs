@@ -9,16 +9,13 @@ using Android.Views.InputMethods;
 using Android.Widget;
 
 using MvvmCross.Binding.BindingContext;
+using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Binding.Droid.Views;
 using MvvmCross.Droid.Support.V4;
 
 using CyveNix.Core;
-using CyveNix.Core.Converters;
-using CyveNix.Core.Extensions;
-using CyveNix.Core.Models.Responses;
 using CyveNix.Core.ViewModels.Document;
 
-using CyveNix.Droid.Helper;
 using CyveNix.Droid.Views.Documents;
 
 namespace CyveNix.Droid.Fragments

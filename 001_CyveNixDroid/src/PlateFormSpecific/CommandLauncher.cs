@@ -54,12 +54,12 @@ namespace CyveNix.Droid.PlateFormSpecific
 
         public void Logout()
         {
-            ((HomeMenu)Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity).ListItemClicked(6);
+            ((HomeMenu)Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity).ListItemClicked(7);
         }
 
         public void GoToAbout()
         {
-            ((HomeMenu)Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity).ListItemClicked(7);
+            ((HomeMenu)Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity).ListItemClicked(8);
         }
 
         #region Commands

@@ -9,11 +9,9 @@ using Android.Support.V7.App;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using MvvmCross.Plugins.JsonLocalization;
 using MvvmCross.Platform;
 using MvvmCross.Droid.Support.V4;
 using CyveNix.Core.Interfaces;
-using CyveNix.Core.Interfaces.Services;
 using CyveNix.Core.ViewModels;
 using CyveNix.Droid.Adapters;
 using CyveNix.Droid.Controls;
@@ -52,7 +50,7 @@ namespace CyveNix.Droid.Views
 			"Mes documents",
 			"Mes collaborateurs",
 			"Mon bloc-notes",
-			Connexion.ToUpper(),
+			(Connexion ?? string.Empty).ToUpper(),
 			"Me déconnecter",
 			"Infos légales",
 			"Réglages"

@@ -14,13 +14,10 @@ using MvvmCross.Binding.Droid.Views;
 using MvvmCross.Droid.Support.V4;
 using MvvmCross.Platform;
 using CyveNix.Core.Interfaces;
-using CyveNix.Core.Models.Menu;
 using CyveNix.Core.ViewModels;
-using CyveNix.Droid.Converter;
 using FortySevenDeg.SwipeListView;
 using Humanizer;
 using MvvmCross.Binding.Droid.BindingContext;
-using CyveNix.Droid.Views.Tasks;
 
 namespace CyveNix.Droid.Views
 {

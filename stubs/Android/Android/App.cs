@@ -2,6 +2,7 @@
 // Application, the attributes, AlertDialog and Dialog (shown in the device's printed screen).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Android.Content;
 using Android.Host;
@@ -22,6 +23,29 @@ namespace Android.App
         public Android.Content.PM.LaunchMode LaunchMode { get; set; }
     }
 
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class IntentFilterAttribute : Attribute
+    {
+        public IntentFilterAttribute(string[] actions) { Actions = actions; }
+        public string[] Actions { get; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class MetaDataAttribute : Attribute
+    {
+        public MetaDataAttribute(string name) { Name = name; }
+        public string Name { get; }
+        public string Resource { get; set; }
+    }
+
+    public class SearchableInfo : Java.Lang.Object { }
+
+    public class SearchManager : Java.Lang.Object
+    {
+        public const string Query = "query";
+        public SearchableInfo GetSearchableInfo(ComponentName componentName) { return new SearchableInfo(); }
+    }
+
     public class Application : ContextWrapper
     {
         public static Context Context { get; } = new Application();
@@ -35,6 +59,14 @@ namespace Android.App
         public Intent Intent { get; set; }
         public Window Window { get; } = new Window();
         public bool IsFinishing { get; private set; }
+        internal bool IsResumed { get { return _resumed; } }
+        public MenuInflater MenuInflater { get { return new MenuInflater(this); } }
+        public ComponentName ComponentName { get { return new ComponentName(PackageName, GetType().FullName); } }
+
+        /// <summary>The options menu as last built, and the open context menu with its owner.</summary>
+        internal Menu OptionsMenu;
+        internal Menu ContextMenu;
+        internal object ContextMenuOwner;
 
         string _title;
         public string Title
@@ -51,6 +83,74 @@ namespace Android.App
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
         public virtual void OnBackPressed() { Finish(); }
+        public virtual bool OnCreateOptionsMenu(IMenu menu) { return true; }
+        public virtual bool OnPrepareOptionsMenu(IMenu menu) { return true; }
+        public virtual bool OnOptionsItemSelected(IMenuItem item) { return false; }
+        public virtual void OnCreateContextMenu(IContextMenu menu, View v, IContextMenuContextMenuInfo menuInfo) { }
+        public virtual bool OnContextItemSelected(IMenuItem item) { return false; }
+        public virtual void OnConfigurationChanged(Android.Content.Res.Configuration newConfig) { }
+        public virtual void OnWindowFocusChanged(bool hasFocus) { }
+        public virtual bool OnSearchRequested() { return false; }
+        public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e) { return false; }
+
+        public void RegisterForContextMenu(View view) { view.ContextMenuOwner = this; }
+
+        /// <summary>Queries the content provider (the device's contacts).</summary>
+        public Android.Database.ICursor ManagedQuery(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
+        {
+            return ContentResolver.Query(uri, projection, selection, selectionArgs, sortOrder);
+        }
+        public void OverridePendingTransition(int enterAnim, int exitAnim) { }
+        public void StartSearch(string initialQuery, bool selectInitialQuery, Bundle appSearchData, bool globalSearch) { }
+
+        /// <summary>Rebuilds the options menu after the current work, as Android does.</summary>
+        public void InvalidateOptionsMenu() { UiLoop.Post(BuildOptionsMenu); }
+
+        internal void BuildOptionsMenu()
+        {
+            if (IsFinishing) return;
+            var menu = new Menu();
+            if (!OnCreateOptionsMenu(menu)) { OptionsMenu = null; return; }
+            foreach (var fragment in AllFragments.OfType<Android.Support.V4.App.Fragment>().Where(f => f.HasOptionsMenu))
+                fragment.OnCreateOptionsMenu(menu, MenuInflater);
+            OnPrepareOptionsMenu(menu);
+            OptionsMenu = menu;
+        }
+
+        /// <summary>The item goes to the activity, then to its fragments.</summary>
+        internal void SelectOptionsItem(IMenuItem item)
+        {
+            if (OnOptionsItemSelected(item)) return;
+            foreach (var fragment in AllFragments.OfType<Android.Support.V4.App.Fragment>().Where(f => f.HasOptionsMenu))
+                if (fragment.OnOptionsItemSelected(item)) return;
+        }
+
+        /// <summary>A long press on the view: its context menu owner fills the menu.</summary>
+        internal bool OpenContextMenu(View view, IContextMenuContextMenuInfo info)
+        {
+            var menu = new Menu { Info = info };
+            var owner = view.ContextMenuOwner;
+            if (owner is Android.Support.V4.App.Fragment fragment) fragment.OnCreateContextMenu(menu, view, info);
+            else if (owner is Activity activity) activity.OnCreateContextMenu(menu, view, info);
+            else return false;
+            if (menu.Size() == 0) return true;
+            ContextMenu = menu;
+            ContextMenuOwner = owner;
+            return true;
+        }
+
+        internal void SelectContextItem(IMenuItem item)
+        {
+            var owner = ContextMenuOwner;
+            ContextMenu = null;
+            ContextMenuOwner = null;
+            if (!OnContextItemSelected(item) && owner is Android.Support.V4.App.Fragment fragment) fragment.OnContextItemSelected(item);
+        }
+
+        internal virtual IEnumerable<object> AllFragments { get { return Enumerable.Empty<object>(); } }
+        internal virtual void DispatchResume() { }
+        internal virtual void DispatchPause() { }
+        internal virtual void DispatchDestroy() { }
 
         public virtual void SetContentView(int layoutResID)
         {
@@ -89,12 +189,15 @@ namespace Android.App
         {
             OnResume();
             _resumed = true;
+            DispatchResume();
             _content?.DispatchAttachedToWindow();
+            InvalidateOptionsMenu();
         }
 
         internal void Pause()
         {
             _resumed = false;
+            DispatchPause();
             OnPause();
             OnStop();
         }
@@ -102,6 +205,7 @@ namespace Android.App
         internal void Destroy()
         {
             if (_resumed) Pause();
+            DispatchDestroy();
             OnDestroy();
         }
     }
@@ -129,6 +233,19 @@ namespace Android.App
             var handler = Buttons[index].Value;
             handler?.Invoke(this, new DialogClickEventArgs(-1 - index));
         }
+    }
+
+    public enum ProgressDialogStyle { Spinner = 0, Horizontal = 1 }
+
+    /// <summary>Prints its message and progress as a dialog without buttons.</summary>
+    public class ProgressDialog : AlertDialog
+    {
+        public ProgressDialog(Context context) { }
+        public void SetMessage(string message) { Message = message; }
+        public int Max { get; set; }
+        public int Progress { get { return _progress; } set { _progress = value; TitleText = value + "/" + Max; } }
+        int _progress;
+        public void SetProgressStyle(ProgressDialogStyle style) { }
     }
 
     public class AlertDialog : Dialog

@@ -31,12 +31,20 @@ namespace Android.Content
                 case ConnectivityService: return new Net.ConnectivityManager();
                 case TelephonyService: return new Telephony.TelephonyManager();
                 case InputMethodService: return new Views.InputMethods.InputMethodManager();
+                case SearchService: return new Android.App.SearchManager();
                 default: return null;
             }
         }
     }
 
     public class ContextWrapper : Context { }
+
+    public class ComponentName : Java.Lang.Object
+    {
+        public ComponentName(string pkg, string cls) { PackageName = pkg; ClassName = cls; }
+        public string PackageName { get; }
+        public string ClassName { get; }
+    }
 
     public class ActivityNotFoundException : Exception { }
 
@@ -276,6 +284,7 @@ namespace Android.Content.Res
     public class Resources : Java.Lang.Object
     {
         internal static readonly Resources Instance = new Resources();
+        public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics();
 
         public string GetString(int id)
         {

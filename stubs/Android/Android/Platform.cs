@@ -15,6 +15,13 @@ namespace Android.OS
 
     public interface IBinder { }
 
+    /// <summary>Killing the app's own process closes every screen of the app.</summary>
+    public static class Process
+    {
+        public static int MyPid() { return System.Environment.ProcessId; }
+        public static void KillProcess(int pid) { if (pid == MyPid()) Handset.Kill(); }
+    }
+
     public static class Environment
     {
         public const string DirectoryDownloads = "Download";
@@ -91,8 +98,27 @@ namespace Android.Provider
         public static class Data
         {
             public static readonly Android.Net.Uri ContentUri = Android.Net.Uri.Parse("content://com.android.contacts/data");
+            public static class InterfaceConsts
+            {
+                public const string Mimetype = "mimetype";
+                public const string Data1 = "data1";
+                public const string Data2 = "data2";
+                public const string Data3 = "data3";
+            }
+        }
+
+        public static class ContactsColumns { public const string DisplayName = "display_name"; }
+
+        public static class CommonDataKinds
+        {
+            public static class StructuredName { public const string ContentItemType = "vnd.android.cursor.item/name"; }
+            public static class Phone { public const string ContentItemType = "vnd.android.cursor.item/phone_v2"; }
+            public static class Email { public const string ContentItemType = "vnd.android.cursor.item/email_v2"; }
+            public static class Organization { public const string ContentItemType = "vnd.android.cursor.item/organization"; }
         }
     }
+
+    public enum PhoneDataKind { Custom = 0, Home = 1, Mobile = 2, Work = 3 }
 }
 
 namespace Android.Preferences
@@ -103,8 +129,46 @@ namespace Android.Preferences
     }
 }
 
+namespace Android
+{
+    /// <summary>The framework's own resource ids the app names.</summary>
+    public static class Resource
+    {
+        public static class Id
+        {
+            public const int Home = 0x0102002c;
+        }
+
+        public static class Color
+        {
+            public const int HoloBlueBright = 0x0106001b;
+            public const int HoloGreenLight = 0x0106001e;
+            public const int HoloOrangeLight = 0x01060020;
+            public const int HoloRedLight = 0x0106001d;
+            public const int HoloGreenDark = 0x0106001f;
+            public const int HoloPurple = 0x01060022;
+        }
+    }
+}
+
 namespace Android.Webkit
 {
+    public class WebResourceResponse : Java.Lang.Object { }
+
+    /// <summary>Pages are not rendered on the device: the view keeps what it was given.</summary>
+    public class WebView : Android.Views.View
+    {
+        public WebView(Context context) : base(context) { }
+        public WebView(Context context, Android.Util.IAttributeSet attrs) : base(context, attrs) { }
+        public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) { }
+    }
+
+    public class WebViewClient : Java.Lang.Object
+    {
+        public virtual bool ShouldOverrideUrlLoading(WebView view, string url) { return false; }
+        public virtual WebResourceResponse ShouldInterceptRequest(WebView view, string url) { return null; }
+    }
+
     public class MimeTypeMap : Java.Lang.Object
     {
         static readonly Dictionary<string, string> Types = new Dictionary<string, string>
@@ -122,6 +186,22 @@ namespace Android.Webkit
 
 namespace Android.Util
 {
+    public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2 }
+
+    /// <summary>The phone's screen: density 2.</summary>
+    public class DisplayMetrics : Java.Lang.Object
+    {
+        public float Density { get { return 2f; } }
+    }
+
+    public static class TypedValue
+    {
+        public static float ApplyDimension(ComplexUnitType unit, float value, DisplayMetrics metrics)
+        {
+            return unit == ComplexUnitType.Px ? value : value * metrics.Density;
+        }
+    }
+
     /// <summary>The attributes of a layout element (see Android.Host.Layouts).</summary>
     public interface IAttributeSet
     {

@@ -44,8 +44,21 @@ namespace Android.Views
         public ViewStates Visibility { get; set; }
         public IViewParent Parent { get; internal set; }
         public bool Clickable { get; set; } = true;
+        public Android.OS.IBinder WindowToken { get { return null; } }
+        /// <summary>The name the device prints and finds a view built in code by (it has no id in the app's resources).</summary>
+        internal string ScreenName;
+        /// <summary>The activity or fragment that registered the view for a context menu.</summary>
+        internal object ContextMenuOwner;
+        internal bool IsAttached { get { return _attached; } }
 
         public event EventHandler Click;
+        public event EventHandler<FocusChangeEventArgs> FocusChange;
+
+        public class FocusChangeEventArgs : EventArgs
+        {
+            public FocusChangeEventArgs(bool hasFocus) { HasFocus = hasFocus; }
+            public bool HasFocus { get; }
+        }
         public event EventHandler<ViewAttachedToWindowEventArgs> ViewAttachedToWindow;
 
         public class ViewAttachedToWindowEventArgs : EventArgs { }
@@ -60,6 +73,7 @@ namespace Android.Views
         public T FindViewById<T>(int id) where T : View { return FindView(id) as T; }
         public View FindViewById(int id) { return FindView(id); }
         internal virtual View FindView(int id) { return id != 0 && Id == id ? this : null; }
+        internal virtual View FindNamed(string name) { return ScreenName == name ? this : null; }
 
         public void SetBackgroundColor(Android.Graphics.Color color) { }
         public void RefreshDrawableState() { }
@@ -84,7 +98,7 @@ namespace Android.Views
         internal virtual void Print(StringBuilder screen, int depth)
         {
             if (Visibility != ViewStates.Visible) return;
-            var id = Id == 0 ? null : Layouts.NameOf("Id", Id);
+            var id = (Id == 0 ? null : Layouts.NameOf("Id", Id)) ?? ScreenName;
             var text = ScreenText;
             if (id == null && string.IsNullOrEmpty(text)) { PrintChildren(screen, depth); return; }
             screen.Append(' ', depth * 2).Append(id).Append(text == null ? "" : ": " + text).AppendLine();
@@ -92,6 +106,13 @@ namespace Android.Views
         }
 
         internal virtual void PrintChildren(StringBuilder screen, int depth) { }
+
+        /// <summary>The texts of the visible views in this tree, as a list prints an item.</summary>
+        internal virtual void CollectTexts(System.Collections.Generic.List<string> texts)
+        {
+            if (Visibility != ViewStates.Visible) return;
+            if (!string.IsNullOrEmpty(ScreenText)) texts.Add(ScreenText);
+        }
     }
 
     public class ViewGroup : View, IViewParent
@@ -107,9 +128,26 @@ namespace Android.Views
         {
             child.Parent = this;
             _children.Add(child);
+            if (IsAttached) child.DispatchAttachedToWindow();
         }
 
+        public virtual void RemoveView(View child) { _children.Remove(child); }
+
         public virtual void RemoveAllViews() { _children.Clear(); }
+
+        internal override void CollectTexts(System.Collections.Generic.List<string> texts)
+        {
+            if (Visibility != ViewStates.Visible) return;
+            base.CollectTexts(texts);
+            foreach (var child in _children) child.CollectTexts(texts);
+        }
+
+        internal override View FindNamed(string name)
+        {
+            var found = base.FindNamed(name);
+            for (var i = 0; found == null && i < _children.Count; i++) found = _children[i].FindNamed(name);
+            return found;
+        }
 
         internal override View FindView(int id)
         {
@@ -161,6 +199,8 @@ namespace Android.Views.InputMethods
 {
     [Flags]
     public enum HideSoftInputFlags { None = 0 }
+
+    public enum ImeAction { Unspecified = 0, None = 1, Go = 2, Search = 3, Send = 4, Next = 5, Done = 6 }
 
     /// <summary>The phone has no on-screen keyboard to hide.</summary>
     public class InputMethodManager : Java.Lang.Object

@@ -47,6 +47,7 @@ namespace Android.Host
             lock (Dialogs) Dialogs.Clear();
             TakeLog();
             NetworkOn = true;
+            MvvmCross.Droid.Views.MvxSplashScreenActivity.SetupDone = false;
             AppAssembly = app;
             DataDirectory = Directory.CreateDirectory(dataDirectory).FullName;
             // The app's private files folder, where Environment.SpecialFolder.Personal points.
@@ -109,6 +110,14 @@ namespace Android.Host
             activity.Create();
             if (below != null && below.GetType().GetCustomAttribute<ActivityAttribute>()?.NoHistory == true)
                 below.Finish();
+        }
+
+        /// <summary>The app's process ends: every activity goes without its lifecycle, dialogs close.</summary>
+        public static void Kill()
+        {
+            lock (Activities) Activities.Clear();
+            lock (Dialogs) Dialogs.Clear();
+            Log("the app's process was killed");
         }
 
         /// <summary>Pops the activity and resumes the one below it, as Finish() does.</summary>

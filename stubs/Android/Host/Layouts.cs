@@ -94,6 +94,12 @@ namespace Android.Host
             return view;
         }
 
+        /// <summary>A view of that class built in code (an action view of a menu item).</summary>
+        public static View CreateView(Context context, string className)
+        {
+            return (View)Activator.CreateInstance(WidgetType(className), context);
+        }
+
         /// <summary>A stand-in widget (TextView, Mvx.MvxListView, ...) or a class named in full, any case.</summary>
         static Type WidgetType(string name)
         {

@@ -1,5 +1,7 @@
 // Part of the device stand-in (the user in front of the phone): prints the screen and performs
-// the typed actions: show, tap ID, type ID TEXT, press N, back, network on|off.
+// the typed actions: show, tap ID, type ID TEXT, enter ID, item ID N, hold ID N, menu ID|N,
+// drawer [N], tab N, press N, back, network on|off. List positions count from 0, dialog buttons
+// and context menu items from 1.
 using System;
 using System.Linq;
 using System.Text;
@@ -21,6 +23,11 @@ namespace Android.Host
                 if (top == null) { screen.AppendLine("(no activity: the app is closed)"); return; }
                 screen.AppendLine("== " + top.Title + " ==");
                 top.ContentView?.Print(screen, 1);
+                var items = top.OptionsMenu?.Visible().Select(i => i.Name).Where(n => n != null).ToList();
+                if (items != null && items.Count > 0) screen.AppendLine("menu: " + string.Join(", ", items));
+                if (top.ContextMenu != null)
+                    screen.AppendLine("context menu: " + top.ContextMenu.HeaderTitle + "  "
+                        + string.Join("  ", top.ContextMenu.Items.Where(i => i.IsVisible).Select((i, n) => "[" + (n + 1) + "] " + i.Title)));
                 Dialog[] dialogs;
                 lock (Handset.Dialogs) dialogs = Handset.Dialogs.ToArray();
                 foreach (var dialog in dialogs)
@@ -72,6 +79,7 @@ namespace Android.Host
                 }
                 case "tap":
                 case "type":
+                case "enter":
                 {
                     if (parts.Length < 2) return parts[0] + " needs an id";
                     string error = null;
@@ -80,8 +88,78 @@ namespace Android.Host
                         var view = Find(parts[1], out error);
                         if (view == null) return;
                         if (parts[0] == "tap") view.PerformClick();
-                        else if (view is EditText text) text.Text = parts.Length > 2 ? parts[2] : "";
-                        else error = parts[1] + " takes no text";
+                        else if (!(view is EditText text)) error = parts[1] + " takes no text";
+                        else if (parts[0] == "type") text.Text = parts.Length > 2 ? parts[2] : "";
+                        else text.PerformEditorAction();
+                    });
+                    return error;
+                }
+                case "item":
+                case "hold":
+                {
+                    int position;
+                    if (parts.Length < 3 || !int.TryParse(parts[2], out position)) return parts[0] + " ID N";
+                    string error = null;
+                    UiLoop.Invoke(() =>
+                    {
+                        var list = Find(parts[1], out error) as AdapterView;
+                        if (list == null) { error = error ?? parts[1] + " is not a list"; return; }
+                        if (position < 0 || position >= list.ChildCount) { error = "no item " + position + " in " + parts[1]; return; }
+                        if (parts[0] == "item") list.PerformItemClick(position);
+                        else if (!Handset.Top.OpenContextMenu(list, new AdapterView.AdapterContextMenuInfo(list.GetChildAt(position), position, position)))
+                            error = parts[1] + " has no context menu";
+                    });
+                    return error;
+                }
+                case "menu":
+                {
+                    if (parts.Length < 2) return "menu ID";
+                    string error = null;
+                    UiLoop.Invoke(() =>
+                    {
+                        var top = Handset.Top;
+                        int number;
+                        if (top?.ContextMenu != null)
+                        {
+                            var items = top.ContextMenu.Items.Where(i => i.IsVisible).ToList();
+                            var item = int.TryParse(parts[1], out number) && number >= 1 && number <= items.Count ? items[number - 1]
+                                : items.FirstOrDefault(i => i.Name == string.Join(" ", parts.Skip(1)));
+                            if (item == null) error = "no context menu item " + parts[1];
+                            else top.SelectContextItem(item);
+                            return;
+                        }
+                        var chosen = top?.OptionsMenu?.Visible().FirstOrDefault(i => i.Name == parts[1]);
+                        if (chosen == null) error = "no menu item " + parts[1];
+                        else top.SelectOptionsItem(chosen);
+                    });
+                    return error;
+                }
+                case "drawer":
+                {
+                    string error = null;
+                    UiLoop.Invoke(() =>
+                    {
+                        var drawer = FindAll<Android.Support.V4.Widget.DrawerLayout>(Handset.Top?.ContentView).FirstOrDefault();
+                        if (drawer == null) { error = "no drawer on the screen"; return; }
+                        int position;
+                        if (parts.Length < 2) { drawer.OpenDrawer(drawer.Drawer); return; }
+                        var list = drawer.Drawer as AdapterView;
+                        if (list == null || !int.TryParse(parts[1], out position) || position < 0 || position >= list.ChildCount) { error = "no drawer row " + parts[1]; return; }
+                        drawer.OpenDrawer(drawer.Drawer);
+                        list.PerformItemClick(position);
+                    });
+                    return error;
+                }
+                case "tab":
+                {
+                    int position;
+                    if (parts.Length < 2 || !int.TryParse(parts[1], out position)) return "tab N";
+                    string error = null;
+                    UiLoop.Invoke(() =>
+                    {
+                        var tabs = FindAll<PagerSlidingTabStrip.PagerSlidingTabStrip>(Handset.Top?.ContentView).FirstOrDefault(t => Visible(t));
+                        if (tabs == null) error = "no tabs on the screen";
+                        else tabs.SetCurrentItem(position, false);
                     });
                     return error;
                 }
@@ -90,15 +168,30 @@ namespace Android.Host
             }
         }
 
+        static bool Visible(View view)
+        {
+            for (var v = view; v != null; v = v.Parent as View)
+                if (v.Visibility != ViewStates.Visible) return false;
+            return true;
+        }
+
+        static System.Collections.Generic.IEnumerable<T> FindAll<T>(View root) where T : View
+        {
+            if (root is T match) yield return match;
+            if (root is ViewGroup group)
+                for (var i = 0; i < group.ChildCount; i++)
+                    foreach (var found in FindAll<T>(group.GetChildAt(i))) yield return found;
+        }
+
         /// <summary>The visible view with that id name, in the open dialog or else the top activity.</summary>
         static View Find(string idName, out string error)
         {
             error = null;
             var id = Layouts.ValueOf("Id", idName);
             var dialog = Handset.Dialogs.LastOrDefault();
-            var view = id == 0 ? null : dialog != null ? dialog.View?.FindViewById(id) : Handset.Top?.FindViewById(id);
-            for (var v = view; v != null; v = v.Parent as View)
-                if (v.Visibility != ViewStates.Visible) view = null;
+            var root = dialog != null ? dialog.View : Handset.Top?.ContentView;
+            var view = (id == 0 ? null : root?.FindViewById(id)) ?? root?.FindNamed(idName);
+            if (view != null && !Visible(view)) view = null;
             if (view == null) error = "no view " + idName + " on the screen";
             return view;
         }

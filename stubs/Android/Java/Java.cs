@@ -29,6 +29,13 @@ namespace Java.Lang
     }
 
     public interface ICharSequence { }
+
+    public sealed class String : Object, ICharSequence
+    {
+        readonly string _value;
+        public String(string value) { _value = value; }
+        public override string ToString() { return _value; }
+    }
 }
 
 namespace Java.IO

@@ -9,9 +9,37 @@ using Cheesebaron.MvxPlugins.Settings.Interfaces;
 
 namespace PagerSlidingTabStrip
 {
+    /// <summary>
+    /// The tabs of a view pager, printed as their titles with the current one starred; the
+    /// device's "tab N" shows page N.
+    /// </summary>
     public class PagerSlidingTabStrip : Android.Widget.FrameLayout
     {
+        Android.Support.V4.View.ViewPager _pager;
+
         public PagerSlidingTabStrip(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public Android.Graphics.Color IndicatorColor { get; set; }
+        public Android.Graphics.Color TextColor { get; set; }
+        public int TextSize { get; set; }
+        public bool TextAllCaps { get; set; }
+
+        public void SetViewPager(Android.Support.V4.View.ViewPager pager) { _pager = pager; }
+
+        public void SetCurrentItem(int position, bool smoothScroll) { _pager?.SetCurrentItem(position, smoothScroll); }
+
+        internal override string ScreenText
+        {
+            get
+            {
+                var adapter = _pager?.Adapter;
+                if (adapter == null) return null;
+                var titles = new System.Collections.Generic.List<string>();
+                for (var i = 0; i < adapter.Count; i++)
+                    titles.Add(adapter.GetPageTitleFormatted(i) + (i == _pager.CurrentItem ? "*" : ""));
+                return string.Join(" | ", titles);
+            }
+        }
     }
 }
 
@@ -20,6 +48,8 @@ namespace FortySevenDeg.SwipeListView
     public class SwipeListView : Android.Widget.ListView
     {
         public SwipeListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        /// <summary>Rows are not swiped open on the device: nothing to reset.</summary>
+        public void Recycle(Android.Views.View convertView, int position) { }
     }
 }
 

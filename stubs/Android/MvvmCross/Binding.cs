@@ -140,7 +140,7 @@ namespace MvvmCross.Binding.Bindings.Target.Construction
         public IMvxTargetBinding Create(object target, string name) { return _builder((TTarget)target); }
     }
 
-    /// <summary>Registered factories first, then an event of that name, then a property.</summary>
+    /// <summary>Registered factories first, then a settable property of that name (ItemClick commands), then an event.</summary>
     public class MvxTargetBindingFactoryRegistry : IMvxTargetBindingFactoryRegistry
     {
         readonly List<IMvxPluginTargetBindingFactory> _factories = new List<IMvxPluginTargetBindingFactory>();
@@ -151,10 +151,10 @@ namespace MvvmCross.Binding.Bindings.Target.Construction
         {
             var factory = _factories.LastOrDefault(f => f.Supports(target.GetType(), name));
             if (factory != null) return factory.Create(target, name);
-            var targetEvent = target.GetType().GetEvent(name);
-            if (targetEvent != null) return new MvxEventHandlerEventInfoTargetBinding(target, targetEvent);
             var property = target.GetType().GetProperties().FirstOrDefault(p => p.Name == name && p.CanWrite);
             if (property != null) return new MvxPropertyInfoTargetBinding(target, property);
+            var targetEvent = target.GetType().GetEvent(name);
+            if (targetEvent != null) return new MvxEventHandlerEventInfoTargetBinding(target, targetEvent);
             throw new InvalidOperationException("no binding target " + name + " on " + target.GetType().Name);
         }
     }
@@ -346,6 +346,7 @@ namespace MvvmCross.Binding.Bindings
                 if (type.IsAbstract || !typeof(IMvxValueConverter).IsAssignableFrom(type) || type.GetConstructor(Type.EmptyTypes) == null) continue;
                 var name = type.Name.EndsWith("ValueConverter") ? type.Name.Substring(0, type.Name.Length - 14)
                     : type.Name.EndsWith("Converter") ? type.Name.Substring(0, type.Name.Length - 9) : type.Name;
+                if (name.StartsWith("Mvx") && name.Length > 3) name = name.Substring(3);
                 registry._converters[name] = (IMvxValueConverter)Activator.CreateInstance(type);
             }
             return registry;
@@ -431,7 +432,8 @@ namespace MvvmCross.Binding.BindingContext
         public MvxFluentBindingDescription<TTarget, TSource> Bind<TTarget>(TTarget target) where TTarget : class
         {
             var description = new MvxFluentBindingDescription<TTarget, TSource>(target);
-            _bindings.Add(() => _owner.BindingContext.RegisterBinding(target, new MvxFullBinding(target, description.Description)));
+            // A view missing from the layout is not bound, as MvvmCross only warns of it.
+            if (target != null) _bindings.Add(() => _owner.BindingContext.RegisterBinding(target, new MvxFullBinding(target, description.Description)));
             return description;
         }
 

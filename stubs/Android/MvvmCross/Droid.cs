@@ -116,7 +116,28 @@ namespace MvvmCross.Droid.Views
         internal static IMvxViewModel Load(Activity activity)
         {
             var request = activity.Intent?.GetExtra(LaunchData) as MvxViewModelRequest;
-            return request == null ? null : Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(request, null);
+            if (request == null)
+            {
+                // Started by a plain intent: a request without values for the activity's view model.
+                var type = ViewModelTypeOf(activity.GetType());
+                if (type == null) return null;
+                request = new MvxViewModelRequest(type, null, null, null);
+            }
+            return Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(request, null);
+        }
+
+        /// <summary>The type of the ViewModel property the activity declares, else XViewModel for XView/XActivity.</summary>
+        static Type ViewModelTypeOf(Type view)
+        {
+            for (var t = view; t != null; t = t.BaseType)
+            {
+                var property = t.GetProperty("ViewModel", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (property != null && property.PropertyType != typeof(IMvxViewModel) && !property.PropertyType.IsAbstract) return property.PropertyType;
+            }
+            var baseName = view.Name.EndsWith("View") ? view.Name.Substring(0, view.Name.Length - 4)
+                : view.Name.EndsWith("Activity") ? view.Name.Substring(0, view.Name.Length - 8) : view.Name;
+            return AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException) { return new Type[0]; } })
+                .FirstOrDefault(t => t.Name == baseName + "ViewModel" && typeof(IMvxViewModel).IsAssignableFrom(t) && !t.IsAbstract);
         }
     }
 
@@ -168,7 +189,8 @@ namespace MvvmCross.Droid.Views
     public class MvxSplashScreenActivity : MvxActivity
     {
         public const int NoContent = 0;
-        static bool _setupDone;
+        /// <summary>Setup runs once per boot of the device.</summary>
+        internal static bool SetupDone;
         readonly int _resourceId;
 
         protected MvxSplashScreenActivity(int resourceId = NoContent) { _resourceId = resourceId; }
@@ -182,11 +204,11 @@ namespace MvvmCross.Droid.Views
         protected override void OnResume()
         {
             base.OnResume();
-            if (!_setupDone)
+            if (!SetupDone)
             {
                 var setupType = GetType().Assembly.GetTypes().First(t => typeof(Platform.MvxAndroidSetup).IsAssignableFrom(t) && !t.IsAbstract);
                 ((Platform.MvxAndroidSetup)Activator.CreateInstance(setupType, ApplicationContext)).Initialize();
-                _setupDone = true;
+                SetupDone = true;
             }
             Mvx.Resolve<IMvxAppStart>().Start();
         }
@@ -276,6 +298,39 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
 
 namespace MvvmCross.Droid.Support.V4
 {
+    /// <summary>A support fragment with a view model and bindings; the bindings end with its view.</summary>
+    public class MvxFragment : Android.Support.V4.App.Fragment, IMvxBindingContextOwner, IMvxLayoutInflaterHolder
+    {
+        public MvxFragment() { BindingContext = new MvxAndroidBindingContext(null, this); }
+
+        public IMvxBindingContext BindingContext { get; set; }
+        public LayoutInflater LayoutInflater { get { return LayoutInflater.From(Activity); } }
+
+        public object DataContext
+        {
+            get { return BindingContext.DataContext; }
+            set { BindingContext.DataContext = value; }
+        }
+
+        public IMvxViewModel ViewModel
+        {
+            get { return DataContext as IMvxViewModel; }
+            set
+            {
+                DataContext = value;
+                OnViewModelSet();
+            }
+        }
+
+        public virtual void OnViewModelSet() { }
+
+        public override void OnDestroyView()
+        {
+            base.OnDestroyView();
+            BindingContext.ClearAllBindings();
+        }
+    }
+
     public class MvxSwipeRefreshLayout : Android.Support.V4.Widget.SwipeRefreshLayout
     {
         public MvxSwipeRefreshLayout(Context context, Android.Util.IAttributeSet attrs) : base(context, attrs) { }

@@ -7,7 +7,6 @@ using CyveNix.Core.ViewModels.Assistant;
 using CyveNix.Droid.Adapters;
 using CyveNix.Droid.Views;
 using System.Collections.Generic;
-using Android.Views.Animations;
 using MvvmCross.Droid.Support.V4;
 using PagerSlidingTabStrip;
 

@@ -3,6 +3,7 @@ using Android.Net;
 using Android.OS;
 using Android.Util;
 using Android.Views;
+using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Binding.Droid.Views;
 using MvvmCross.Droid.Support.V4;

@@ -13,14 +13,11 @@ using Android.Widget;
 using Android.Support.V4.App;
 
 using MvvmCross.Platform;
-using MvvmCross.Platform.Droid.Views;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.Views;
 using MvvmCross.Droid.Views;
-using MvvmCross.Droid;
 using MvvmCross.Plugins.Visibility;
 
-using CyveNix.Core.Enumerations;
 using CyveNix.Core.ViewModels.Customers;
 using CyveNix.Core.ViewModels;
 using CyveNix.Core.Interfaces;

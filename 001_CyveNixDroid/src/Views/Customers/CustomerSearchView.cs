@@ -10,7 +10,6 @@ using MvvmCross.Droid.Views;
 using SQLite.Net.Interop;
 using SQLite.Net;
 using MvvmCross.Binding.Droid.Views;
-using MvvmCross.Core.Navigation;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Core.Views;
 using MvvmCross.Binding.BindingContext;

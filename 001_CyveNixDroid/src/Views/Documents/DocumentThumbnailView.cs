@@ -5,7 +5,6 @@ using Android.Widget;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Droid.Views;
-using CyveNix.Core.Constants;
 using CyveNix.Core.ViewModels.Document;
 
 

@@ -2,7 +2,6 @@ using Android.App;
 using Android.Util;
 using Android.Views;
 using MvvmCross.Droid.Support.V4;
-using CyveNix.Core.Constants;
 using CyveNix.Core.ViewModels.Document;
 using CyveNix.Droid.Adapters;
 using CyveNix.Droid.Fragments;

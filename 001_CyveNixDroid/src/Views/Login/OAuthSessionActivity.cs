@@ -1,54 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
 using System.Threading.Tasks;
+using CyveNix.Core;
 using CyveNix.Core.Interfaces;
+using CyveNix.Core.Models.IxrirenExpertLogin;
+using CyveNix.Core.Services.Customers;
+using CyveNix.Core.Services.Assistants;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Droid.Platform;
+using Xamarin.Auth;
 
 namespace CyveNix.Droid.Views.Login
 {
     /// <summary>
-    /// The session of the signed-in user. Until the sign-in form is written, nobody is ever signed
-    /// in: Login and Renew fail and the session holds no id or token.
+    /// The session of the signed-in user. Login shows the sign-in form (login, password and
+    /// folder) and keeps what the login service returns; the crypted id and the token go with
+    /// every back-office call. The session lives as long as the process.
     /// </summary>
     public class OAuthSessionActivity : ISession
     {
+        private readonly ILoginService _loginService;
+        private IxrirenExpertLogin _login;
+
+        public OAuthSessionActivity(ILoginService loginService)
+        {
+            _loginService = loginService;
+        }
+
+        /// <summary>
+        /// Shows the form; true once the back office has accepted the credentials, false when the
+        /// user leaves the form.
+        /// </summary>
         public Task<bool> Login()
         {
-            return Task.FromResult(false);
+            var done = new TaskCompletionSource<bool>();
+            var authenticator = new IxrirenFormAuthenticator(this);
+            authenticator.Completed += (sender, e) =>
+            {
+                if (e.IsAuthenticated)
+                    OpenDatabases();
+                done.TrySetResult(e.IsAuthenticated);
+            };
+            var activity = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
+            activity.StartActivity(authenticator.GetUI(activity));
+            return done.Task;
         }
 
         public bool isLoggedIn()
         {
-            return false;
+            return _login != null;
         }
 
-        public Task<bool> Renew()
+        /// <summary>
+        /// Offline, an existing session is kept as it is, so the cached data stays readable; online
+        /// the token is renewed, and a refused renewal ends the session.
+        /// </summary>
+        public async Task<bool> Renew()
         {
-            return Task.FromResult(false);
+            if (_login == null)
+                return false;
+            if (!Mvx.Resolve<IDevice>().isConnected)
+                return true;
+            if (await _loginService.RenewAccessToken())
+                return true;
+            _login = null;
+            return false;
         }
 
         public void Logout()
         {
+            _login = null;
+            CloseDatabases();
         }
 
         public string GetId()
         {
-            return null;
+            return _login?.CryptedIxrirenId;
         }
 
         public string GetUserId()
         {
-            return null;
+            return _login?.UserName;
         }
 
         public string GetAuthorizationHeader()
         {
-            return null;
+            return _login?.AccessToken;
         }
 
+        /// <summary>
+        /// Closes the connections of the local data services; the next OpenDatabases opens new
+        /// ones.
+        /// </summary>
         public void CloseDatabases()
         {
+            Mvx.Resolve<IDataCustomerService>().Dispose();
+            Mvx.Resolve<IDataDocumentService>().Dispose();
+            Mvx.Resolve<IDataAssistantService>().Dispose();
         }
 
         public void OpenDatabases()
         {
+            Mvx.LazyConstructAndRegisterSingleton<IDataCustomerService, DataCustomerService>();
+            Mvx.LazyConstructAndRegisterSingleton<IDataDocumentService, DataDocumentService>();
+            Mvx.LazyConstructAndRegisterSingleton<IDataAssistantService, DataAssistantService>();
+        }
+
+        /// <summary>
+        /// The sign-in form: the back office checks login, password and folder together.
+        /// </summary>
+        private class IxrirenFormAuthenticator : FormAuthenticator
+        {
+            private readonly OAuthSessionActivity _session;
+
+            public IxrirenFormAuthenticator(OAuthSessionActivity session)
+            {
+                _session = session;
+                Title = "Connexion";
+                Fields.Add(new FormAuthenticatorField("login", "Identifiant", FormAuthenticatorFieldType.PlainText, "Identifiant"));
+                Fields.Add(new FormAuthenticatorField("password", "Mot de passe", FormAuthenticatorFieldType.Password, "Mot de passe"));
+                Fields.Add(new FormAuthenticatorField("folder", "Dossier", FormAuthenticatorFieldType.PlainText, "Dossier"));
+            }
+
+            public override async Task<Account> SignInAsync(CancellationToken cancellationToken)
+            {
+                IxrirenExpertLogin login;
+                try
+                {
+                    login = await _session._loginService.GetLogin(Fields[0].Value, Fields[1].Value, Fields[2].Value);
+                }
+                catch (System.Net.Http.HttpRequestException)
+                {
+                    throw new Exception("Identifiant, mot de passe ou dossier incorrect.");
+                }
+                if (login == null || string.IsNullOrEmpty(login.AccessToken))
+                    throw new Exception("Identifiant, mot de passe ou dossier incorrect.");
+
+                _session._login = login;
+                Core.Helpers.Settings.UserName = login.UserName;
+                return new Account(login.UserName, new Dictionary<string, string> { { "CryptedIxrirenId", login.CryptedIxrirenId } });
+            }
         }
     }
 }

@@ -1,0 +1,77 @@
+using System.Collections.Generic;
+using Xunit;
+
+namespace CyveNix.Tests
+{
+    /// <summary>The device runs one app at a time: every job test that starts it is in this collection.</summary>
+    [CollectionDefinition("Device")]
+    public class DeviceCollection { }
+
+    [Collection("Device")]
+    public class HomeJobTests : IClassFixture<BackOfficeFixture>
+    {
+        readonly BackOfficeFixture _backOffice;
+
+        public HomeJobTests(BackOfficeFixture backOffice) { _backOffice = backOffice; }
+
+        string Start()
+        {
+            return Device.Phone.Start(new Dictionary<string, string>
+            {
+                { "ServiceBaseUrl", _backOffice.BaseUrl },
+                { "LoginBaseUrl", _backOffice.BaseUrl },
+                { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
+            });
+        }
+
+        static string SignIn(string password)
+        {
+            Device.Phone.Do("tap LoginButton");
+            Device.Phone.Do("type login mdupont");
+            Device.Phone.Do("type password " + password);
+            Device.Phone.Do("type folder CABINET");
+            return Device.Phone.Do("tap signin");
+        }
+
+        [Fact]
+        public void J1_SignInShowsHomeAndAWrongPasswordStaysOnLogin()
+        {
+            Start();
+            var refused = SignIn("Faux");
+            Assert.Contains("Identifiant, mot de passe ou dossier incorrect.", refused);
+            Device.Phone.Do("press 1");
+            Assert.Contains("LoginButton: Se connecter", Device.Phone.Do("back"));
+
+            var home = SignIn("Compta2024");
+            Assert.Contains("== Ixriren Expert ==", home);
+            Assert.Contains("[0] Mes clients", home);
+            Assert.Contains("[7] Me déconnecter", Device.Phone.Do("drawer"));
+        }
+
+        [Fact]
+        public void J3_SignOutFromTheDrawerReturnsToLogin()
+        {
+            Start();
+            SignIn("Compta2024");
+            Assert.Contains("Souhaitez-vous vous déconnecter ?", Device.Phone.Do("drawer 7"));
+            Assert.Contains("MainMenu_gridView", Device.Phone.Do("press 2"));
+            Device.Phone.Do("drawer 7");
+            var login = Device.Phone.Do("press 1");
+            Assert.Contains("LoginButton: Se connecter", login);
+            Assert.DoesNotContain("MainMenu_gridView", login);
+        }
+
+        [Fact]
+        public void J5_DrawerRowsAndTilesOpenTheirSections()
+        {
+            Start();
+            SignIn("Compta2024");
+            Assert.Contains("== Mon bloc-notes ==", Device.Phone.Do("item MainMenu_gridView 3"));
+            Assert.Contains("== Ixriren Expert ==", Device.Phone.Do("back"));
+            Assert.Contains("== Mes clients ==", Device.Phone.Do("drawer 2"));
+            Assert.Contains("Souhaitez-vous quitter l'application ?", Device.Phone.Do("back") + Device.Phone.Do("back"));
+            Device.Phone.Do("press 2");
+            Assert.DoesNotContain("== Ixriren Expert ==", Device.Phone.Do("drawer 8"));
+        }
+    }
+}
