@@ -633,6 +633,12 @@ namespace CyveNix.Droid
 		
 		public class Id
 		{
+			// aapt resource value: 0x7f0c0d01
+			public const int radioAnnual = 2131496193;
+			
+			// aapt resource value: 0x7f0c0d00
+			public const int radioPermanent = 2131496192;
+			
 			
 			// aapt resource value: 0x7f0c015c
 			public const int AboutButton = 2131493212;
@@ -1354,6 +1360,9 @@ namespace CyveNix.Droid
 			// aapt resource value: 0x7f0c006b
 			public const int geoloc = 2131492971;
 			
+			// aapt resource value: 0x7f0c0e00
+			public const int geolocpro = 2131496448;
+			
 			// aapt resource value: 0x7f0c00a0
 			public const int getcount = 2131493024;
 			
@@ -2066,6 +2075,9 @@ namespace CyveNix.Droid
 		
 		public class Layout
 		{
+			// aapt resource value: 0x7f030d00
+			public const int item_document_tree = 2130906368;
+			
 			
 			// aapt resource value: 0x7f03006e
 			public const int AssistantDetailView = 2130903150;

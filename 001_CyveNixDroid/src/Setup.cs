@@ -129,6 +129,7 @@ namespace CyveNix.Droid
             Mvx.ConstructAndRegisterSingleton<Core.Interfaces.IAudio, Audio>();
             Mvx.ConstructAndRegisterSingleton<Core.Interfaces.IFormator, Formater>();
             Mvx.ConstructAndRegisterSingleton<Core.Interfaces.IValidateObject, ValidateObject>();
+            Mvx.ConstructAndRegisterSingleton<Core.Interfaces.IAddContactToPhone, AddContact>();
             Mvx.ConstructAndRegisterSingleton<IMvxJsonConverter, MvxJsonConverter>();
             Mvx.RegisterSingleton(() => (Core.Interfaces.ITitleSetter)new TitleSetter());
             Mvx.RegisterSingleton(() => (Core.Interfaces.ISearchInView)new SearchInView());

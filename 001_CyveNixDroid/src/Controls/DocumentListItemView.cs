@@ -21,6 +21,10 @@ namespace CyveNix.Droid.Controls
             ImageFavorite.Clickable = true;
             set.Bind(ImageFavorite).For("IsFavorite").To(vm => vm.IsFavorite);
             set.Bind(ImageFavorite).For("ImageClick").To(vm => vm.ToggleFavoriteCommand);
+            // A tap on the thumbnail shows it full-screen.
+            var thumbnail = FindViewById<ImageView>(Resource.Id.thumbnail);
+            set.Bind(thumbnail).For("Thumbnail").To(vm => vm.Document.Thumbnail);
+            set.Bind(thumbnail).For("ImageClick").To(vm => vm.DoThumbnailSelectCommand);
             set.Apply();
         }
     }

@@ -4,6 +4,7 @@ using Android.App;
 using Android.Content;
 using Android.Graphics;
 using Android.OS;
+using Android.Runtime;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
@@ -20,6 +21,7 @@ using CyveNix.Droid.Views.Documents;
 
 namespace CyveNix.Droid.Fragments
 {
+	[Register("cyvenix.droid.fragments.DocumentsArbo")]
 	public class DocumentsArbo : MvxFragment, AbsListView.IOnScrollListener
 	{
 		private int                 _selected;

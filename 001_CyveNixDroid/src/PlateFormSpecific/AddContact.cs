@@ -84,9 +84,10 @@ namespace CyveNix.Droid.PlateFormSpecific
             // Looks up an existing contact whose display name equals the surname alone; a null
             // name is searched as an empty string.
             var cursSor = getcontact.ApplicationContext.ContentResolver.Query(phoneUrl, pronames, prosel, new[] { name ?? string.Empty }, null);
-            // Zero matches build an insert batch; one or more matches build an update batch.
-            if (cursSor.Count <= 0) { isinsert = true; }
-            else { isinsert = false; }
+            // Zero matches build an insert batch. An update with no selection would rewrite every
+            // contact of the phone, so a contact of the same name is deleted and inserted anew.
+            if (cursSor.Count > 0) { getcontact.ApplicationContext.ContentResolver.Delete(ContactsContract.RawContacts.ContentUri, prosel, new[] { name ?? string.Empty }); }
+            isinsert = true;
 
             //add Parent Contact
             ContentProviderOperation.Builder builder1 = isinsert ? ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.RawContacts.ContentUri) : ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.RawContacts.ContentUri);

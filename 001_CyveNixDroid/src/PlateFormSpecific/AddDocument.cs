@@ -1,3 +1,5 @@
+    using System;
+    using System.IO;
     using System.Threading.Tasks;
     using Android.App;
     using Android.Content;
@@ -8,40 +10,66 @@
     using MvvmCross.Platform.Droid.Platform;
     using MvvmCross.Plugins.PictureChooser;
     using CyveNix.Core.Interfaces;
+    using CyveNix.Droid.Helpers;
     using Thread = System.Threading.Thread;
 
     namespace CyveNix.Droid.PlateFormSpecific
     {
         /// <summary>
-        /// Placeholder: three methods throw NotImplementedException and two return a null Task, so
-        /// awaiting those two throws NullReferenceException.
+        /// Gets the document through the PictureChooser plugin (camera or gallery), keeps it with
+        /// IFileSaver and gives its file URI, or null when the user cancels; reads its content and
+        /// its thumbnail from the file.
         /// </summary>
         public class AddDocument : IAddDocument
         {
+            private const int MaxPixelDimension = 1024;
+            private const int PercentQuality = 90;
+            private const int ThumbnailSize = 96;
+
             public Task<string> TakeAPicture()
             {
-                throw new System.NotImplementedException();
+                return Choose(true);
             }
 
             public Task<string> Browse()
             {
-                throw new System.NotImplementedException();
+                return Choose(false);
             }
 
             public Task<string> Browse(object sender)
             {
-                throw new System.NotImplementedException();
+                return Browse();
             }
 
             public Task<byte[]> GetFileContent(string FileName)
             {
-                return null;
+                return Task.Run(() => File.ReadAllBytes(FileName));
             }
 
             public Task<byte[]> GetFileThumbnail(string FileName)
             {
-             return null;   
+                return Task.Run(() => FileName.LoadAndResizeBitmap(ThumbnailSize, ThumbnailSize)?.GetBytes());
             }
-            
+
+            /// <summary>
+            /// A picked file keeps its name; a photo is named by the time it was taken.
+            /// </summary>
+            private static Task<string> Choose(bool camera)
+            {
+                var result = new TaskCompletionSource<string>();
+                Action<Stream> available = async stream =>
+                {
+                    var name = stream is FileStream file ? Path.GetFileName(file.Name) : string.Format("IMG_{0:yyyyMMdd_HHmmss}.jpg", DateTime.Now);
+                    var copy = new MemoryStream();
+                    using (stream) stream.CopyTo(copy);
+                    result.TrySetResult(new System.Uri(await Mvx.Resolve<IFileSaver>().SaveStreamToFile(copy, name)).AbsoluteUri);
+                };
+                var chooser = Mvx.Resolve<IMvxPictureChooserTask>();
+                if (camera)
+                    chooser.TakePicture(MaxPixelDimension, PercentQuality, available, () => result.TrySetResult(null));
+                else
+                    chooser.ChoosePictureFromLibrary(MaxPixelDimension, PercentQuality, available, () => result.TrySetResult(null));
+                return result.Task;
+            }
         }      
     }

@@ -21,7 +21,8 @@ namespace CyveNix.Droid.PlateFormSpecific
     {
         #region Private Methods
         /// <summary>
-        /// The stream is disposed after copying, so callers must not reuse it.
+        /// A bare file name goes under Pictures/GedDoc; a full path (such as LocalFileName gives) is
+        /// written where it points. The stream is disposed after copying, so callers must not reuse it.
         /// </summary>
         private Task<string> SaveStreamToFile(MemoryStream content, string filename)
         {
@@ -35,7 +36,7 @@ namespace CyveNix.Droid.PlateFormSpecific
                     fileStorageDirectory.Mkdirs();
                 }
                 using ( MemoryStream mStream = content)
-                using ( var fileStream = new FileStream(fileStorageDirectory.AbsolutePath + filename, FileMode.Create, FileAccess.Write) )
+                using ( var fileStream = new FileStream(System.IO.Path.Combine(fileStorageDirectory.AbsolutePath, filename), FileMode.Create, FileAccess.Write) )
                 {
                     // The stream is rewound first so that data already written to it is copied
                     // from the beginning.
@@ -47,7 +48,7 @@ namespace CyveNix.Droid.PlateFormSpecific
                         fileStream.Write(copyBuffer, 0, byteRead);
                     }
                 }
-                path = fileStorageDirectory.AbsolutePath + filename;
+                path = System.IO.Path.Combine(fileStorageDirectory.AbsolutePath, filename);
                 return path;
             });
         }

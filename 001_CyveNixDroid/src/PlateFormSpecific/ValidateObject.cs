@@ -219,14 +219,14 @@ namespace CyveNix.Droid.PlateFormSpecific
 
         }
         /// <summary>
-        /// Checks the new-document form in order (folder, file name, subject) and stops at the
-        /// first failure, marking that field with an error. A field missing from the layout is
-        /// skipped, not failed.
+        /// Checks the new-document form (document_add) in order (folder, file name, subject) and
+        /// stops at the first failure, marking that field with an error. A field missing from the
+        /// layout is skipped, not failed.
         /// </summary>
         public bool IsDocumentValidate()
         {
             string CodeCustomerInput = null;
-            MvxAutoCompleteTextView AutoCompleteTextViewCustomer = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.FindViewById<MvxAutoCompleteTextView>(CyveNix.Droid.Resource.Id.AutoCompleteTextViewCustomer);
+            MvxAutoCompleteTextView AutoCompleteTextViewCustomer = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.FindViewById<MvxAutoCompleteTextView>(CyveNix.Droid.Resource.Id.autoComplete);
             if (AutoCompleteTextViewCustomer != null)
             {
                 CodeCustomerInput = AutoCompleteTextViewCustomer.Text;
@@ -237,7 +237,7 @@ namespace CyveNix.Droid.PlateFormSpecific
                 }
                 
             }
-            EditText EditTextViewName = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.FindViewById<EditText>(Resource.Id.EditTextName);
+            EditText EditTextViewName = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.FindViewById<EditText>(Resource.Id.filename);
             if (EditTextViewName != null)
             {
                 CodeCustomerInput = EditTextViewName.Text;
@@ -260,7 +260,7 @@ namespace CyveNix.Droid.PlateFormSpecific
                     return false;
                 }
             }
-            EditText EditTextViewSubject = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.FindViewById<EditText>(Resource.Id.EditTextSubject);
+            EditText EditTextViewSubject = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.FindViewById<EditText>(Resource.Id.filesize);
             if (EditTextViewSubject != null)
             {
                 CodeCustomerInput = EditTextViewSubject.Text;

@@ -77,6 +77,7 @@ namespace Android.App
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
+        protected virtual void OnRestart() { }
         protected virtual void OnPostCreate(Bundle savedInstanceState) { }
         protected virtual void OnResume() { }
         protected virtual void OnPause() { }
@@ -101,7 +102,9 @@ namespace Android.App
             return ContentResolver.Query(uri, projection, selection, selectionArgs, sortOrder);
         }
         public void OverridePendingTransition(int enterAnim, int exitAnim) { }
-        public void StartSearch(string initialQuery, bool selectInitialQuery, Bundle appSearchData, bool globalSearch) { }
+        /// <summary>Opens the system search box: the device's next "search TEXT" answers it.</summary>
+        public void StartSearch(string initialQuery, bool selectInitialQuery, Bundle appSearchData, bool globalSearch) { SearchOpen = true; }
+        internal bool SearchOpen;
 
         /// <summary>Rebuilds the options menu after the current work, as Android does.</summary>
         public void InvalidateOptionsMenu() { UiLoop.Post(BuildOptionsMenu); }
@@ -182,6 +185,13 @@ namespace Android.App
             OnCreate(null);
             OnStart();
             OnPostCreate(null);
+            Resume();
+        }
+
+        /// <summary>Back on top after the activity above it finished.</summary>
+        internal void Restart()
+        {
+            OnRestart();
             Resume();
         }
 

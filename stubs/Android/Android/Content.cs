@@ -158,6 +158,7 @@ namespace Android.Content
         internal static readonly ContentResolver Instance = new ContentResolver();
         /// <summary>The rows of the provider, each with its table ("raw_contacts" or "data") and "_id".</summary>
         public static readonly List<ContentValues> Rows = new List<ContentValues>();
+        static long _lastId;
 
         public ContentProviderResult[] ApplyBatch(string authority, IList<ContentProviderOperation> operations)
         {
@@ -173,7 +174,7 @@ namespace Android.Content
                     values["table"] = operation.Uri.LastPathSegment;
                     if (operation.IsInsert)
                     {
-                        values["_id"] = (long)Rows.Count + 1;
+                        values["_id"] = ++_lastId;
                         Rows.Add(values);
                     }
                     else
@@ -193,11 +194,29 @@ namespace Android.Content
         {
             lock (Rows)
             {
-                var names = Rows.Where(r => Equals(r["table"], "data") && Equals(r.GetValueOrDefault("mimetype"), "vnd.android.cursor.item/name"))
-                    .Select(r => (r.GetValueOrDefault("data2") + " " + r.GetValueOrDefault("data3")).Trim());
+                var names = NameRows().Select(DisplayName);
                 return new Database.ListCursor(names.Where(n => selectionArgs == null || n == selectionArgs[0]).ToList());
             }
         }
+
+        /// <summary>Only "display_name = ?" selections on the raw contacts: deletes them with their data rows.</summary>
+        public int Delete(Android.Net.Uri uri, string where, string[] selectionArgs)
+        {
+            lock (Rows)
+            {
+                var ids = NameRows().Where(r => DisplayName(r) == selectionArgs[0]).Select(r => r["raw_contact_id"]).ToList();
+                Rows.RemoveAll(r => Equals(r["table"], "data") && ids.Contains(r.GetValueOrDefault("raw_contact_id")));
+                return Rows.RemoveAll(r => Equals(r["table"], "raw_contacts") && ids.Contains(r["_id"]));
+            }
+        }
+
+        static IEnumerable<ContentValues> NameRows()
+        {
+            return Rows.Where(r => Equals(r["table"], "data") && Equals(r.GetValueOrDefault("mimetype"), "vnd.android.cursor.item/name")).ToList();
+        }
+
+        /// <summary>"given family", as the provider makes a contact's display name.</summary>
+        static string DisplayName(ContentValues row) { return (row.GetValueOrDefault("data2") + " " + row.GetValueOrDefault("data3")).Trim(); }
     }
 
     public interface ISharedPreferences

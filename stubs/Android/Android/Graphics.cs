@@ -24,6 +24,8 @@ namespace Android.Graphics
     {
         internal readonly byte[] Data;
         internal Bitmap(byte[] data, int width, int height) { Data = data; Width = width; Height = height; }
+        /// <summary>The drawable it was decoded from (what the device prints for it), else null.</summary>
+        internal string ResourceName;
 
         public int Width { get; }
         public int Height { get; }
@@ -82,7 +84,9 @@ namespace Android.Graphics
         public static Bitmap DecodeResource(Resources res, int id)
         {
             var path = Layouts.DrawablePath(Layouts.NameOf("Drawable", id));
-            return path == null ? null : DecodeFile(path);
+            var bitmap = path == null ? null : DecodeFile(path);
+            if (bitmap != null) bitmap.ResourceName = Layouts.NameOf("Drawable", id);
+            return bitmap;
         }
 
         static Bitmap Decode(byte[] data, Options opts)

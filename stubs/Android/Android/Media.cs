@@ -1,6 +1,6 @@
 // Stand-in for Android.Media's recorder and player: the recorder writes an AMR-NB file (silent
 // 20 ms frames for the time it ran), the player reads one, knows its duration and completes
-// after it.
+// after it. Both print what they do as device events ("media: ...").
 using System;
 using System.IO;
 using System.Threading;
@@ -21,14 +21,17 @@ namespace Android.Media
     {
         string _path;
         DateTime _start;
+        /// <summary>While a recorder runs, the device prints the screen without waiting for its clock to stop.</summary>
+        internal static bool Recording;
         public void SetAudioSource(AudioSource source) { }
         public void SetOutputFormat(OutputFormat format) { }
         public void SetAudioEncoder(AudioEncoder encoder) { }
         public void SetOutputFile(string path) { _path = path; }
         public void Prepare() { Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(_path))); }
-        public void Start() { _start = DateTime.Now; }
+        public void Start() { _start = DateTime.Now; Recording = true; Android.Host.Handset.Log("media: recording " + Path.GetFileName(_path)); }
         public void Stop()
         {
+            Recording = false;
             var frames = (int)((DateTime.Now - _start).TotalMilliseconds / Amr.FrameMilliseconds);
             using (var file = File.Create(_path))
             {
@@ -37,6 +40,7 @@ namespace Android.Media
                 frame[0] = 0x3C;
                 for (var i = 0; i < frames; i++) file.Write(frame, 0, frame.Length);
             }
+            Android.Host.Handset.Log("media: recorded " + frames * Amr.FrameMilliseconds + " ms");
         }
         public void Reset() { }
         public void Release() { }
@@ -47,7 +51,14 @@ namespace Android.Media
         string _path;
         Timer _timer;
         public event EventHandler Completion;
-        public bool IsPlaying { get; private set; }
+        bool _playing;
+        /// <summary>Players playing now: the device waits for them to end before it prints.</summary>
+        internal static int Playing;
+        public bool IsPlaying
+        {
+            get { return _playing; }
+            private set { if (_playing != value) Interlocked.Add(ref Playing, value ? 1 : -1); _playing = value; }
+        }
         /// <summary>In milliseconds.</summary>
         public int Duration { get; private set; }
         public void SetDataSource(string path) { _path = path; }
@@ -59,7 +70,8 @@ namespace Android.Media
         public void Start()
         {
             IsPlaying = true;
-            _timer = new Timer(_ => { IsPlaying = false; Completion?.Invoke(this, EventArgs.Empty); }, null, Duration, Timeout.Infinite);
+            Android.Host.Handset.Log("media: playing " + Path.GetFileName(_path) + " (" + Duration + " ms)");
+            _timer = new Timer(_ => { IsPlaying = false; Android.Host.Handset.Log("media: played"); Completion?.Invoke(this, EventArgs.Empty); }, null, Duration, Timeout.Infinite);
         }
         public void Stop() { _timer?.Dispose(); IsPlaying = false; }
         public void Reset() { }

@@ -44,6 +44,8 @@ namespace Android.Views
         public ViewStates Visibility { get; set; }
         public IViewParent Parent { get; internal set; }
         public bool Clickable { get; set; } = true;
+        /// <summary>A disabled view prints "(disabled)" and takes no tap.</summary>
+        public bool Enabled { get; set; } = true;
         public Android.OS.IBinder WindowToken { get { return null; } }
         /// <summary>The name the device prints and finds a view built in code by (it has no id in the app's resources).</summary>
         internal string ScreenName;
@@ -101,7 +103,7 @@ namespace Android.Views
             var id = (Id == 0 ? null : Layouts.NameOf("Id", Id)) ?? ScreenName;
             var text = ScreenText;
             if (id == null && string.IsNullOrEmpty(text)) { PrintChildren(screen, depth); return; }
-            screen.Append(' ', depth * 2).Append(id).Append(text == null ? "" : ": " + text).AppendLine();
+            screen.Append(' ', depth * 2).Append(id).Append(text == null ? "" : ": " + text).Append(Enabled ? "" : " (disabled)").AppendLine();
             PrintChildren(screen, depth + 1);
         }
 

@@ -102,6 +102,7 @@ namespace Android.Widget
         public void SetImageBitmap(Bitmap bm) { Image = bm; }
         public void SetImageResource(int resId) { Image = resId; }
         public void SetImageDrawable(Drawable drawable) { Image = drawable; }
+        internal override string ScreenText { get { return (Image as Bitmap)?.ResourceName; } }
     }
 
     public class ImageButton : ImageView
@@ -350,10 +351,17 @@ namespace Android.Widget
         public bool Checked { get; set; }
     }
 
+    /// <summary>A tap checks it in its group; it prints "(x) Text" when checked, "( ) Text" else.</summary>
     public class RadioButton : CompoundButton
     {
         public RadioButton(Context context) : base(context) { }
-        public RadioButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public RadioButton(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+            Checked = attrs.GetAttributeValue(Layouts.AndroidNs, "checked") == "true";
+            Click += (sender, e) => (Parent as RadioGroup)?.Check(Id);
+        }
+
+        internal override string ScreenText { get { return (Checked ? "(x) " : "( ) ") + base.ScreenText; } }
     }
 
     public class RadioGroup : LinearLayout
@@ -362,6 +370,15 @@ namespace Android.Widget
         public RadioGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
+
+        /// <summary>Checks the button of that id, unchecks the others, and reports a change of checked button.</summary>
+        public void Check(int id)
+        {
+            var changed = false;
+            for (var i = 0; i < ChildCount; i++)
+                if (GetChildAt(i) is RadioButton button && button.Checked != (button.Id == id)) { button.Checked = button.Id == id; changed = true; }
+            if (changed) CheckedChange?.Invoke(this, new CheckedChangeEventArgs(this, id));
+        }
 
         public class CheckedChangeEventArgs : EventArgs
         {

@@ -47,11 +47,14 @@ namespace Android.Host
             lock (Dialogs) Dialogs.Clear();
             TakeLog();
             NetworkOn = true;
+            System.Net.Http.HttpClient.DefaultProxy = new NetworkOffline();
             MvvmCross.Droid.Views.MvxSplashScreenActivity.SetupDone = false;
             AppAssembly = app;
             DataDirectory = Directory.CreateDirectory(dataDirectory).FullName;
-            // The app's private files folder, where Environment.SpecialFolder.Personal points.
+            // The app's private files folder, where Environment.SpecialFolder.Personal points
+            // (.NET gives HOME/Documents for it, and "" while that folder does not exist).
             Environment.SetEnvironmentVariable("HOME", Directory.CreateDirectory(Path.Combine(DataDirectory, "files")).FullName);
+            Directory.CreateDirectory(Path.Combine(DataDirectory, "files", "Documents"));
             var root = Path.GetDirectoryName(app.Location);
             ResourcesDirectory = Path.Combine(root, "Resources");
             var manifest = XDocument.Load(Path.Combine(root, "Properties", "AndroidManifest.xml")).Root;
@@ -133,7 +136,7 @@ namespace Android.Host
                     Activities.Remove(activity);
                 }
                 activity.Destroy();
-                if (wasTop) Top?.Resume();
+                if (wasTop) Top?.Restart();
             });
         }
     }

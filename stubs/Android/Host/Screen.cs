@@ -1,5 +1,7 @@
 // Part of the device stand-in (the user in front of the phone): prints the screen and performs
-// the typed actions: show, tap ID, type ID TEXT, enter ID, item ID N, hold ID N, menu ID|N,
+// the typed actions: show, tap ID [N] (the Nth view of that id, as a row's star),
+// type ID TEXT, enter ID, item ID N (a list row, a spinner's
+// row or an autocomplete's suggestion), hold ID N, menu ID|N, search TEXT (the action bar's search box),
 // drawer [N], tab N, press N, back, network on|off. List positions count from 0, dialog buttons
 // and context menu items from 1.
 using System;
@@ -85,9 +87,12 @@ namespace Android.Host
                     string error = null;
                     UiLoop.Invoke(() =>
                     {
-                        var view = Find(parts[1], out error);
-                        if (view == null) return;
-                        if (parts[0] == "tap") view.PerformClick();
+                        int row;
+                        var view = parts[0] == "tap" && parts.Length > 2 && int.TryParse(parts[2], out row)
+                            ? FindAll<View>(Handset.Top?.ContentView).Where(v => Layouts.NameOf("Id", v.Id) == parts[1] && Visible(v)).ElementAtOrDefault(row)
+                            : Find(parts[1], out error);
+                        if (view == null) { error = error ?? "no view " + parts[1] + " " + parts[2] + " on the screen"; return; }
+                        if (parts[0] == "tap") { if (view.Enabled) view.PerformClick(); else error = parts[1] + " is disabled"; }
                         else if (!(view is EditText text)) error = parts[1] + " takes no text";
                         else if (parts[0] == "type") text.Text = parts.Length > 2 ? parts[2] : "";
                         else text.PerformEditorAction();
@@ -102,7 +107,14 @@ namespace Android.Host
                     string error = null;
                     UiLoop.Invoke(() =>
                     {
-                        var list = Find(parts[1], out error) as AdapterView;
+                        var found = Find(parts[1], out error);
+                        if (parts[0] == "item" && found is MvvmCross.Binding.Droid.Views.MvxAutoCompleteTextView completion)
+                        {
+                            if (position < 0 || position >= completion.SuggestionCount) error = "no suggestion " + position + " in " + parts[1];
+                            else completion.PerformCompletion(position);
+                            return;
+                        }
+                        var list = found as AdapterView;
                         if (list == null) { error = error ?? parts[1] + " is not a list"; return; }
                         if (position < 0 || position >= list.ChildCount) { error = "no item " + position + " in " + parts[1]; return; }
                         if (parts[0] == "item") list.PerformItemClick(position);
@@ -131,6 +143,26 @@ namespace Android.Host
                         var chosen = top?.OptionsMenu?.Visible().FirstOrDefault(i => i.Name == parts[1]);
                         if (chosen == null) error = "no menu item " + parts[1];
                         else top.SelectOptionsItem(chosen);
+                    });
+                    return error;
+                }
+                case "search":
+                {
+                    string error = null;
+                    UiLoop.Invoke(() =>
+                    {
+                        var top = Handset.Top;
+                        var box = top?.OptionsMenu?.Visible().Select(i => i.ActionView).OfType<Android.Support.V7.Widget.SearchView>().FirstOrDefault();
+                        if (box != null) box.Submit(string.Join(" ", parts.Skip(1)));
+                        // Else the phone's search key: the system search box sends the query to the
+                        // activity (its own searchable) as a search intent.
+                        else if (top != null && top.OnSearchRequested() && top.SearchOpen)
+                        {
+                            top.SearchOpen = false;
+                            top.StartActivity(new Android.Content.Intent(top, top.GetType()).SetAction(Android.Content.Intent.ActionSearch)
+                                .PutExtra(SearchManager.Query, string.Join(" ", parts.Skip(1))));
+                        }
+                        else error = "no search box in the action bar";
                     });
                     return error;
                 }

@@ -3,6 +3,8 @@
 // "settle" wait the device does before it prints a screen.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.Threading;
 
 namespace Android.Host
@@ -11,7 +13,7 @@ namespace Android.Host
     {
         static readonly BlockingCollection<Action> Queue = new BlockingCollection<Action>();
         static Thread _thread;
-        static int _pending, _asyncOperations;
+        static int _pending, _asyncOperations, _requests;
         static long _lastWork;
 
         public static bool IsUiThread { get { return Thread.CurrentThread == _thread; } }
@@ -19,6 +21,7 @@ namespace Android.Host
         public static void Start()
         {
             if (_thread != null) return;
+            DiagnosticListener.AllListeners.Subscribe(new HttpWatch());
             _thread = new Thread(Run) { IsBackground = true, Name = "main" };
             _thread.Start();
         }
@@ -65,10 +68,31 @@ namespace Android.Host
             while (Environment.TickCount64 - start < maxMilliseconds)
             {
                 Thread.Sleep(20);
-                if (Volatile.Read(ref _pending) > 0) continue;
+                // A running recorder keeps a clock ticking on the screen: print after a short spell.
+                if (Android.Media.MediaRecorder.Recording && Environment.TickCount64 - start >= 1000) return;
+                if (Volatile.Read(ref Android.Media.MediaPlayer.Playing) > 0) continue;
+                // Work queued for the thread pool (a close request, a clock tick) is not settled either.
+                if (ThreadPool.PendingWorkItemCount > 0) continue;
+                if (Volatile.Read(ref _pending) > 0 || Volatile.Read(ref _requests) > 0) continue;
                 var quiet = Volatile.Read(ref _asyncOperations) > 0 && !Handset.WaitsForUser ? 1500 : 150;
                 if (Environment.TickCount64 - Interlocked.Read(ref _lastWork) >= quiet) return;
             }
+        }
+
+        /// <summary>Counts the app's HTTP requests in flight: the screen is not settled while one runs.</summary>
+        sealed class HttpWatch : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
+        {
+            public void OnNext(DiagnosticListener listener)
+            {
+                if (listener.Name == "HttpHandlerDiagnosticListener") listener.Subscribe(this, name => name.StartsWith("System.Net.Http.HttpRequestOut"));
+            }
+            public void OnNext(KeyValuePair<string, object> e)
+            {
+                if (e.Key.EndsWith(".Start")) Interlocked.Increment(ref _requests);
+                else if (e.Key.EndsWith(".Stop")) { Interlocked.Decrement(ref _requests); Touch(); }
+            }
+            public void OnCompleted() { }
+            public void OnError(Exception error) { }
         }
 
         sealed class UiContext : SynchronizationContext

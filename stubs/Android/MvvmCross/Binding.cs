@@ -179,7 +179,7 @@ namespace MvvmCross.Binding.Bindings
             return "ItemsSource";
         }
 
-        /// <summary>Parses MvxBind text: "Target Path[, Converter=X][, ConverterParameter=Y][, Mode=Z]; ...".</summary>
+        /// <summary>Parses MvxBind text: "Target Path[, Converter=X][, ConverterParameter=Y][, CommandParameter=P][, Mode=Z]; ...".</summary>
         public static IEnumerable<MvxBindingDescription> Parse(string text)
         {
             foreach (var clause in text.Split(';').Select(c => c.Trim()).Where(c => c.Length > 0))
@@ -194,6 +194,10 @@ namespace MvvmCross.Binding.Bindings
                     {
                         case "Converter": description.Converter = MvxValueConverterRegistry.Find(value); break;
                         case "ConverterParameter": description.ConverterParameter = value; break;
+                        case "CommandParameter":
+                            description.Converter = new MvvmCross.Binding.ValueConverters.MvxCommandParameterValueConverter();
+                            description.ConverterParameter = value;
+                            break;
                         case "Mode": description.Mode = (MvxBindingMode)Enum.Parse(typeof(MvxBindingMode), value); break;
                     }
                 }
@@ -244,7 +248,9 @@ namespace MvvmCross.Binding.Bindings
             if (_description.Converter != null)
                 value = _description.Converter.Convert(value, _target.TargetType, _description.ConverterParameter, CultureInfo.CurrentUICulture);
             _updatingTarget = true;
+            // As MvvmCross does, a target that fails to take the value is traced, not thrown.
             try { _target.SetValue(value); }
+            catch (Exception e) { Mvx.Trace(MvvmCross.Platform.Platform.MvxTraceLevel.Warning, "Problem seen during binding execution for {0}: {1}", _description.TargetName, e.Message); }
             finally { _updatingTarget = false; }
         }
 

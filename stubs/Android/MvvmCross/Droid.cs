@@ -61,6 +61,7 @@ namespace MvvmCross.Droid.Platform
             Mvx.RegisterSingleton<IMvxAndroidCurrentTopActivity>(presenter);
             Mvx.RegisterSingleton<IMvxViewDispatcher>(presenter);
             Mvx.RegisterSingleton<IMvxViewModelLoader>(new MvxViewModelLoader());
+            Mvx.RegisterSingleton<MvvmCross.Plugins.PictureChooser.IMvxPictureChooserTask>(new MvvmCross.Plugins.PictureChooser.Droid.MvxPictureChooserTask());
             var app = CreateApp();
             app.Initialize();
             Mvx.RegisterSingleton<IMvxApplication>(app);
@@ -74,6 +75,7 @@ namespace MvvmCross.Droid.Platform
         protected virtual void InitializeLastChance()
         {
             var registry = new MvxTargetBindingFactoryRegistry();
+            MvvmCross.Binding.Droid.Target.MvxSelectionTargets.Fill(registry);
             FillTargetFactories(registry);
             Mvx.RegisterSingleton<IMvxTargetBindingFactoryRegistry>(registry);
             Mvx.RegisterSingleton(MvxValueConverterRegistry.Fill(ValueConverterAssemblies));
@@ -331,9 +333,13 @@ namespace MvvmCross.Droid.Support.V4
         }
     }
 
+    /// <summary>The device's "tap ID" on it stands for pulling it down: it runs RefreshCommand.</summary>
     public class MvxSwipeRefreshLayout : Android.Support.V4.Widget.SwipeRefreshLayout
     {
-        public MvxSwipeRefreshLayout(Context context, Android.Util.IAttributeSet attrs) : base(context, attrs) { }
+        public MvxSwipeRefreshLayout(Context context, Android.Util.IAttributeSet attrs) : base(context, attrs)
+        {
+            Click += (sender, e) => { if (RefreshCommand != null && RefreshCommand.CanExecute(null)) RefreshCommand.Execute(null); };
+        }
         public System.Windows.Input.ICommand RefreshCommand { get; set; }
     }
 }

@@ -310,6 +310,29 @@ namespace MvvmCross.Binding.Droid.Views
         }
 
         public new object SelectedItem { get; set; }
+
+        /// <summary>Raised when the user picks a row.</summary>
+        public event EventHandler ItemSelected;
+
+        /// <summary>"item ID N" picks row N: it becomes the selected item.</summary>
+        internal override bool PerformItemClick(int position)
+        {
+            SelectedItem = Adapter.GetRawItem(position);
+            ItemSelected?.Invoke(this, EventArgs.Empty);
+            return true;
+        }
+
+        /// <summary>The rows as a list prints them, the selected one marked '*'.</summary>
+        internal override void PrintChildren(System.Text.StringBuilder screen, int depth)
+        {
+            for (var i = 0; i < ChildCount; i++)
+            {
+                var texts = new List<string>();
+                GetChildAt(i).CollectTexts(texts);
+                var selected = SelectedItem != null && SelectedItem == Adapter.GetRawItem(i);
+                screen.Append(' ', depth * 2).Append('[').Append(i).Append(selected ? "]* " : "] ").AppendLine(string.Join(" | ", texts));
+            }
+        }
     }
 
     public class MvxRadioGroup : Android.Widget.RadioGroup
@@ -359,6 +382,39 @@ namespace MvvmCross.Binding.Droid.Views
         }
 
         public object SelectedObject { get; set; }
+
+        /// <summary>Raised when the user picks a suggestion.</summary>
+        public event EventHandler SelectedObjectChanged;
+
+        /// <summary>The dropdown shows the suggestions while the text is not the picked one.</summary>
+        bool DropDownShown
+        {
+            get { return Adapter.Count > 0 && (SelectedObject == null || Text != SelectedObject.ToString()); }
+        }
+
+        /// <summary>"item ID N" picks suggestion N: its text replaces the typed one, then it is the selected object.</summary>
+        internal void PerformCompletion(int position)
+        {
+            var item = Adapter.GetRawItem(position);
+            Text = item?.ToString();
+            SelectedObject = item;
+            SelectedObjectChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal int SuggestionCount { get { return DropDownShown ? Adapter.Count : 0; } }
+
+        /// <summary>The text, then the dropdown's rows as a list prints them.</summary>
+        internal override void Print(System.Text.StringBuilder screen, int depth)
+        {
+            base.Print(screen, depth);
+            if (Visibility != ViewStates.Visible || !DropDownShown) return;
+            for (var i = 0; i < Adapter.Count; i++)
+            {
+                var texts = new List<string>();
+                Adapter.GetView(i, null, null).CollectTexts(texts);
+                screen.Append(' ', depth * 2 + 2).Append('[').Append(i).Append("] ").AppendLine(string.Join(" | ", texts));
+            }
+        }
     }
 }
 

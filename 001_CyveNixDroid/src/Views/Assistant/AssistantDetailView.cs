@@ -150,8 +150,10 @@ namespace CyveNix.Droid.Views.Assistant
 			// from what the name suggests. A null name is searched as an empty string.
 			var testExist = this.ManagedQuery(uriContacts, projectionNameContact, selection, selectionArgs, null);
 			bool exist = false;
+			// An update with no selection would rewrite every contact of the phone, so a contact of
+			// the same name is deleted and inserted anew.
 			if(testExist.Count > 0)
-				exist = true;
+				ContentResolver.Delete(Android.Provider.ContactsContract.RawContacts.ContentUri, selection, selectionArgs);
 
 			//Creation or update
 			var newOperation = exist ? Android.Content.ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.RawContacts.ContentUri) : Android.Content.ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.RawContacts.ContentUri);

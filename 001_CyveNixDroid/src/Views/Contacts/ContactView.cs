@@ -131,11 +131,11 @@ namespace CyveNix.Droid.Views.Contacts
             // back-reference its result at index 0.
             IList<Android.Content.ContentProviderOperation> ops = new List<ContentProviderOperation>();
 
-            // Exist ?
+            // Exist ? An update with no selection would rewrite every contact of the phone, so a
+            // contact of the same name is deleted and inserted anew.
             if (this.ManagedQuery(ContactsContract.Contacts.ContentUri, new String[] { ContactsContract.Contacts.InterfaceConsts.DisplayName }, String.Format("{0} = ?", ContactsContract.Contacts.InterfaceConsts.DisplayName), new String[] { ViewModel.Contact.Identification.Name ?? String.Empty }, null).Count > 0)
-                isUpdate = true;
-            else
-                isUpdate = false;
+                ContentResolver.Delete(ContactsContract.RawContacts.ContentUri, String.Format("{0} = ?", ContactsContract.Contacts.InterfaceConsts.DisplayName), new String[] { ViewModel.Contact.Identification.Name ?? String.Empty });
+            isUpdate = false;
 
             // RawContac
             ContentProviderOperation.Builder contactProviderOperation = (!isUpdate) ? ContentProviderOperation.NewInsert(ContactsContract.RawContacts.ContentUri) : ContentProviderOperation.NewUpdate(ContactsContract.RawContacts.ContentUri);

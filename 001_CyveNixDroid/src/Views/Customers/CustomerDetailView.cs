@@ -1,11 +1,15 @@
+using System.Collections.Generic;
 using Android.App;
+using Android.Support.V4.View;
 using CyveNix.Core.ViewModels.Customers;
+using CyveNix.Droid.Adapters;
 using CyveNix.Droid.Controls;
 
 namespace CyveNix.Droid.Views.Customers
 {
     /// <summary>
-    /// Screen of CustomerDetailViewModel; its layout binds the view model's fields.
+    /// Screen of CustomerDetailViewModel; its layout binds the view model's fields, and its tabs
+    /// show the customer's links, documents and notes, each on its child view model.
     /// </summary>
     [Activity(Label = "Client", Icon = "@drawable/client_icon", Theme = "@style/ThemeCustomer")]
     public class CustomerDetailView : MvxActionBarActivity
@@ -20,6 +24,16 @@ namespace CyveNix.Droid.Views.Customers
         {
             SetContentView(Resource.Layout.customer_page);
             SupportActionBar.SetDisplayHomeAsUpEnabled(true);
+
+            var pager = FindViewById<ViewPager>(Resource.Id.pager);
+            pager.Adapter = new MvxViewPagerFragmentAdapter(this, SupportFragmentManager, new List<MvxViewPagerFragmentAdapter.FragmentInfo>
+            {
+                new MvxViewPagerFragmentAdapter.FragmentInfo { FragmentType = typeof(Fragments.CustomerLinks), Title = "Liens", ViewModel = ViewModel.CustomerLinksViewModel },
+                new MvxViewPagerFragmentAdapter.FragmentInfo { FragmentType = typeof(Fragments.DocumentsArbo), Title = "Documents", ViewModel = ViewModel.CustomerDocumentsViewModel },
+                new MvxViewPagerFragmentAdapter.FragmentInfo { FragmentType = typeof(About.TaskMainViewFragment), Title = "Notes", ViewModel = ViewModel.CustomerTaskViewModel },
+            });
+            // The strip builds its tabs from the pager's adapter titles, so it comes after the adapter.
+            FindViewById<PagerSlidingTabStrip.PagerSlidingTabStrip>(Resource.Id.tabs).SetViewPager(pager);
         }
 
         public override bool OnOptionsItemSelected(Android.Views.IMenuItem item)

@@ -58,6 +58,8 @@ namespace CyveNix.Droid.Views.Documents
             };
 
             RadioGroup radiogroup = FindViewById<RadioGroup>(Resource.Id.rgDossierType);
+            // The level the view model starts on (a document's code may have chosen it) is checked.
+            radiogroup.Check(radiogroup.GetChildAt(ViewModel.DossierTypeSelected.Index).Id);
             radiogroup.CheckedChange += RadioGroup_CheckedChange;
             
 

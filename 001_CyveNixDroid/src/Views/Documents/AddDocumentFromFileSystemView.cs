@@ -1,4 +1,5 @@
 using Android.App;
+using Android.OS;
 using CyveNix.Core.ViewModels.Document;
 
 namespace CyveNix.Droid.Views.Documents
@@ -14,6 +15,16 @@ namespace CyveNix.Droid.Views.Documents
         {
             get { return (AddDocumentViewModelFromFileSystem)base.ViewModel; }
             set { base.ViewModel = value; }
+        }
+
+        /// <summary>
+        /// The file picker opens at once, unless the screen was given a file.
+        /// </summary>
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            if (bundle == null && !ViewModel.IsURLLoaded)
+                ViewModel.ChoosePicture.Execute();
         }
 
         protected override void OnViewModelSet()

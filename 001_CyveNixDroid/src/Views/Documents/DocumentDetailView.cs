@@ -1,4 +1,7 @@
 using Android.App;
+using Android.OS;
+using Android.Widget;
+using CyveNix.Droid.Fragments;
 using CyveNix.Core.ViewModels.Document;
 using CyveNix.Droid.Controls;
 
@@ -14,6 +17,18 @@ namespace CyveNix.Droid.Views.Documents
         {
             get { return (DocumentDetailViewModel)base.ViewModel; }
             set { base.ViewModel = value; }
+        }
+
+        /// <summary>
+        /// The thumbnail is the DocumentApercu fragment on the same view model; the add buttons
+        /// file the new document beside this one.
+        /// </summary>
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.apercu, new DocumentApercu { ViewModel = ViewModel }).Commit();
+            FindViewById<Button>(Resource.Id.add_doc).Click += (sender, e) => ViewModel.DoAddDocumentFileSystem.Execute(ViewModel.Document);
+            FindViewById<Button>(Resource.Id.add_doc_camera).Click += (sender, e) => ViewModel.DoAddDocumentFromCamera.Execute(ViewModel.Document);
         }
 
         protected override void OnViewModelSet()

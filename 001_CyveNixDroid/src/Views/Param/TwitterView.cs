@@ -22,6 +22,13 @@ namespace CyveNix.Droid.Views.Param
             SupportActionBar.SetDisplayHomeAsUpEnabled(true);
         }
 
+        protected override void OnRestart()
+        {
+            base.OnRestart();
+            // Back from the feed editor: the feeds are read again.
+            ViewModel.DoSearch();
+        }
+
         public override bool OnOptionsItemSelected(Android.Views.IMenuItem item)
         {
             if (item.ItemId == Android.Resource.Id.Home)

@@ -20,6 +20,9 @@ namespace CyveNix.Droid.Views.Tasks
         {
             SetContentView(Resource.Layout.task_detail);
             SupportActionBar.SetDisplayHomeAsUpEnabled(true);
+            Title = ViewModel.ViewTitle;
+            // Save closes the editor once the note is stored (InsertCommand's closeAfter).
+            FindViewById<Android.Widget.Button>(Resource.Id.btnSave).Click += (sender, e) => ViewModel.InsertCommand.Execute(true);
         }
 
         public override bool OnOptionsItemSelected(Android.Views.IMenuItem item)

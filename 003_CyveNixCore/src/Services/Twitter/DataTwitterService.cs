@@ -10,7 +10,8 @@ using SQLite.Net.Interop;
 namespace CyveNix.Core.Services.Twitter
 {
     /// <summary>
-    /// News feeds of the home screen, in feeds.sql. Insert lets the store give the ID.
+    /// News feeds of the home screen, in feeds.sql. Insert lets the store give a new feed its ID
+    /// and updates a feed that has one.
     /// </summary>
     public class DataTwitterService : IDataTwitterService, IDisposable
     {
@@ -66,7 +67,7 @@ namespace CyveNix.Core.Services.Twitter
         {
             lock (_connection)
             {
-                _connection.Insert(feeds);
+                if (feeds.ID > 0) _connection.Update(feeds); else _connection.Insert(feeds);
             }
         }
 

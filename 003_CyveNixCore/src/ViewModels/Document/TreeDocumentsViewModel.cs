@@ -134,6 +134,8 @@ namespace CyveNix.Core.ViewModels.Document
             {
                 base.CurrentDossier = value;
                 _loadEnded = false;
+                Documents.Clear();
+                RaisePropertyChanged(() => Documents);
                 ExecuteRefreshDocuments();
             }
         }

@@ -144,8 +144,8 @@ namespace CyveNix.Core.ViewModels.Parameters.Twitter
             // so the entry is dropped without any message.
             if (!string.IsNullOrWhiteSpace(this.SelectedFeed.Name))
             {
-                // This path always inserts, even in update mode, so edits to an existing feed
-                // arrive as an insert call.
+                // This path always calls Insert, even in update mode; the service updates a feed
+                // that already has an ID.
                 this._dataTwitterService.Insert(this.SelectedFeed);
             }
 

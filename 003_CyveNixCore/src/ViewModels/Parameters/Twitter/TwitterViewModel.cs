@@ -82,6 +82,7 @@ namespace CyveNix.Core.ViewModels.Parameters.Twitter
             try
             {
                 var feeds = await this._dataTwitterService.GetFeeds();
+                this.Feeds.Clear();
 
                 foreach (var item in feeds)
                 {
@@ -89,8 +90,8 @@ namespace CyveNix.Core.ViewModels.Parameters.Twitter
                     // positive key are listed.
                     if (item.ID > 0)
                     {
-                        // Items are appended to the existing collection without clearing it, so a
-                        // second call to DoSearch lists every feed twice.
+                        // The collection is cleared first, so a second call to DoSearch lists
+                        // the stored feeds again.
                         this.Feeds.Add(item);
                     }
                 }

@@ -1,0 +1,108 @@
+using System.Collections.Generic;
+using Xunit;
+
+namespace CyveNix.Tests
+{
+    /// <summary>The customers' jobs on the device, against the back office's 22 customers.</summary>
+    [Collection("Device")]
+    public class CustomerJobTests : IClassFixture<BackOfficeFixture>
+    {
+        readonly BackOfficeFixture _backOffice;
+
+        public CustomerJobTests(BackOfficeFixture backOffice) { _backOffice = backOffice; }
+
+        /// <summary>Starts the phone and signs in as mdupont: the home screen.</summary>
+        string SignIn()
+        {
+            Device.Phone.Start(new Dictionary<string, string>
+            {
+                { "ServiceBaseUrl", _backOffice.BaseUrl },
+                { "LoginBaseUrl", _backOffice.BaseUrl },
+                { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
+            });
+            Device.Phone.Do("tap LoginButton");
+            Device.Phone.Do("type login mdupont");
+            Device.Phone.Do("type password Compta2024");
+            Device.Phone.Do("type folder CABINET");
+            return Device.Phone.Do("tap signin");
+        }
+
+        [Fact]
+        public void J9_TheListPagesThroughTheCustomers()
+        {
+            SignIn();
+            // A page holds 20: the last two customers come with the load-more.
+            var list = Device.Phone.Do("drawer 2");
+            Assert.Contains("CustomersViewTabs: Mes favoris | Liste des clients*", list);
+            Assert.Contains("[21] NonFavoris | Transports Rousseau | SA | 01004", list);
+            var refreshed = Device.Phone.Do("tap pullToRefresh");
+            Assert.Contains("[21] NonFavoris | Transports Rousseau | SA | 01004", refreshed);
+            Assert.DoesNotContain("[22]", refreshed);
+        }
+
+        [Fact]
+        public void J10_ATapOpensTheRecordWithItsLinksDocumentsAndNotes()
+        {
+            SignIn();
+            Device.Phone.Do("drawer 2");
+            var record = Device.Phone.Do("item Grid_customers 3");
+            Assert.Contains("== Client n° 01001 ==", record);
+            Assert.Contains("siren: 400 100 200 00010", record);
+            Assert.Contains("prolibellecompl: 74000 Annecy", record);
+            Assert.Contains("tablelibre2: Clôture : 31/12", record);
+            Assert.Contains("[3] Intervenants externes | 1", record);
+            Assert.Contains("releve_janvier_2024.txt", Device.Phone.Do("tab 1"));
+            Assert.Contains("AddButton: Nouvelle note", Device.Phone.Do("tab 2"));
+        }
+
+        [Fact]
+        public void J11_J12_J13_TheCustomersContactsAndContributorsOpen()
+        {
+            SignIn();
+            Device.Phone.Do("drawer 2");
+            Assert.Contains("[1] Durand Sophie | Gérant", Device.Phone.Do("item Grid_customers 3"));
+            var contact = Device.Phone.Do("item ExpandableCustomerLinksList 1");
+            Assert.Contains("== Contact : Sophie Durand ==", contact);
+            Assert.Contains("CellPhone: 06 50 60 70 80", contact);
+            Device.Phone.Do("back");
+            var contributor = Device.Phone.Do("item ExpandableCustomerLinksList 4");
+            Assert.Contains("Crédit Régional ==", contributor);
+            Assert.Contains("adress2: 38000 Grenoble", contributor);
+        }
+
+        [Fact]
+        public void J8_SearchFindsCustomersAndContactsAndOpensThem()
+        {
+            SignIn();
+            Device.Phone.Do("type MainMenu_Search Moreau");
+            var found = Device.Phone.Do("enter MainMenu_Search");
+            Assert.Contains("== Résultat (2 résultats) ==", found);
+            Assert.Contains("[1] 01001 | Boulangerie Moreau SARL | SARL | Boulangerie Moreau", found);
+            Assert.Contains("Name: Moreau", Device.Phone.Do("item customer_lv 3"));
+            Device.Phone.Do("back");
+            Device.Phone.Do("back");
+
+            // The phone's search key (the system search intent), then the customers' action bar.
+            var none = Device.Phone.Do("search zzzz");
+            Assert.Contains("toast: Aucun résultat.", none);
+            Assert.Contains("== Résultat (0 résultat) ==", none);
+            Device.Phone.Do("back");
+            Device.Phone.Do("drawer 2");
+            Device.Phone.Do("search Garage");
+            Assert.Contains("== Client n° 01002 ==", Device.Phone.Do("item customer_lv 1"));
+        }
+
+        [Fact]
+        public void J24_TheStarMovesACustomerIntoTheFavouritesAndBack()
+        {
+            SignIn();
+            Device.Phone.Do("drawer 2");
+            Assert.Contains("[3] Favoris | Boulangerie Moreau", Device.Phone.Do("tap ImageFavorite 3"));
+            var favourites = Device.Phone.Do("tab 0");
+            Assert.Contains("[0] Favoris | Boulangerie Moreau | SARL | 01001", favourites);
+            Assert.DoesNotContain("[1]", favourites);
+            Assert.Contains("Grid_customers (empty)", Device.Phone.Do("tap ImageFavorite 0"));
+            Assert.Contains("[3] NonFavoris | Boulangerie Moreau", Device.Phone.Do("tab 1"));
+        }
+    }
+}

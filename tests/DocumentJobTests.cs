@@ -1,0 +1,102 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Text.RegularExpressions;
+using Android.Host;
+using Xunit;
+
+namespace CyveNix.Tests
+{
+    /// <summary>The documents section on the device: tree, details, search, download, upload, thumbnail, favourites.</summary>
+    [Collection("Device")]
+    public class DocumentJobTests : IClassFixture<BackOfficeFixture>
+    {
+        readonly BackOfficeFixture _backOffice;
+
+        public DocumentJobTests(BackOfficeFixture backOffice) { _backOffice = backOffice; }
+
+        /// <summary>Signs in as mdupont and opens "Mes documents" on its tree tab, then does each action.</summary>
+        string Documents(string pickFile, params string[] actions)
+        {
+            Device.Phone.Start(new Dictionary<string, string>
+            {
+                { "ServiceBaseUrl", _backOffice.BaseUrl },
+                { "LoginBaseUrl", _backOffice.BaseUrl },
+                { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
+            }, null, pickFile);
+            foreach (var action in new[] { "tap LoginButton", "type login mdupont", "type password Compta2024", "type folder CABINET", "tap signin", "drawer 3" })
+                Device.Phone.Do(action);
+            var screen = "";
+            foreach (var action in actions) screen = Device.Phone.Do(action);
+            return screen;
+        }
+
+        [Fact]
+        public void J19_TheTreeWalksFromALevelWithADossierDownToAnInsert()
+        {
+            var dossier = Documents(null, "tap radioPermanent", "type dosSearch Fleurs", "item dosSearch 0");
+            Assert.Contains("nbr_documents: 2", dossier);
+            Assert.Contains("contrat_cdi_vendeuse.txt | 01003", dossier);
+
+            var insert = Documents(null, "tap radioPermanent", "item cabSearch 1", "item bookSearch 1", "item inSearch 1");
+            Assert.Contains("[1]* Statuts constitutifs", insert);
+            Assert.Contains("nbr_documents: 1", insert);
+            Assert.Contains("[0] statuts_constitutifs.txt | 01001", insert);
+        }
+
+        [Fact]
+        public void J20_ADocumentShowsItsDetails()
+        {
+            var details = Documents(null, "tap radioPermanent", "item cabSearch 1", "item grid 2");
+            Assert.Contains("FileName: statuts_constitutifs.txt", details);
+            Assert.Contains("Cupboard: Juridique", details);
+            Assert.Contains("Insert: Statuts constitutifs", details);
+        }
+
+        [Fact]
+        public void J21_TheActionBarSearchListsTheDocumentsFound()
+        {
+            var found = Documents(null, "search releve");
+            Assert.Contains("getcount: (2 résultats)", found);
+            Assert.Contains("FileName: releve_fevrier_2024.txt", Device.Phone.Do("item searchList 0"));
+        }
+
+        [Fact]
+        public void J22_ADownloadWritesTheFileAndOpensItInAViewer()
+        {
+            foreach (var screen in new[] { Documents(null, "tap radioPermanent", "item cabSearch 1", "item grid 2", "tap down_doc"),
+                Documents(null, "tap radioPermanent", "item cabSearch 1", "hold grid 2", "menu Télécharger") })
+            {
+                var file = Regex.Match(screen, "intent: android.intent.action.VIEW file://(\\S+/Download/6513270E-269E-0D37-F2A7-4DE452E6B438/statuts_constitutifs.txt) type=text/plain").Groups[1].Value;
+                Assert.StartsWith("Statuts constitutifs de la société", File.ReadAllText(file));
+            }
+        }
+
+        [Fact]
+        public void J23_APickedFileIsUploadedToADossierInsertAndListedThere()
+        {
+            var picked = Path.Combine(Path.GetTempPath(), "frais_" + Path.GetRandomFileName().Replace(".", "") + ".txt");
+            File.WriteAllText(picked, "Note de frais");
+            var saved = Documents(picked, "menu action_newfs", "type autoComplete Lambert", "item autoComplete 0",
+                "item spinnerCupboard 2", "item spinnerWorkBook 1", "item spinnerInsert 1", "tap btnSave");
+            Assert.Contains("toast: Ajout effectué", saved);
+
+            var listed = Device.Phone.Do("item cabSearch 2") + Device.Phone.Do("item bookSearch 1") + Device.Phone.Do("item inSearch 1");
+            Assert.Contains(Path.GetFileName(picked) + " | 01002", listed);
+        }
+
+        [Fact]
+        public void J28_AThumbnailOpensFullScreen()
+        {
+            Documents(null, "tap radioPermanent", "item cabSearch 1", "tap thumbnail 2");
+            var preview = Handset.Top.FindViewById<Android.Widget.ImageView>(CyveNix.Droid.Resource.Id.document_thumbnail_preview);
+            Assert.Equal(8, ((Android.Graphics.Bitmap)preview.Image).Width);
+        }
+
+        [Fact]
+        public void J24_AStarMovesADocumentIntoMesFavoris()
+        {
+            Documents(null, "tap radioPermanent", "item cabSearch 1", "tap ImageFavorite 2");
+            Assert.Contains("[0] statuts_constitutifs.txt | 01001 | Favoris", Device.Phone.Do("tab 0"));
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+namespace CyveNix.Tests
+{
+    [Collection("Device")]
+    public class OfflineJobTests : IClassFixture<BackOfficeFixture>, IDisposable
+    {
+        readonly BackOfficeFixture _backOffice;
+
+        public OfflineJobTests(BackOfficeFixture backOffice) { _backOffice = backOffice; }
+
+        /// <summary>The device's network switch holds for the whole test process.</summary>
+        public void Dispose() { Device.Phone.Do("network on"); }
+
+        string Start(string data = null)
+        {
+            return Device.Phone.Start(new Dictionary<string, string>
+            {
+                { "ServiceBaseUrl", _backOffice.BaseUrl },
+                { "LoginBaseUrl", _backOffice.BaseUrl },
+                { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
+            }, data);
+        }
+
+        static string SignIn()
+        {
+            Device.Phone.Do("tap LoginButton");
+            Device.Phone.Do("type login mdupont");
+            Device.Phone.Do("type password Compta2024");
+            Device.Phone.Do("type folder CABINET");
+            return Device.Phone.Do("tap signin");
+        }
+
+        [Fact]
+        public void J29_BothAboutScreensOpen()
+        {
+            Start();
+            var fromLogin = Device.Phone.Do("tap AboutButton");
+            Assert.Contains("== Informations légales ==", fromLogin);
+            Assert.Contains("Mentions légales", fromLogin);
+            Device.Phone.Do("back");
+            SignIn();
+            Assert.Contains("Licences", Device.Phone.Do("drawer 8"));
+        }
+
+        /// <summary>Customers, a record, collaborators and documents, as a user browses them.</summary>
+        string Browse(string data, bool offline)
+        {
+            Start(data);
+            SignIn();
+            if (offline) Device.Phone.Do("network off");
+            var seen = Device.Phone.Do("drawer 2") + Device.Phone.Do("item Grid_customers 3");
+            Device.Phone.Do("back");
+            seen += Device.Phone.Do("drawer 4") + Device.Phone.Do("drawer 3") + Device.Phone.Do("tap radioPermanent");
+            return seen + Device.Phone.Do("item cabSearch 1") + Device.Phone.Do("item grid 2");
+        }
+
+        [Fact]
+        public void J30_WhatWasSeenOnlineIsShownFromTheCacheWithTheNetworkOff()
+        {
+            var data = Path.Combine(Path.GetTempPath(), "cyvenix-offline-" + Guid.NewGuid().ToString("N"));
+            var online = Browse(data, false);
+            var offline = Browse(data, true);
+            foreach (var seen in new[] { "Boulangerie Moreau | SARL | 01001", "siren: 400 100 200 00010", "Durand Sophie | Gérant",
+                "Leroy | Nicolas | Chef de mission", "[1]* Juridique", "pv_ag_2023.txt | 01001", "Workbook: Statuts" })
+            {
+                Assert.Contains(seen, online);
+                Assert.Contains(seen, offline);
+            }
+
+            Device.Phone.Do("back");
+            Device.Phone.Do("drawer 0");
+            Device.Phone.Do("type MainMenu_Search Dur");
+            Assert.Contains("toast: CyveNix.Core.ViewModels.Customers.CustomerSearchViewModel ExecuteLoadCommand", Device.Phone.Do("enter MainMenu_Search"));
+        }
+    }
+}

@@ -1,0 +1,118 @@
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Host;
+using Xunit;
+
+namespace CyveNix.Tests
+{
+    /// <summary>Jobs J14-J18: a record's call, SMS, mail, map, website and save-to-contacts buttons, through the device.</summary>
+    [Collection("Device")]
+    public class ReachJobTests : IClassFixture<BackOfficeFixture>
+    {
+        readonly BackOfficeFixture _backOffice;
+
+        public ReachJobTests(BackOfficeFixture backOffice) { _backOffice = backOffice; }
+
+        /// <summary>Signs in, opens drawer row <paramref name="drawerRow"/> and the row of the list; returns the record's screen.</summary>
+        string Open(int drawerRow, string list, int position)
+        {
+            Device.Phone.Start(new Dictionary<string, string>
+            {
+                { "ServiceBaseUrl", _backOffice.BaseUrl },
+                { "LoginBaseUrl", _backOffice.BaseUrl },
+                { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
+            });
+            Device.Phone.Do("tap LoginButton");
+            Device.Phone.Do("type login mdupont");
+            Device.Phone.Do("type password Compta2024");
+            Device.Phone.Do("type folder CABINET");
+            Device.Phone.Do("tap signin");
+            Device.Phone.Do("drawer " + drawerRow);
+            return Device.Phone.Do("item " + list + " " + position);
+        }
+
+        /// <summary>A contact in the phone's provider: its raw contact and its name row.</summary>
+        static void AddPhoneContact(string firstName, string name)
+        {
+            Android.App.Application.Context.ContentResolver.ApplyBatch("com.android.contacts", new List<ContentProviderOperation>
+            {
+                ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.RawContacts.ContentUri).Build(),
+                ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri).WithValueBackReference("raw_contact_id", 0)
+                    .WithValue("mimetype", "vnd.android.cursor.item/name").WithValue("data3", name).WithValue("data2", firstName).Build(),
+            });
+        }
+
+        static List<string> DataRows()
+        {
+            lock (ContentResolver.Rows)
+                return ContentResolver.Rows.Where(r => Equals(r["table"], "data")).Select(r => r.GetValueOrDefault("data1") ?? r["data2"] + " " + r["data3"]).Select(v => v.ToString()).ToList();
+        }
+
+        /// <summary>The last intent the device sent to another app.</summary>
+        static string LastIntent()
+        {
+            lock (Handset.Intents) return Handset.Intents.LastOrDefault();
+        }
+
+        [Fact]
+        public void J14_CallOrTextAfterTheConfirmAndNothingForAMissingNumber()
+        {
+            Open(2, "Grid_customers", 3);
+            Assert.Contains("Souhaitez-vous appeler ?", Device.Phone.Do("tap coordtel"));
+            Device.Phone.Do("press 1");
+            Assert.Equal("intent: android.intent.action.VIEW tel:04 70 10 20 30", LastIntent());
+            Assert.Contains("Souhaitez-vous appeler ou faire un SMS ?", Device.Phone.Do("tap coordmobile"));
+            Device.Phone.Do("press 3");
+            Assert.Equal("intent: android.intent.action.SENDTO smsto:06 11 22 33 44 sms_body=", LastIntent());
+
+            Assert.Contains("coordmobile: Non renseigné", Device.Phone.Do("item ExpandableCustomerLinksList 4"));
+            var sent = Handset.Intents.Count;
+            Assert.DoesNotContain("dialog:", Device.Phone.Do("tap coordmobile"));
+            Assert.Equal(sent, Handset.Intents.Count);
+        }
+
+        [Fact]
+        public void J15_MailAContactAfterTheConfirm()
+        {
+            Open(2, "Grid_customers", 3);
+            Assert.Contains("Email: sophie.durand@boulangeriemoreau.example", Device.Phone.Do("item ExpandableCustomerLinksList 1"));
+            Assert.Contains("Souhaitez-vous envoyer un mail ?", Device.Phone.Do("tap Email"));
+            Device.Phone.Do("press 1");
+            Assert.Contains("[android.intent.action.SEND type=message/rfc822 android.intent.extra.EMAIL=[sophie.durand@boulangeriemoreau.example]]", LastIntent());
+        }
+
+        [Fact]
+        public void J16_ShowACollaboratorsAddressOnTheMap()
+        {
+            Open(4, "assistantsrecents_recentAssistants", 0);
+            Assert.Contains("Lancer la géolocalisation ?", Device.Phone.Do("tap assistant_detail_geoloc_button"));
+            Device.Phone.Do("press 1");
+            Assert.Equal("intent: android.intent.action.VIEW geo:0,0?q=5 rue de la République,Lyon", LastIntent());
+        }
+
+        [Fact]
+        public void J18_OpenACustomersWebsiteAfterTheConfirm()
+        {
+            Open(2, "Grid_customers", 3);
+            Assert.Contains("Souhaitez-vous voir le site ?", Device.Phone.Do("tap coordweb"));
+            Device.Phone.Do("press 1");
+            Assert.Contains("[android.intent.action.VIEW https://www.boulangeriemoreau.example/]", LastIntent());
+        }
+
+        [Fact]
+        public void J17_SavingACollaboratorReplacesItsNamesakeAndLeavesOtherContactsAlone()
+        {
+            lock (ContentResolver.Rows) ContentResolver.Rows.Clear();
+            AddPhoneContact("Paul", "Martin");
+            AddPhoneContact(null, "Durand");
+
+            Open(4, "assistantsrecents_recentAssistants", 0);
+            Assert.Contains("Souhaitez-vous ajouter aux contacts du téléphone ?", Device.Phone.Do("menu addContacts"));
+            Assert.Contains("Sauvegardé dans les contacts du téléphone.", Device.Phone.Do("press 1"));
+
+            Assert.Equal(new[] { "Paul Martin", "Sophie Durand", "04 72 30 40 50", "06 12 30 41 51", "sophie.durand@cabinet.example", "Ixriren Expert" }, DataRows());
+            Assert.Equal(2, ContentResolver.Rows.Count(r => Equals(r["table"], "raw_contacts")));
+        }
+    }
+}

@@ -1,0 +1,77 @@
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+namespace CyveNix.Tests
+{
+    [Collection("Device")]
+    public class TaskJobTests : IClassFixture<BackOfficeFixture>
+    {
+        readonly BackOfficeFixture _backOffice;
+
+        public TaskJobTests(BackOfficeFixture backOffice) { _backOffice = backOffice; }
+
+        /// <summary>Starts the phone on that data folder, home showing the notes, and signs in as mdupont.</summary>
+        string StartAndSignIn(string data)
+        {
+            Device.Phone.Start(new Dictionary<string, string>
+            {
+                { "ServiceBaseUrl", _backOffice.BaseUrl },
+                { "LoginBaseUrl", _backOffice.BaseUrl },
+                { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
+                { "EnableTwitter", "False" },
+            }, data);
+            Device.Phone.Do("tap LoginButton");
+            Device.Phone.Do("type login mdupont");
+            Device.Phone.Do("type password Compta2024");
+            Device.Phone.Do("type folder CABINET");
+            return Device.Phone.Do("tap signin");
+        }
+
+        static string NewData() { return Path.Combine(Path.GetTempPath(), "cyvenix-notes-" + Path.GetRandomFileName()); }
+
+        [Fact]
+        public void J26_ANoteLinkedToADossierIsKeptMarkedDoneAndDeleted()
+        {
+            var data = NewData();
+            StartAndSignIn(data);
+            Device.Phone.Do("tap MainMenu_Task_AddButton");
+            Device.Phone.Do("type txtNotes Demander le bail");
+            Assert.Contains("[0] Agence Immobilière Dumas SARL | 01014", Device.Phone.Do("type NumDossier Dumas"));
+            Assert.Contains("DossierCode: 01014", Device.Phone.Do("item NumDossier 0"));
+            Assert.Contains("[0] Demander le bail | Note texte | 01014", Device.Phone.Do("tap btnSave"));
+
+            // After a restart, the note is in that customer's notes tab; done, it leaves the home grid.
+            StartAndSignIn(data);
+            Device.Phone.Do("drawer 2");
+            Assert.Contains("== Client n° 01014 ==", Device.Phone.Do("item Grid_customers 0"));
+            Assert.Contains("[0] Demander le bail | Note texte | 01014", Device.Phone.Do("tab 2"));
+            Device.Phone.Do("item rootGridView 0");
+            Assert.Contains("switch1: [x] Terminée", Device.Phone.Do("tap switch1"));
+            var done = Device.Phone.Do("tap btnSave");
+            Assert.Contains("rootGridView (empty)", done);
+            Assert.Contains("[0] Demander le bail | Note texte | 01014", done);
+            Device.Phone.Do("back");
+            Assert.Contains("MainMenu_Task_mainGridView (empty)", Device.Phone.Do("drawer 0"));
+
+            Device.Phone.Do("drawer 5");
+            Device.Phone.Do("item grid_notes 0");
+            Assert.Contains("Etes-vous sûr de supprimer la note  ?", Device.Phone.Do("tap Suppr"));
+            Assert.Contains("grid_notes (empty)", Device.Phone.Do("press 1"));
+        }
+
+        [Fact]
+        public void J31_ARecordedNoteShowsItsLengthAndPlays()
+        {
+            StartAndSignIn(NewData());
+            Device.Phone.Do("drawer 5");
+            Device.Phone.Do("tap AddButton");
+            Assert.Contains("info: Enregistrement", Device.Phone.Do("tap record"));
+            var st = Device.Phone.Do("tap stoprecord"); System.IO.File.AppendAllText("/tmp/notepad/dbg.txt", st);
+            var saved = Device.Phone.Do("tap btnSave"); System.IO.File.AppendAllText("/tmp/notepad/dbg.txt", saved); Assert.Contains("[0] Note audio | Note audio", saved);
+
+            Assert.Matches("tvTimer: 00:0[1-9]", Device.Phone.Do("item rootGridView 0"));
+            Assert.Contains("media: played", Device.Phone.Do("tap play"));
+        }
+    }
+}
