@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using Xunit;
 
 namespace CyveNix.Tests
@@ -14,14 +16,14 @@ namespace CyveNix.Tests
 
         public HomeJobTests(BackOfficeFixture backOffice) { _backOffice = backOffice; }
 
-        string Start()
+        string Start(string data = null)
         {
             return Device.Phone.Start(new Dictionary<string, string>
             {
                 { "ServiceBaseUrl", _backOffice.BaseUrl },
                 { "LoginBaseUrl", _backOffice.BaseUrl },
                 { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
-            });
+            }, data);
         }
 
         static string SignIn(string password)
@@ -46,6 +48,21 @@ namespace CyveNix.Tests
             Assert.Contains("== Ixriren Expert ==", home);
             Assert.Contains("[0] Mes clients", home);
             Assert.Contains("[7] Me déconnecter", Device.Phone.Do("drawer"));
+        }
+
+        [Fact]
+        public void J2_ARestartStaysSignedInUntilSignOut()
+        {
+            var data = Path.Combine(Path.GetTempPath(), "cyvenix-home-" + Guid.NewGuid().ToString("N"));
+            Start(data);
+            SignIn("Compta2024");
+            var restarted = Start(data);
+            Assert.Contains("MainMenu_gridView", restarted);
+            Assert.DoesNotContain("LoginButton", restarted);
+
+            Device.Phone.Do("drawer 7");
+            Device.Phone.Do("press 1");
+            Assert.Contains("LoginButton: Se connecter", Start(data));
         }
 
         [Fact]

@@ -46,12 +46,15 @@ namespace CyveNix.Tests
             Assert.Contains("Licences", Device.Phone.Do("drawer 8"));
         }
 
-        /// <summary>Customers, a record, collaborators and documents, as a user browses them.</summary>
+        /// <summary>
+        /// Customers, a record, collaborators and documents, as a user browses them; the offline run
+        /// restarts on the online run's data, still signed in.
+        /// </summary>
         string Browse(string data, bool offline)
         {
             Start(data);
-            SignIn();
             if (offline) Device.Phone.Do("network off");
+            else SignIn();
             var seen = Device.Phone.Do("drawer 2") + Device.Phone.Do("item Grid_customers 3");
             Device.Phone.Do("back");
             seen += Device.Phone.Do("drawer 4") + Device.Phone.Do("drawer 3") + Device.Phone.Do("tap radioPermanent");

@@ -67,8 +67,8 @@ namespace CyveNix.Tests
             Device.Phone.Do("drawer 5");
             Device.Phone.Do("tap AddButton");
             Assert.Contains("info: Enregistrement", Device.Phone.Do("tap record"));
-            var st = Device.Phone.Do("tap stoprecord"); System.IO.File.AppendAllText("/tmp/notepad/dbg.txt", st);
-            var saved = Device.Phone.Do("tap btnSave"); System.IO.File.AppendAllText("/tmp/notepad/dbg.txt", saved); Assert.Contains("[0] Note audio | Note audio", saved);
+            Assert.Contains("media: recorded", Device.Phone.Do("tap stoprecord"));
+            Assert.Contains("[0] Note audio | Note audio", Device.Phone.Do("tap btnSave"));
 
             Assert.Matches("tvTimer: 00:0[1-9]", Device.Phone.Do("item rootGridView 0"));
             Assert.Contains("media: played", Device.Phone.Do("tap play"));

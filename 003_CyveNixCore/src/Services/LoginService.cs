@@ -22,12 +22,15 @@ namespace CyveNix.Core.Services
          MvxTrace.Trace("LoginService creation ...");
       }
 
-      // The last sign-in's credentials, which RenewAccessToken sends again.
-      private string[] _credentials;
+      // The last sign-in's credentials, which RenewAccessToken sends again, kept in the settings
+      // store so that they outlive the process.
+      private static ISettings AppSettings { get { return Mvx.Resolve<ISettings>(); } }
 
       public async Task<IxrirenExpertLogin> GetLogin(string login, string password, string folder)
       {
-         _credentials = new[] { login, password, folder };
+         AppSettings.AddOrUpdateValue("Login", login);
+         AppSettings.AddOrUpdateValue("Password", password);
+         AppSettings.AddOrUpdateValue("Folder", folder);
          var httpClient = CreateClient();
 
          if (httpClient.DefaultRequestHeaders.CacheControl == null) { httpClient.DefaultRequestHeaders.CacheControl = new System.Net.Http.Headers.CacheControlHeaderValue(); }
@@ -52,10 +55,11 @@ namespace CyveNix.Core.Services
       /// </summary>
       public async Task<bool> RenewAccessToken()
       {
-         if (_credentials == null) return false;
+         var login = AppSettings.GetValue<string>("Login", null);
+         if (login == null) return false;
          try
          {
-            var result = await GetLogin(_credentials[0], _credentials[1], _credentials[2]);
+            var result = await GetLogin(login, AppSettings.GetValue<string>("Password", null), AppSettings.GetValue<string>("Folder", null));
             return result != null && !string.IsNullOrEmpty(result.AccessToken);
          }
          catch (Exception)

@@ -45,7 +45,8 @@ namespace Java.IO
         readonly string _path;
         public File(string path) { _path = path; }
         public File(File parent, string child) { _path = parent == null ? child : System.IO.Path.Combine(parent.AbsolutePath, child); }
-        public string AbsolutePath { get { return System.IO.Path.GetFullPath(_path); } }
+        // A relative path is taken from "/", the working folder of an Android app.
+        public string AbsolutePath { get { return System.IO.Path.GetFullPath(_path, "/"); } }
         public bool Exists() { return System.IO.File.Exists(_path) || System.IO.Directory.Exists(_path); }
         public bool Mkdirs()
         {

@@ -2,9 +2,13 @@
 // activity of the library. The form shows one text field per FormAuthenticatorField (named by
 // its key, so the device's "type KEY TEXT" fills it) and a "signin" button; signing in runs the
 // app's SignInAsync, an error shows in a dialog on the form, Back cancels. The field types are
-// the app's own Xamarin.Auth.FormAuthenticatorFieldType, passed here as an Enum.
+// the app's own Xamarin.Auth.FormAuthenticatorFieldType, passed here as an Enum. The account
+// store keeps the saved accounts in a file of the app's files folder.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
@@ -24,6 +28,38 @@ namespace Xamarin.Auth
 
         public string Username { get; set; }
         public Dictionary<string, string> Properties { get; }
+    }
+
+    /// <summary>The accounts saved per service: service id -> user name -> properties.</summary>
+    public class AccountStore
+    {
+        static string FilePath { get { return Path.Combine(Android.Host.Handset.DataDirectory, "files", "Xamarin.Auth.Accounts.json"); } }
+
+        public static AccountStore Create(Context context) { return new AccountStore(); }
+
+        static Dictionary<string, Dictionary<string, Dictionary<string, string>>> Read()
+        {
+            return File.Exists(FilePath) ? JsonSerializer.Deserialize<Dictionary<string, Dictionary<string, Dictionary<string, string>>>>(File.ReadAllText(FilePath)) : new Dictionary<string, Dictionary<string, Dictionary<string, string>>>();
+        }
+
+        static void Change(string serviceId, Action<Dictionary<string, Dictionary<string, string>>> change)
+        {
+            var services = Read();
+            if (!services.ContainsKey(serviceId)) services[serviceId] = new Dictionary<string, Dictionary<string, string>>();
+            change(services[serviceId]);
+            Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
+            File.WriteAllText(FilePath, JsonSerializer.Serialize(services));
+        }
+
+        public IEnumerable<Account> FindAccountsForService(string serviceId)
+        {
+            Dictionary<string, Dictionary<string, string>> accounts;
+            return Read().TryGetValue(serviceId, out accounts) ? accounts.Select(a => new Account(a.Key, a.Value)).ToList() : new List<Account>();
+        }
+
+        public void Save(Account account, string serviceId) { Change(serviceId, accounts => accounts[account.Username] = account.Properties); }
+
+        public void Delete(Account account, string serviceId) { Change(serviceId, accounts => accounts.Remove(account.Username)); }
     }
 
     public class AuthenticatorCompletedEventArgs : EventArgs

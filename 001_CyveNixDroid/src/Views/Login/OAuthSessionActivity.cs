@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using CyveNix.Core;
@@ -16,16 +17,23 @@ namespace CyveNix.Droid.Views.Login
     /// <summary>
     /// The session of the signed-in user. Login shows the sign-in form (login, password and
     /// folder) and keeps what the login service returns; the crypted id and the token go with
-    /// every back-office call. The session lives as long as the process.
+    /// every back-office call. The account is kept in Xamarin.Auth's account store until the
+    /// user signs out, so the user stays signed in across restarts.
     /// </summary>
     public class OAuthSessionActivity : ISession
     {
+        private const string ServiceId = "CyveNix";
         private readonly ILoginService _loginService;
         private IxrirenExpertLogin _login;
 
         public OAuthSessionActivity(ILoginService loginService)
         {
             _loginService = loginService;
+            var account = AccountStore.Create(Android.App.Application.Context).FindAccountsForService(ServiceId).FirstOrDefault();
+            if (account == null)
+                return;
+            _login = new IxrirenExpertLogin { CryptedIxrirenId = account.Properties["CryptedIxrirenId"], AccessToken = account.Properties["AccessToken"], UserName = account.Username };
+            OpenDatabases();
         }
 
         /// <summary>
@@ -39,7 +47,10 @@ namespace CyveNix.Droid.Views.Login
             authenticator.Completed += (sender, e) =>
             {
                 if (e.IsAuthenticated)
+                {
+                    AccountStore.Create(Android.App.Application.Context).Save(e.Account, ServiceId);
                     OpenDatabases();
+                }
                 done.TrySetResult(e.IsAuthenticated);
             };
             var activity = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
@@ -71,6 +82,9 @@ namespace CyveNix.Droid.Views.Login
         public void Logout()
         {
             _login = null;
+            var store = AccountStore.Create(Android.App.Application.Context);
+            foreach (var account in store.FindAccountsForService(ServiceId))
+                store.Delete(account, ServiceId);
             CloseDatabases();
         }
 
@@ -139,7 +153,7 @@ namespace CyveNix.Droid.Views.Login
 
                 _session._login = login;
                 Core.Helpers.Settings.UserName = login.UserName;
-                return new Account(login.UserName, new Dictionary<string, string> { { "CryptedIxrirenId", login.CryptedIxrirenId } });
+                return new Account(login.UserName, new Dictionary<string, string> { { "CryptedIxrirenId", login.CryptedIxrirenId }, { "AccessToken", login.AccessToken } });
             }
         }
     }
