@@ -13,17 +13,8 @@ namespace CyveNix.Tests
         /// <summary>Signs in as mdupont and opens "Mes collaborateurs" from the drawer.</summary>
         string OpenCollaborators()
         {
-            Device.Phone.Start(new Dictionary<string, string>
-            {
-                { "ServiceBaseUrl", _backOffice.BaseUrl },
-                { "LoginBaseUrl", _backOffice.BaseUrl },
-                { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
-            });
-            Device.Phone.Do("tap LoginButton");
-            Device.Phone.Do("type login mdupont");
-            Device.Phone.Do("type password Compta2024");
-            Device.Phone.Do("type folder CABINET");
-            Device.Phone.Do("tap signin");
+            _backOffice.StartPhone();
+            BackOfficeFixture.SignIn();
             return Device.Phone.Do("drawer 4");
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Microsoft.AspNetCore.Builder;
 
@@ -19,6 +20,24 @@ namespace CyveNix.Tests
             _app = BackOfficeApp.Create(new[] { "--urls", "http://127.0.0.1:0" });
             _app.StartAsync().GetAwaiter().GetResult();
             BaseUrl = _app.Urls.First() + "/";
+        }
+
+        /// <summary>Starts the phone with its settings pointed at this back office, plus any other prefs.</summary>
+        public string StartPhone(string dataDirectory = null, string pickFile = null, IDictionary<string, string> morePrefs = null)
+        {
+            var prefs = new Dictionary<string, string> { { "ServiceBaseUrl", BaseUrl }, { "LoginBaseUrl", BaseUrl }, { "RssBaseUrl", BaseUrl + "rss/" } };
+            foreach (var pref in morePrefs ?? prefs.Take(0)) prefs[pref.Key] = pref.Value;
+            return Device.Phone.Start(prefs, dataDirectory, pickFile);
+        }
+
+        /// <summary>From the login screen, fills the sign-in form and signs in.</summary>
+        public static string SignIn(string login = "mdupont", string password = "Compta2024")
+        {
+            Device.Phone.Do("tap LoginButton");
+            Device.Phone.Do("type login " + login);
+            Device.Phone.Do("type password " + password);
+            Device.Phone.Do("type folder CABINET");
+            return Device.Phone.Do("tap signin");
         }
 
         public void Dispose()

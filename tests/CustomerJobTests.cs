@@ -14,17 +14,8 @@ namespace CyveNix.Tests
         /// <summary>Starts the phone and signs in as mdupont: the home screen.</summary>
         string SignIn()
         {
-            Device.Phone.Start(new Dictionary<string, string>
-            {
-                { "ServiceBaseUrl", _backOffice.BaseUrl },
-                { "LoginBaseUrl", _backOffice.BaseUrl },
-                { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
-            });
-            Device.Phone.Do("tap LoginButton");
-            Device.Phone.Do("type login mdupont");
-            Device.Phone.Do("type password Compta2024");
-            Device.Phone.Do("type folder CABINET");
-            return Device.Phone.Do("tap signin");
+            _backOffice.StartPhone();
+            return BackOfficeFixture.SignIn();
         }
 
         [Fact]

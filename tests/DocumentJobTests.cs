@@ -17,14 +17,9 @@ namespace CyveNix.Tests
         /// <summary>Signs in as mdupont and opens "Mes documents" on its tree tab, then does each action.</summary>
         string Documents(string pickFile, params string[] actions)
         {
-            Device.Phone.Start(new Dictionary<string, string>
-            {
-                { "ServiceBaseUrl", _backOffice.BaseUrl },
-                { "LoginBaseUrl", _backOffice.BaseUrl },
-                { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
-            }, null, pickFile);
-            foreach (var action in new[] { "tap LoginButton", "type login mdupont", "type password Compta2024", "type folder CABINET", "tap signin", "drawer 3" })
-                Device.Phone.Do(action);
+            _backOffice.StartPhone(null, pickFile);
+            BackOfficeFixture.SignIn();
+            Device.Phone.Do("drawer 3");
             var screen = "";
             foreach (var action in actions) screen = Device.Phone.Do(action);
             return screen;

@@ -13,17 +13,8 @@ namespace CyveNix.Tests
 
         string StartAndSignIn(string dataDirectory)
         {
-            Device.Phone.Start(new Dictionary<string, string>
-            {
-                { "ServiceBaseUrl", _backOffice.BaseUrl },
-                { "LoginBaseUrl", _backOffice.BaseUrl },
-                { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
-            }, dataDirectory);
-            Device.Phone.Do("tap LoginButton");
-            Device.Phone.Do("type login mdupont");
-            Device.Phone.Do("type password Compta2024");
-            Device.Phone.Do("type folder CABINET");
-            return Device.Phone.Do("tap signin");
+            _backOffice.StartPhone(dataDirectory);
+            return BackOfficeFixture.SignIn();
         }
 
         [Fact]

@@ -18,33 +18,19 @@ namespace CyveNix.Tests
 
         string Start(string data = null)
         {
-            return Device.Phone.Start(new Dictionary<string, string>
-            {
-                { "ServiceBaseUrl", _backOffice.BaseUrl },
-                { "LoginBaseUrl", _backOffice.BaseUrl },
-                { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
-            }, data);
-        }
-
-        static string SignIn(string password)
-        {
-            Device.Phone.Do("tap LoginButton");
-            Device.Phone.Do("type login mdupont");
-            Device.Phone.Do("type password " + password);
-            Device.Phone.Do("type folder CABINET");
-            return Device.Phone.Do("tap signin");
+            return _backOffice.StartPhone(data);
         }
 
         [Fact]
         public void J1_SignInShowsHomeAndAWrongPasswordStaysOnLogin()
         {
             Start();
-            var refused = SignIn("Faux");
+            var refused = BackOfficeFixture.SignIn("mdupont", "Faux");
             Assert.Contains("Identifiant, mot de passe ou dossier incorrect.", refused);
             Device.Phone.Do("press 1");
             Assert.Contains("LoginButton: Se connecter", Device.Phone.Do("back"));
 
-            var home = SignIn("Compta2024");
+            var home = BackOfficeFixture.SignIn();
             Assert.Contains("== Ixriren Expert ==", home);
             Assert.Contains("[0] Mes clients", home);
             Assert.Contains("[7] Me déconnecter", Device.Phone.Do("drawer"));
@@ -55,7 +41,7 @@ namespace CyveNix.Tests
         {
             var data = Path.Combine(Path.GetTempPath(), "cyvenix-home-" + Guid.NewGuid().ToString("N"));
             Start(data);
-            SignIn("Compta2024");
+            BackOfficeFixture.SignIn();
             var restarted = Start(data);
             Assert.Contains("MainMenu_gridView", restarted);
             Assert.DoesNotContain("LoginButton", restarted);
@@ -69,7 +55,7 @@ namespace CyveNix.Tests
         public void J3_SignOutFromTheDrawerReturnsToLogin()
         {
             Start();
-            SignIn("Compta2024");
+            BackOfficeFixture.SignIn();
             Assert.Contains("Souhaitez-vous vous déconnecter ?", Device.Phone.Do("drawer 7"));
             Assert.Contains("MainMenu_gridView", Device.Phone.Do("press 2"));
             Device.Phone.Do("drawer 7");
@@ -82,7 +68,7 @@ namespace CyveNix.Tests
         public void J5_DrawerRowsAndTilesOpenTheirSections()
         {
             Start();
-            SignIn("Compta2024");
+            BackOfficeFixture.SignIn();
             Assert.Contains("== Mon bloc-notes ==", Device.Phone.Do("item MainMenu_gridView 3"));
             Assert.Contains("== Ixriren Expert ==", Device.Phone.Do("back"));
             Assert.Contains("== Mes clients ==", Device.Phone.Do("drawer 2"));

@@ -17,21 +17,7 @@ namespace CyveNix.Tests
 
         string Start(string data = null)
         {
-            return Device.Phone.Start(new Dictionary<string, string>
-            {
-                { "ServiceBaseUrl", _backOffice.BaseUrl },
-                { "LoginBaseUrl", _backOffice.BaseUrl },
-                { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
-            }, data);
-        }
-
-        static string SignIn()
-        {
-            Device.Phone.Do("tap LoginButton");
-            Device.Phone.Do("type login mdupont");
-            Device.Phone.Do("type password Compta2024");
-            Device.Phone.Do("type folder CABINET");
-            return Device.Phone.Do("tap signin");
+            return _backOffice.StartPhone(data);
         }
 
         [Fact]
@@ -42,7 +28,7 @@ namespace CyveNix.Tests
             Assert.Contains("== Informations légales ==", fromLogin);
             Assert.Contains("Mentions légales", fromLogin);
             Device.Phone.Do("back");
-            SignIn();
+            BackOfficeFixture.SignIn();
             Assert.Contains("Licences", Device.Phone.Do("drawer 8"));
         }
 
@@ -54,7 +40,7 @@ namespace CyveNix.Tests
         {
             Start(data);
             if (offline) Device.Phone.Do("network off");
-            else SignIn();
+            else BackOfficeFixture.SignIn();
             var seen = Device.Phone.Do("drawer 2") + Device.Phone.Do("item Grid_customers 3");
             Device.Phone.Do("back");
             seen += Device.Phone.Do("drawer 4") + Device.Phone.Do("drawer 3") + Device.Phone.Do("tap radioPermanent");

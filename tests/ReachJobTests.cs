@@ -17,17 +17,8 @@ namespace CyveNix.Tests
         /// <summary>Signs in, opens drawer row <paramref name="drawerRow"/> and the row of the list; returns the record's screen.</summary>
         string Open(int drawerRow, string list, int position)
         {
-            Device.Phone.Start(new Dictionary<string, string>
-            {
-                { "ServiceBaseUrl", _backOffice.BaseUrl },
-                { "LoginBaseUrl", _backOffice.BaseUrl },
-                { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
-            });
-            Device.Phone.Do("tap LoginButton");
-            Device.Phone.Do("type login mdupont");
-            Device.Phone.Do("type password Compta2024");
-            Device.Phone.Do("type folder CABINET");
-            Device.Phone.Do("tap signin");
+            _backOffice.StartPhone();
+            BackOfficeFixture.SignIn();
             Device.Phone.Do("drawer " + drawerRow);
             return Device.Phone.Do("item " + list + " " + position);
         }

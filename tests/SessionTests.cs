@@ -15,17 +15,8 @@ namespace CyveNix.Tests
 
         void StartAndSignIn()
         {
-            Device.Phone.Start(new Dictionary<string, string>
-            {
-                { "ServiceBaseUrl", _backOffice.BaseUrl },
-                { "LoginBaseUrl", _backOffice.BaseUrl },
-                { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
-            });
-            Device.Phone.Do("tap LoginButton");
-            Device.Phone.Do("type login jmartin");
-            Device.Phone.Do("type password Revision7");
-            Device.Phone.Do("type folder CABINET");
-            Device.Phone.Do("tap signin");
+            _backOffice.StartPhone();
+            BackOfficeFixture.SignIn("jmartin", "Revision7");
         }
 
         [Fact]

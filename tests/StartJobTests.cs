@@ -13,12 +13,7 @@ namespace CyveNix.Tests
         [Fact]
         public void TheAppStartsOnTheLoginScreenWithItsVersion()
         {
-            var screen = Device.Phone.Start(new Dictionary<string, string>
-            {
-                { "ServiceBaseUrl", _backOffice.BaseUrl },
-                { "LoginBaseUrl", _backOffice.BaseUrl },
-                { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
-            });
+            var screen = _backOffice.StartPhone();
 
             Assert.Contains("LoginButton: Se connecter", screen);
             Assert.Contains("AboutButton: À propos", screen);

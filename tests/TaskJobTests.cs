@@ -14,18 +14,8 @@ namespace CyveNix.Tests
         /// <summary>Starts the phone on that data folder, home showing the notes, and signs in as mdupont.</summary>
         string StartAndSignIn(string data)
         {
-            Device.Phone.Start(new Dictionary<string, string>
-            {
-                { "ServiceBaseUrl", _backOffice.BaseUrl },
-                { "LoginBaseUrl", _backOffice.BaseUrl },
-                { "RssBaseUrl", _backOffice.BaseUrl + "rss/" },
-                { "EnableTwitter", "False" },
-            }, data);
-            Device.Phone.Do("tap LoginButton");
-            Device.Phone.Do("type login mdupont");
-            Device.Phone.Do("type password Compta2024");
-            Device.Phone.Do("type folder CABINET");
-            return Device.Phone.Do("tap signin");
+            _backOffice.StartPhone(data, null, new Dictionary<string, string> { { "EnableTwitter", "False" } });
+            return BackOfficeFixture.SignIn();
         }
 
         static string NewData() { return Path.Combine(Path.GetTempPath(), "cyvenix-notes-" + Path.GetRandomFileName()); }
