@@ -22,15 +22,8 @@ namespace CyveNix.Core.Services
          MvxTrace.Trace("LoginService creation ...");
       }
 
-      // The last sign-in's credentials, which RenewAccessToken sends again, kept in the settings
-      // store so that they outlive the process.
-      private static ISettings AppSettings { get { return Mvx.Resolve<ISettings>(); } }
-
       public async Task<IxrirenExpertLogin> GetLogin(string login, string password, string folder)
       {
-         AppSettings.AddOrUpdateValue("Login", login);
-         AppSettings.AddOrUpdateValue("Password", password);
-         AppSettings.AddOrUpdateValue("Folder", folder);
          var httpClient = CreateClient();
 
          if (httpClient.DefaultRequestHeaders.CacheControl == null) { httpClient.DefaultRequestHeaders.CacheControl = new System.Net.Http.Headers.CacheControlHeaderValue(); }
@@ -50,22 +43,13 @@ namespace CyveNix.Core.Services
       }
 
       /// <summary>
-      /// Signs in again with the last credentials; false with none, or when the back office refuses
-      /// them or cannot be reached.
+      /// The session signs in again with the credentials kept in its account and keeps the new id
+      /// and token; false when it has ended.
       /// </summary>
       public async Task<bool> RenewAccessToken()
       {
-         var login = AppSettings.GetValue<string>("Login", null);
-         if (login == null) return false;
-         try
-         {
-            var result = await GetLogin(login, AppSettings.GetValue<string>("Password", null), AppSettings.GetValue<string>("Folder", null));
-            return result != null && !string.IsNullOrEmpty(result.AccessToken);
-         }
-         catch (Exception)
-         {
-            return false;
-         }
+         var session = Mvx.Resolve<ISession>();
+         return await session.Renew() && session.isLoggedIn();
       }
    }
 }

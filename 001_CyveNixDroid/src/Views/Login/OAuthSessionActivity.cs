@@ -65,7 +65,8 @@ namespace CyveNix.Droid.Views.Login
 
         /// <summary>
         /// Offline, an existing session is kept as it is, so the cached data stays readable; online
-        /// the token is renewed, and a refused renewal ends the session.
+        /// the user is signed in again with the credentials kept in the account, whose crypted id
+        /// and token then replace the old ones, and a refused renewal ends the session.
         /// </summary>
         public async Task<bool> Renew()
         {
@@ -73,8 +74,23 @@ namespace CyveNix.Droid.Views.Login
                 return false;
             if (!Mvx.Resolve<IDevice>().isConnected)
                 return true;
-            if (await _loginService.RenewAccessToken())
-                return true;
+            var store = AccountStore.Create(Android.App.Application.Context);
+            var account = store.FindAccountsForService(ServiceId).FirstOrDefault();
+            try
+            {
+                var login = await _loginService.GetLogin(account.Properties["Login"], account.Properties["Password"], account.Properties["Folder"]);
+                if (login != null && !string.IsNullOrEmpty(login.AccessToken))
+                {
+                    _login = login;
+                    account.Properties["CryptedIxrirenId"] = login.CryptedIxrirenId;
+                    account.Properties["AccessToken"] = login.AccessToken;
+                    store.Save(account, ServiceId);
+                    return true;
+                }
+            }
+            catch (Exception)
+            {
+            }
             _login = null;
             return false;
         }
@@ -153,7 +169,8 @@ namespace CyveNix.Droid.Views.Login
 
                 _session._login = login;
                 Core.Helpers.Settings.UserName = login.UserName;
-                return new Account(login.UserName, new Dictionary<string, string> { { "CryptedIxrirenId", login.CryptedIxrirenId }, { "AccessToken", login.AccessToken } });
+                // The credentials are kept with the account, once accepted, for the renewals.
+                return new Account(login.UserName, new Dictionary<string, string> { { "CryptedIxrirenId", login.CryptedIxrirenId }, { "AccessToken", login.AccessToken }, { "Login", Fields[0].Value }, { "Password", Fields[1].Value }, { "Folder", Fields[2].Value } });
             }
         }
     }
