@@ -95,5 +95,20 @@ namespace CyveNix.Tests
             Assert.Contains("Grid_customers (empty)", Device.Phone.Do("tap ImageFavorite 0"));
             Assert.Contains("[3] NonFavoris | Boulangerie Moreau", Device.Phone.Do("tab 1"));
         }
+
+        [Fact]
+        public void J24_TheRecordsStarMovesACustomerIntoTheFavouritesAndBack()
+        {
+            SignIn();
+            Device.Phone.Do("drawer 2");
+            Assert.Contains("menu: fav_off, addContacts", Device.Phone.Do("item Grid_customers 3"));
+            Assert.Contains("menu: fav_on, addContacts", Device.Phone.Do("menu fav_off"));
+            Assert.Contains("[3] Favoris | Boulangerie Moreau", Device.Phone.Do("back"));
+            Assert.Contains("[0] Favoris | Boulangerie Moreau | SARL | 01001", Device.Phone.Do("tab 0"));
+            Assert.Contains("menu: fav_on, addContacts", Device.Phone.Do("item Grid_customers 0"));
+            Device.Phone.Do("menu fav_on");
+            Assert.Contains("Grid_customers (empty)", Device.Phone.Do("back"));
+            Assert.Contains("[3] NonFavoris | Boulangerie Moreau", Device.Phone.Do("tab 1"));
+        }
     }
 }

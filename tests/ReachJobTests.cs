@@ -92,7 +92,7 @@ namespace CyveNix.Tests
         }
 
         [Fact]
-        public void J17_SavingACollaboratorReplacesItsNamesakeAndLeavesOtherContactsAlone()
+        public void J17_SavingACollaboratorAddsItAndLeavesTheOtherContactsAlone()
         {
             lock (ContentResolver.Rows) ContentResolver.Rows.Clear();
             AddPhoneContact("Paul", "Martin");
@@ -102,7 +102,21 @@ namespace CyveNix.Tests
             Assert.Contains("Souhaitez-vous ajouter aux contacts du téléphone ?", Device.Phone.Do("menu addContacts"));
             Assert.Contains("Sauvegardé dans les contacts du téléphone.", Device.Phone.Do("press 1"));
 
-            Assert.Equal(new[] { "Paul Martin", "Sophie Durand", "04 72 30 40 50", "06 12 30 41 51", "sophie.durand@cabinet.example", "Ixriren Expert" }, DataRows());
+            Assert.Equal(new[] { "Paul Martin", " Durand", "Sophie Durand", "04 72 30 40 50", "06 12 30 41 51", "sophie.durand@cabinet.example", "Ixriren Expert" }, DataRows());
+            Assert.Equal(3, ContentResolver.Rows.Count(r => Equals(r["table"], "raw_contacts")));
+        }
+
+        [Fact]
+        public void J17_SavingACustomerFromItsRecordAddsItAndLeavesItsNamesakeAlone()
+        {
+            lock (ContentResolver.Rows) ContentResolver.Rows.Clear();
+            AddPhoneContact(null, "Boulangerie Moreau");
+
+            Open(2, "Grid_customers", 3);
+            Assert.Contains("Souhaitez-vous ajouter SARL Boulangerie Moreau aux contacts du téléphone ?", Device.Phone.Do("menu addContacts"));
+            Assert.Contains("toast: Sauvegardé dans les contacts du téléphone.", Device.Phone.Do("press 1"));
+
+            Assert.Equal(new[] { " Boulangerie Moreau", "SARL Boulangerie Moreau", "04 70 10 20 30", "06 11 22 33 44", "contact@boulangeriemoreau.example", "Ixriren Expert" }, DataRows());
             Assert.Equal(2, ContentResolver.Rows.Count(r => Equals(r["table"], "raw_contacts")));
         }
     }

@@ -106,8 +106,13 @@ namespace CyveNix.Droid.Fragments
             return (true);
         }
 
+        /// <summary>
+        /// Marks the rows anew each time the fragment comes back, so a customer starred or
+        /// unstarred on its record shows it.
+        /// </summary>
         public override void OnResume()
         {
+            ((CustomersViewModel)ViewModel).RefreshFavorite.Execute();
             base.OnResume();
         }
         public override void OnStart()

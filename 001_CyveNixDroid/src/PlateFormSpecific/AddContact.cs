@@ -84,9 +84,8 @@ namespace CyveNix.Droid.PlateFormSpecific
             // Looks up an existing contact whose display name equals the surname alone; a null
             // name is searched as an empty string.
             var cursSor = getcontact.ApplicationContext.ContentResolver.Query(phoneUrl, pronames, prosel, new[] { name ?? string.Empty }, null);
-            // Zero matches build an insert batch. An update with no selection would rewrite every
-            // contact of the phone, so a contact of the same name is deleted and inserted anew.
-            if (cursSor.Count > 0) { getcontact.ApplicationContext.ContentResolver.Delete(ContactsContract.RawContacts.ContentUri, prosel, new[] { name ?? string.Empty }); }
+            // Always an insert batch: an update with no selection would rewrite every contact of
+            // the phone, whatever the lookup found.
             isinsert = true;
 
             //add Parent Contact

@@ -149,11 +149,9 @@ namespace CyveNix.Droid.Views.Assistant
 			// a last name, or a contact whose display name is "first last", are judged differently
 			// from what the name suggests. A null name is searched as an empty string.
 			var testExist = this.ManagedQuery(uriContacts, projectionNameContact, selection, selectionArgs, null);
+			// Always an insert: an update with no selection would rewrite every contact of the
+			// phone, whatever the lookup found.
 			bool exist = false;
-			// An update with no selection would rewrite every contact of the phone, so a contact of
-			// the same name is deleted and inserted anew.
-			if(testExist.Count > 0)
-				ContentResolver.Delete(Android.Provider.ContactsContract.RawContacts.ContentUri, selection, selectionArgs);
 
 			//Creation or update
 			var newOperation = exist ? Android.Content.ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.RawContacts.ContentUri) : Android.Content.ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.RawContacts.ContentUri);

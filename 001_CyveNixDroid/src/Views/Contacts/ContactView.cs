@@ -131,10 +131,9 @@ namespace CyveNix.Droid.Views.Contacts
             // back-reference its result at index 0.
             IList<Android.Content.ContentProviderOperation> ops = new List<ContentProviderOperation>();
 
-            // Exist ? An update with no selection would rewrite every contact of the phone, so a
-            // contact of the same name is deleted and inserted anew.
-            if (this.ManagedQuery(ContactsContract.Contacts.ContentUri, new String[] { ContactsContract.Contacts.InterfaceConsts.DisplayName }, String.Format("{0} = ?", ContactsContract.Contacts.InterfaceConsts.DisplayName), new String[] { ViewModel.Contact.Identification.Name ?? String.Empty }, null).Count > 0)
-                ContentResolver.Delete(ContactsContract.RawContacts.ContentUri, String.Format("{0} = ?", ContactsContract.Contacts.InterfaceConsts.DisplayName), new String[] { ViewModel.Contact.Identification.Name ?? String.Empty });
+            // Exist ? Always an insert: an update with no selection would rewrite every contact of
+            // the phone, whatever the lookup found.
+            this.ManagedQuery(ContactsContract.Contacts.ContentUri, new String[] { ContactsContract.Contacts.InterfaceConsts.DisplayName }, String.Format("{0} = ?", ContactsContract.Contacts.InterfaceConsts.DisplayName), new String[] { ViewModel.Contact.Identification.Name ?? String.Empty }, null);
             isUpdate = false;
 
             // RawContac

@@ -34,6 +34,25 @@ namespace CyveNix.Droid.Views.Customers
             });
             // The strip builds its tabs from the pager's adapter titles, so it comes after the adapter.
             FindViewById<PagerSlidingTabStrip.PagerSlidingTabStrip>(Resource.Id.tabs).SetViewPager(pager);
+            // The star of the menu follows the favourite state, also once the customer has loaded.
+            ViewModel.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == "IsFavorite")
+                    SupportInvalidateOptionsMenu();
+            };
+        }
+
+        public override bool OnCreateOptionsMenu(Android.Views.IMenu menu)
+        {
+            MenuInflater.Inflate(Resource.Menu.action_fav, menu);
+            return true;
+        }
+
+        public override bool OnPrepareOptionsMenu(Android.Views.IMenu menu)
+        {
+            menu.FindItem(Resource.Id.fav_off).SetVisible(!ViewModel.IsFavorite);
+            menu.FindItem(Resource.Id.fav_on).SetVisible(ViewModel.IsFavorite);
+            return base.OnPrepareOptionsMenu(menu);
         }
 
         public override bool OnOptionsItemSelected(Android.Views.IMenuItem item)
@@ -41,6 +60,16 @@ namespace CyveNix.Droid.Views.Customers
             if (item.ItemId == Android.Resource.Id.Home)
             {
                 Finish();
+                return true;
+            }
+            if (item.ItemId == Resource.Id.fav_off || item.ItemId == Resource.Id.fav_on)
+            {
+                ViewModel.ToggleFavoriteCommand.Execute(null);
+                return true;
+            }
+            if (item.ItemId == Resource.Id.addContacts)
+            {
+                ViewModel.AddContactToPhoneCommand.Execute(null);
                 return true;
             }
             return base.OnOptionsItemSelected(item);
