@@ -41,6 +41,8 @@ namespace CyveNix.Tests
             Assert.Contains("siren: 400 100 200 00010", record);
             Assert.Contains("prolibellecompl: 74000 Annecy", record);
             Assert.Contains("tablelibre2: Clôture : 31/12", record);
+            // The flag of its risk level, 1.
+            Assert.Equal(1, ((Android.Graphics.Bitmap)Android.Host.Handset.Top.FindViewById<Android.Widget.ImageView>(CyveNix.Droid.Resource.Id.indic).Image).Width);
             Assert.Contains("[3] Intervenants externes | 1", record);
             Assert.Contains("releve_janvier_2024.txt", Device.Phone.Do("tab 1"));
             Assert.Contains("AddButton: Nouvelle note", Device.Phone.Do("tab 2"));
@@ -58,6 +60,7 @@ namespace CyveNix.Tests
             Device.Phone.Do("back");
             var contributor = Device.Phone.Do("item ExpandableCustomerLinksList 4");
             Assert.Contains("Crédit Régional ==", contributor);
+            Assert.DoesNotContain("toast:", contributor);
             Assert.Contains("adress2: 38000 Grenoble", contributor);
         }
 

@@ -56,12 +56,17 @@ namespace CyveNix.Tests
         {
             Start();
             BackOfficeFixture.SignIn();
+            Assert.Contains("[6] MARIE DUPONT", Device.Phone.Do("drawer"));
             Assert.Contains("Souhaitez-vous vous déconnecter ?", Device.Phone.Do("drawer 7"));
             Assert.Contains("MainMenu_gridView", Device.Phone.Do("press 2"));
             Device.Phone.Do("drawer 7");
             var login = Device.Phone.Do("press 1");
             Assert.Contains("LoginButton: Se connecter", login);
             Assert.DoesNotContain("MainMenu_gridView", login);
+
+            // The drawer names the user signed in now.
+            BackOfficeFixture.SignIn("jmartin", "Revision7");
+            Assert.Contains("[6] JEAN MARTIN", Device.Phone.Do("drawer"));
         }
 
         [Fact]

@@ -11,10 +11,16 @@ namespace CyveNix.Tests
 
         public TaskJobTests(BackOfficeFixture backOffice) { _backOffice = backOffice; }
 
-        /// <summary>Starts the phone on that data folder, home showing the notes, and signs in as mdupont.</summary>
+        /// <summary>Starts the phone on that data folder, home showing the notes.</summary>
+        string Start(string data)
+        {
+            return _backOffice.StartPhone(data, null, new Dictionary<string, string> { { "EnableTwitter", "False" } });
+        }
+
+        /// <summary>Starts the phone on that data folder and signs in as mdupont.</summary>
         string StartAndSignIn(string data)
         {
-            _backOffice.StartPhone(data, null, new Dictionary<string, string> { { "EnableTwitter", "False" } });
+            Start(data);
             return BackOfficeFixture.SignIn();
         }
 
@@ -53,7 +59,8 @@ namespace CyveNix.Tests
         [Fact]
         public void J31_ARecordedNoteShowsItsLengthAndPlays()
         {
-            StartAndSignIn(NewData());
+            var data = NewData();
+            StartAndSignIn(data);
             Device.Phone.Do("drawer 5");
             Device.Phone.Do("tap AddButton");
             Assert.Contains("info: Enregistrement", Device.Phone.Do("tap record"));
@@ -62,6 +69,12 @@ namespace CyveNix.Tests
 
             Assert.Matches("tvTimer: 00:0[1-9]", Device.Phone.Do("item rootGridView 0"));
             Assert.Contains("media: played", Device.Phone.Do("tap play"));
+
+            // Reopened after a restart, Stop does nothing while nothing plays.
+            Start(data);
+            Device.Phone.Do("drawer 5");
+            Device.Phone.Do("item rootGridView 0");
+            Assert.DoesNotContain("error:", Device.Phone.Do("tap stoprecord"));
         }
     }
 }

@@ -173,8 +173,9 @@ namespace CyveNix.Droid.PlateFormSpecific
         /// </summary>
         public void StopPlaySound()
         {
-            // Safe to call when nothing is playing; it then does nothing.
-            if (_player != null)
+            // Safe to call when nothing is playing (no player, or the one that measured a length);
+            // it then does nothing.
+            if (isPlaying())
             {
                 _tm.Stop();
 

@@ -37,12 +37,11 @@ namespace CyveNix.Droid.Views
 	{
 		#region Bindings
 
-		// Read once when the class loads, so a later change of user name does not reach the menu
-		// header until the process restarts.
-		private readonly static string Connexion = Core.Helpers.Settings.UserName;
+		// Read each time a home screen is made, so the menu header shows the user signed in now.
+		private static string Connexion { get { return Core.Helpers.Settings.UserName; } }
 		// Drawer order matters: ListItemClicked, OnPrepareOptionsMenu and OnCreateOptionsMenu
 		// switch on these indexes. Entries 1 and 6 open nothing.
-		private readonly static string[] Sections = new[]
+		private readonly string[] Sections = new[]
 		{
 			"Accueil",
 			"Mes données", 
@@ -50,7 +49,7 @@ namespace CyveNix.Droid.Views
 			"Mes documents",
 			"Mes collaborateurs",
 			"Mon bloc-notes",
-			(Connexion ?? string.Empty).ToUpper(),
+			Connexion.ToUpper(),
 			"Me déconnecter",
 			"Infos légales",
 			"Réglages"

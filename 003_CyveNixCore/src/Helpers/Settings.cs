@@ -15,11 +15,11 @@ namespace CyveNix.Core.Helpers
         }
 
         /// <summary>
-        /// Name of the signed-in user, stored by the login; null before the first sign-in.
+        /// Name of the signed-in user, stored by the login; empty before the first sign-in.
         /// </summary>
         public static string UserName
         {
-            get { return AppSettings.GetValue<string>("UserName", null); }
+            get { return AppSettings.GetValue<string>("UserName", string.Empty); }
             set { AppSettings.AddOrUpdateValue("UserName", value); }
         }
 

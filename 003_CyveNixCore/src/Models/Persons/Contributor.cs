@@ -46,6 +46,7 @@ namespace CyveNix.Core.Models.Persons
         /// <summary>
         /// Includes WebSiteOK. Throws NullReferenceException when Communication is null.
         /// </summary>
+        [JsonIgnore]
         public bool HaveNoCommunication
         {
             get { return (!Communication.PhoneOK && !Communication.CellPhoneOK && !Communication.EmailOK && !Communication.WebSiteOK); }
@@ -95,11 +96,13 @@ namespace CyveNix.Core.Models.Persons
         /// A null address counts as not OK. Otherwise it needs a GpsAdress longer than 10
         /// characters.
         /// </summary>
+        [JsonIgnore]
         public bool LegalAdressOK
         {
             get { return LegalAdress == null ? false : (StringExtensions.ISNOE(LegalAdress.GpsAdress) ? false : (LegalAdress.GpsAdress.Length > 10)); }
         }
 
+        [JsonIgnore]
         public bool ProfessionalAdressOK
         {
             get { return ProfessionalAdress == null ? false : (StringExtensions.ISNOE(ProfessionalAdress.GpsAdress) ? false : (ProfessionalAdress.GpsAdress.Length > 10)); }
@@ -108,6 +111,7 @@ namespace CyveNix.Core.Models.Persons
         /// <summary>
         /// True only when neither the legal nor the professional address passes.
         /// </summary>
+        [JsonIgnore]
         public bool HaveNoAdress
         {
             get { return (!LegalAdressOK && !ProfessionalAdressOK); }
