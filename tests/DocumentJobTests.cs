@@ -39,12 +39,33 @@ namespace CyveNix.Tests
         }
 
         [Fact]
+        public void J19_ANewLevelCupboardOrWorkbookClearsTheSelectionsBelowIt()
+        {
+            var workbook = Documents(null, "item cabSearch 1", "item bookSearch 1", "item inSearch 1", "item bookSearch 2");
+            Assert.Contains("nbr_documents: 1", workbook);
+            Assert.Contains("[0] facture_farines.txt | 01001", workbook);
+
+            var cupboard = Device.Phone.Do("item cabSearch 2");
+            Assert.Contains("[0] Intercalaires (0)", cupboard);
+            Assert.Contains("nbr_documents: 1", cupboard);
+            Assert.Contains("[0] feuille_revision.txt | 01002", cupboard);
+
+            Device.Phone.Do("item bookSearch 1");
+            Device.Phone.Do("tap radioPermanent");
+            Device.Phone.Do("type dosSearch Fleurs");
+            var dossier = Device.Phone.Do("item dosSearch 0");
+            Assert.Contains("nbr_documents: 2", dossier);
+            Assert.Contains("[1] contrat_cdi_vendeuse.txt | 01003", dossier);
+        }
+
+        [Fact]
         public void J20_ADocumentShowsItsDetails()
         {
             var details = Documents(null, "tap radioPermanent", "item cabSearch 1", "item grid 2");
             Assert.Contains("FileName: statuts_constitutifs.txt", details);
             Assert.Contains("Cupboard: Juridique", details);
             Assert.Contains("Insert: Statuts constitutifs", details);
+            Assert.Matches("datemodif: \\d\\d/\\d\\d/2024 14:00:00", details);
         }
 
         [Fact]
@@ -67,16 +88,15 @@ namespace CyveNix.Tests
         }
 
         [Fact]
-        public void J23_APickedFileIsUploadedToADossierInsertAndListedThere()
+        public void J23_APickedFileIsUploadedToTheDossierAndCupboardShownAndListedThere()
         {
             var picked = Path.Combine(Path.GetTempPath(), "frais_" + Path.GetRandomFileName().Replace(".", "") + ".txt");
             File.WriteAllText(picked, "Note de frais");
             var saved = Documents(picked, "menu action_newfs", "type autoComplete Lambert", "item autoComplete 0",
-                "item spinnerCupboard 2", "item spinnerWorkBook 1", "item spinnerInsert 1", "tap btnSave");
+                "item spinnerCupboard 1", "item spinnerWorkBook 1", "item spinnerCupboard 2", "tap btnSave");
             Assert.Contains("toast: Ajout effectué", saved);
 
-            var listed = Device.Phone.Do("item cabSearch 2") + Device.Phone.Do("item bookSearch 1") + Device.Phone.Do("item inSearch 1");
-            Assert.Contains(Path.GetFileName(picked) + " | 01002", listed);
+            Assert.Contains(Path.GetFileName(picked) + " | 01002", Device.Phone.Do("item cabSearch 2"));
         }
 
         [Fact]

@@ -374,6 +374,10 @@ namespace CyveNix.Core.ViewModels.Document
                 // Assigning null throws here, on value.Caption, before the field changes.
                 MvxTrace.Trace("DossierTypeSelected : " + value.Caption);
                 _dossierTypeSelected = value;
+                // A new level starts with nothing chosen below it.
+                _selectedCupboard = new DocumentTree();
+                _selectedWorkBook = new DocumentTree();
+                _selectedInsert = new DocumentTree();
                 
                 RaisePropertyChanged("DossierTypeSelected");
                 ExecuteRefreshCupboards(_dossierTypeSelected.Index);
@@ -393,6 +397,9 @@ namespace CyveNix.Core.ViewModels.Document
                 if (_selectedCupboard == value)
                     return;
                 _selectedCupboard = value;
+                // A new cupboard starts with no workbook nor insert chosen.
+                _selectedWorkBook = new DocumentTree();
+                _selectedInsert = new DocumentTree();
                 ExecuteRefreshWorkBooks(_selectedCupboard);
                 RaisePropertyChanged("SelectedCupboard");
             }
@@ -422,6 +429,7 @@ namespace CyveNix.Core.ViewModels.Document
                 if (_selectedWorkBook == value)
                     return;
                 _selectedWorkBook = value;
+                _selectedInsert = new DocumentTree();
                 ExecuteRefreshInserts(_selectedWorkBook);
                 RaisePropertyChanged("SelectedWorkBook");
             }
@@ -738,6 +746,13 @@ namespace CyveNix.Core.ViewModels.Document
                 }
                 else
                     return; // Already doing it !
+            }
+            // The inserts of the previous cupboard go: only the label row shows until a workbook is chosen.
+            _inserts.Clear();
+            if (_addLibelleToFirst)
+            {
+                Inserts.Insert(0, new DocumentTree() { Code = "", LinkType = LinkType.Workbook, Name = "Intercalaires (0)" });
+                RaisePropertyChanged("Inserts");
             }
             SetThisBusy(TaskType.TaskTypeWorkBooks);
             lastCupboard = cupboard.Code.Trim();
