@@ -15,7 +15,7 @@ namespace CyveNix.Tests
         {
             _backOffice.StartPhone();
             BackOfficeFixture.SignIn();
-            return Device.Phone.Do("drawer 4");
+            return BackOfficeFixture.Do("drawer 4");
         }
 
         [Fact]
@@ -25,9 +25,9 @@ namespace CyveNix.Tests
             var list = OpenCollaborators();
             Assert.Contains("assistants_tabs: Mes favoris | Mes collaborateurs*", list);
             Assert.Contains("[24] NonFavoris | Rousseau | Laura | Manager | R025", list);
-            Assert.DoesNotContain("[25]", Device.Phone.Do("tap assistantsrecents_pulltorefresh"));
+            Assert.DoesNotContain("[25]", BackOfficeFixture.Do("tap assistantsrecents_pulltorefresh"));
 
-            var record = Device.Phone.Do("item assistantsrecents_recentAssistants 1");
+            var record = BackOfficeFixture.Do("item assistantsrecents_recentAssistants 1");
             Assert.Contains("== Collaborateur ==", record);
             Assert.Contains("assistant_detail_lastname_text: Leroy", record);
             Assert.Contains("assistant_detail_function_text: Chef de mission", record);
@@ -40,13 +40,13 @@ namespace CyveNix.Tests
         public void J24_TheStarMovesACollaboratorIntoTheFavouritesTabAndBack()
         {
             OpenCollaborators();
-            Assert.Contains("[2] Favoris | Moreau | Isabelle", Device.Phone.Do("tap ImageFavorite 2"));
-            Assert.Contains("[0] Favoris | Moreau | Isabelle", Device.Phone.Do("tab 0"));
+            Assert.Contains("[2] Favoris | Moreau | Isabelle", BackOfficeFixture.Do("tap ImageFavorite 2"));
+            Assert.Contains("[0] Favoris | Moreau | Isabelle", BackOfficeFixture.Do("tab 0"));
 
-            Assert.Contains("menu: fav_on", Device.Phone.Do("item assistants_favAssistants 0"));
-            Device.Phone.Do("menu fav_on");
-            Assert.Contains("assistants_favAssistants (empty)", Device.Phone.Do("back"));
-            Assert.Contains("[2] NonFavoris | Moreau | Isabelle", Device.Phone.Do("tab 1"));
+            Assert.Contains("menu: fav_on", BackOfficeFixture.Do("item assistants_favAssistants 0"));
+            BackOfficeFixture.Do("menu fav_on");
+            Assert.Contains("assistants_favAssistants (empty)", BackOfficeFixture.Do("back"));
+            Assert.Contains("[2] NonFavoris | Moreau | Isabelle", BackOfficeFixture.Do("tab 1"));
         }
     }
 }

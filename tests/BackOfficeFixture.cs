@@ -30,14 +30,22 @@ namespace CyveNix.Tests
             return Device.Phone.Start(prefs, dataDirectory, pickFile);
         }
 
+        /// <summary>One action on the phone; the test fails when the phone prints an error for it.</summary>
+        public static string Do(string action)
+        {
+            var screen = Device.Phone.Do(action);
+            Xunit.Assert.DoesNotContain("error:", screen);
+            return screen;
+        }
+
         /// <summary>From the login screen, fills the sign-in form and signs in.</summary>
         public static string SignIn(string login = "mdupont", string password = "Compta2024")
         {
-            Device.Phone.Do("tap LoginButton");
-            Device.Phone.Do("type login " + login);
-            Device.Phone.Do("type password " + password);
-            Device.Phone.Do("type folder CABINET");
-            return Device.Phone.Do("tap signin");
+            Do("tap LoginButton");
+            Do("type login " + login);
+            Do("type password " + password);
+            Do("type folder CABINET");
+            return Do("tap signin");
         }
 
         public void Dispose()

@@ -23,10 +23,10 @@ namespace CyveNix.Tests
         {
             SignIn();
             // A page holds 20: the last two customers come with the load-more.
-            var list = Device.Phone.Do("drawer 2");
+            var list = BackOfficeFixture.Do("drawer 2");
             Assert.Contains("CustomersViewTabs: Mes favoris | Liste des clients*", list);
             Assert.Contains("[21] NonFavoris | Transports Rousseau | SA | 01004", list);
-            var refreshed = Device.Phone.Do("tap pullToRefresh");
+            var refreshed = BackOfficeFixture.Do("tap pullToRefresh");
             Assert.Contains("[21] NonFavoris | Transports Rousseau | SA | 01004", refreshed);
             Assert.DoesNotContain("[22]", refreshed);
         }
@@ -35,8 +35,8 @@ namespace CyveNix.Tests
         public void J10_ATapOpensTheRecordWithItsLinksDocumentsAndNotes()
         {
             SignIn();
-            Device.Phone.Do("drawer 2");
-            var record = Device.Phone.Do("item Grid_customers 3");
+            BackOfficeFixture.Do("drawer 2");
+            var record = BackOfficeFixture.Do("item Grid_customers 3");
             Assert.Contains("== Client n° 01001 ==", record);
             Assert.Contains("siren: 400 100 200 00010", record);
             Assert.Contains("prolibellecompl: 74000 Annecy", record);
@@ -44,21 +44,21 @@ namespace CyveNix.Tests
             // The flag of its risk level, 1.
             Assert.Equal(1, ((Android.Graphics.Bitmap)Android.Host.Handset.Top.FindViewById<Android.Widget.ImageView>(CyveNix.Droid.Resource.Id.indic).Image).Width);
             Assert.Contains("[3] Intervenants externes | 1", record);
-            Assert.Contains("releve_janvier_2024.txt", Device.Phone.Do("tab 1"));
-            Assert.Contains("AddButton: Nouvelle note", Device.Phone.Do("tab 2"));
+            Assert.Contains("releve_janvier_2024.txt", BackOfficeFixture.Do("tab 1"));
+            Assert.Contains("AddButton: Nouvelle note", BackOfficeFixture.Do("tab 2"));
         }
 
         [Fact]
         public void J11_J12_J13_TheCustomersContactsAndContributorsOpen()
         {
             SignIn();
-            Device.Phone.Do("drawer 2");
-            Assert.Contains("[1] Durand Sophie | Gérant", Device.Phone.Do("item Grid_customers 3"));
-            var contact = Device.Phone.Do("item ExpandableCustomerLinksList 1");
+            BackOfficeFixture.Do("drawer 2");
+            Assert.Contains("[1] Durand Sophie | Gérant", BackOfficeFixture.Do("item Grid_customers 3"));
+            var contact = BackOfficeFixture.Do("item ExpandableCustomerLinksList 1");
             Assert.Contains("== Contact : Sophie Durand ==", contact);
             Assert.Contains("CellPhone: 06 50 60 70 80", contact);
-            Device.Phone.Do("back");
-            var contributor = Device.Phone.Do("item ExpandableCustomerLinksList 4");
+            BackOfficeFixture.Do("back");
+            var contributor = BackOfficeFixture.Do("item ExpandableCustomerLinksList 4");
             Assert.Contains("Crédit Régional ==", contributor);
             Assert.DoesNotContain("toast:", contributor);
             Assert.Contains("adress2: 38000 Grenoble", contributor);
@@ -68,50 +68,50 @@ namespace CyveNix.Tests
         public void J8_SearchFindsCustomersAndContactsAndOpensThem()
         {
             SignIn();
-            Device.Phone.Do("type MainMenu_Search Moreau");
-            var found = Device.Phone.Do("enter MainMenu_Search");
+            BackOfficeFixture.Do("type MainMenu_Search Moreau");
+            var found = BackOfficeFixture.Do("enter MainMenu_Search");
             Assert.Contains("== Résultat (2 résultats) ==", found);
             Assert.Contains("[1] 01001 | Boulangerie Moreau SARL | SARL | Boulangerie Moreau", found);
-            Assert.Contains("Name: Moreau", Device.Phone.Do("item customer_lv 3"));
-            Device.Phone.Do("back");
-            Device.Phone.Do("back");
+            Assert.Contains("Name: Moreau", BackOfficeFixture.Do("item customer_lv 3"));
+            BackOfficeFixture.Do("back");
+            BackOfficeFixture.Do("back");
 
             // The phone's search key (the system search intent), then the customers' action bar.
-            var none = Device.Phone.Do("search zzzz");
+            var none = BackOfficeFixture.Do("search zzzz");
             Assert.Contains("toast: Aucun résultat.", none);
             Assert.Contains("== Résultat (0 résultat) ==", none);
-            Device.Phone.Do("back");
-            Device.Phone.Do("drawer 2");
-            Device.Phone.Do("search Garage");
-            Assert.Contains("== Client n° 01002 ==", Device.Phone.Do("item customer_lv 1"));
+            BackOfficeFixture.Do("back");
+            BackOfficeFixture.Do("drawer 2");
+            BackOfficeFixture.Do("search Garage");
+            Assert.Contains("== Client n° 01002 ==", BackOfficeFixture.Do("item customer_lv 1"));
         }
 
         [Fact]
         public void J24_TheStarMovesACustomerIntoTheFavouritesAndBack()
         {
             SignIn();
-            Device.Phone.Do("drawer 2");
-            Assert.Contains("[3] Favoris | Boulangerie Moreau", Device.Phone.Do("tap ImageFavorite 3"));
-            var favourites = Device.Phone.Do("tab 0");
+            BackOfficeFixture.Do("drawer 2");
+            Assert.Contains("[3] Favoris | Boulangerie Moreau", BackOfficeFixture.Do("tap ImageFavorite 3"));
+            var favourites = BackOfficeFixture.Do("tab 0");
             Assert.Contains("[0] Favoris | Boulangerie Moreau | SARL | 01001", favourites);
             Assert.DoesNotContain("[1]", favourites);
-            Assert.Contains("Grid_customers (empty)", Device.Phone.Do("tap ImageFavorite 0"));
-            Assert.Contains("[3] NonFavoris | Boulangerie Moreau", Device.Phone.Do("tab 1"));
+            Assert.Contains("Grid_customers (empty)", BackOfficeFixture.Do("tap ImageFavorite 0"));
+            Assert.Contains("[3] NonFavoris | Boulangerie Moreau", BackOfficeFixture.Do("tab 1"));
         }
 
         [Fact]
         public void J24_TheRecordsStarMovesACustomerIntoTheFavouritesAndBack()
         {
             SignIn();
-            Device.Phone.Do("drawer 2");
-            Assert.Contains("menu: fav_off, addContacts", Device.Phone.Do("item Grid_customers 3"));
-            Assert.Contains("menu: fav_on, addContacts", Device.Phone.Do("menu fav_off"));
-            Assert.Contains("[3] Favoris | Boulangerie Moreau", Device.Phone.Do("back"));
-            Assert.Contains("[0] Favoris | Boulangerie Moreau | SARL | 01001", Device.Phone.Do("tab 0"));
-            Assert.Contains("menu: fav_on, addContacts", Device.Phone.Do("item Grid_customers 0"));
-            Device.Phone.Do("menu fav_on");
-            Assert.Contains("Grid_customers (empty)", Device.Phone.Do("back"));
-            Assert.Contains("[3] NonFavoris | Boulangerie Moreau", Device.Phone.Do("tab 1"));
+            BackOfficeFixture.Do("drawer 2");
+            Assert.Contains("menu: fav_off, addContacts", BackOfficeFixture.Do("item Grid_customers 3"));
+            Assert.Contains("menu: fav_on, addContacts", BackOfficeFixture.Do("menu fav_off"));
+            Assert.Contains("[3] Favoris | Boulangerie Moreau", BackOfficeFixture.Do("back"));
+            Assert.Contains("[0] Favoris | Boulangerie Moreau | SARL | 01001", BackOfficeFixture.Do("tab 0"));
+            Assert.Contains("menu: fav_on, addContacts", BackOfficeFixture.Do("item Grid_customers 0"));
+            BackOfficeFixture.Do("menu fav_on");
+            Assert.Contains("Grid_customers (empty)", BackOfficeFixture.Do("back"));
+            Assert.Contains("[3] NonFavoris | Boulangerie Moreau", BackOfficeFixture.Do("tab 1"));
         }
     }
 }

@@ -3,14 +3,11 @@ using System.IO;
 using System.Linq;
 using CyveNix.Core;
 using CyveNix.Core.Models.Persons;
-using CyveNix.Core.Models.Twitter;
 using CyveNix.Core.Services.Customers;
-using CyveNix.Core.Services.Tasks;
 using CyveNix.Core.Services.Twitter;
 using MvvmCross.Platform;
 using SQLite.Net.Interop;
 using Xunit;
-using NoteTask = CyveNix.Core.Models.Tasks.Task;
 
 namespace CyveNix.Tests
 {
@@ -18,7 +15,7 @@ namespace CyveNix.Tests
     [CollectionDefinition("Mvx", DisableParallelization = true)]
     public class MvxCollection { }
 
-    /// <summary>The three local stores of Core.App against real SQLite files in a temp folder.</summary>
+    /// <summary>Rules of Core.App's local stores that no job reaches, against real SQLite files in a temp folder.</summary>
     [Collection("Mvx")]
     public class DataServicesTests
     {
@@ -31,7 +28,7 @@ namespace CyveNix.Tests
         }
 
         [Fact]
-        public async System.Threading.Tasks.Task Favourite_customers_are_keyed_by_customer_code()
+        public async System.Threading.Tasks.Task A_favourite_customer_is_kept_once_by_its_code()
         {
             using (var favourites = new FavoriteDataCustomerService(NewStore()))
             {
@@ -40,53 +37,15 @@ namespace CyveNix.Tests
                 favourites.Insert(new CustomerId { CustomerCode = "C1", Name = "Martin SA" });
 
                 Assert.Equal(new[] { "Durand", "Martin SA" }, (await favourites.GetCustomersId()).Select(c => c.Name));
-                favourites.Delete(new CustomerId { CustomerCode = "C1" });
-                Assert.Null(favourites.GetFavourites("C1"));
-                Assert.Equal("Durand", favourites.GetFavourites("C2").Name);
             }
         }
 
         [Fact]
-        public async System.Threading.Tasks.Task Notes_get_their_id_from_the_store_and_are_updated_and_deleted_by_it()
-        {
-            using (var notes = new DataTaskService(NewStore()))
-            {
-                var first = new NoteTask { Notes = "Appeler", Audio = new byte[] { 1, 2 } };
-                var second = new NoteTask { Notes = "Relancer", Audio = new byte[0] };
-                notes.Insert(first);
-                notes.Insert(second);
-                Assert.True(first.ID > 0 && second.ID > first.ID);
-
-                first.Done = true;
-                notes.Update(first);
-                var read = notes.GetTask(first.ID);
-                Assert.True(read.Done && read.HaveAudio && read.Notes == "Appeler");
-                Assert.False(notes.GetTask(second.ID).HaveAudio);
-
-                notes.Delete(first);
-                Assert.Null(notes.GetTask(first.ID));
-                Assert.Equal(new[] { second.ID }, (await notes.GetTasks()).Select(t => t.ID));
-            }
-        }
-
-        [Fact]
-        public async System.Threading.Tasks.Task Feeds_give_their_names_and_captions_until_deleted()
+        public void An_unknown_feed_is_captioned_by_its_name()
         {
             using (var feeds = new DataTwitterService(NewStore()))
             {
-                Assert.True(feeds.Empty());
-                feeds.Insert(new[] { new Feed { Name = "IxrirenGroup", Description = "Flux Twitter Ixriren" } });
-                var added = new Feed { Name = "Fiscal", Description = "Actu fiscale" };
-                feeds.Insert(added);
-
-                Assert.Equal(new[] { "IxrirenGroup", "Fiscal" }, await feeds.GetFeedsName());
-                Assert.Equal("Actu fiscale", feeds.GetFeedCaption("Fiscal"));
                 Assert.Equal("Inconnu", feeds.GetFeedCaption("Inconnu"));
-
-                feeds.Delete(added);
-                Assert.Equal(new[] { "IxrirenGroup" }, await feeds.GetFeedsName());
-                feeds.DeleteAll();
-                Assert.True(feeds.Empty());
             }
         }
 

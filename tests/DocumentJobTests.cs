@@ -19,9 +19,9 @@ namespace CyveNix.Tests
         {
             _backOffice.StartPhone(null, pickFile);
             BackOfficeFixture.SignIn();
-            Device.Phone.Do("drawer 3");
+            BackOfficeFixture.Do("drawer 3");
             var screen = "";
-            foreach (var action in actions) screen = Device.Phone.Do(action);
+            foreach (var action in actions) screen = BackOfficeFixture.Do(action);
             return screen;
         }
 
@@ -45,15 +45,15 @@ namespace CyveNix.Tests
             Assert.Contains("nbr_documents: 1", workbook);
             Assert.Contains("[0] facture_farines.txt | 01001", workbook);
 
-            var cupboard = Device.Phone.Do("item cabSearch 2");
+            var cupboard = BackOfficeFixture.Do("item cabSearch 2");
             Assert.Contains("[0] Intercalaires (0)", cupboard);
             Assert.Contains("nbr_documents: 1", cupboard);
             Assert.Contains("[0] feuille_revision.txt | 01002", cupboard);
 
-            Device.Phone.Do("item bookSearch 1");
-            Device.Phone.Do("tap radioPermanent");
-            Device.Phone.Do("type dosSearch Fleurs");
-            var dossier = Device.Phone.Do("item dosSearch 0");
+            BackOfficeFixture.Do("item bookSearch 1");
+            BackOfficeFixture.Do("tap radioPermanent");
+            BackOfficeFixture.Do("type dosSearch Fleurs");
+            var dossier = BackOfficeFixture.Do("item dosSearch 0");
             Assert.Contains("nbr_documents: 2", dossier);
             Assert.Contains("[1] contrat_cdi_vendeuse.txt | 01003", dossier);
         }
@@ -73,7 +73,7 @@ namespace CyveNix.Tests
         {
             var found = Documents(null, "search releve");
             Assert.Contains("getcount: (2 résultats)", found);
-            Assert.Contains("FileName: releve_fevrier_2024.txt", Device.Phone.Do("item searchList 0"));
+            Assert.Contains("FileName: releve_fevrier_2024.txt", BackOfficeFixture.Do("item searchList 0"));
         }
 
         [Fact]
@@ -88,15 +88,20 @@ namespace CyveNix.Tests
         }
 
         [Fact]
-        public void J23_APickedFileIsUploadedToTheDossierAndCupboardShownAndListedThere()
+        public void J23_APickedFileOrAPhotoIsUploadedToTheDossierAndCupboardShownAndListedThere()
         {
             var picked = Path.Combine(Path.GetTempPath(), "frais_" + Path.GetRandomFileName().Replace(".", "") + ".txt");
             File.WriteAllText(picked, "Note de frais");
-            var saved = Documents(picked, "menu action_newfs", "type autoComplete Lambert", "item autoComplete 0",
-                "item spinnerCupboard 1", "item spinnerWorkBook 1", "item spinnerCupboard 2", "tap btnSave");
-            Assert.Contains("toast: Ajout effectué", saved);
+            foreach (var source in new[] { "menu action_newfs", "menu action_newscan" })
+            {
+                var form = Documents(picked, source, "type autoComplete Lambert", "item autoComplete 0",
+                    "item spinnerCupboard 1", "item spinnerWorkBook 1", "item spinnerCupboard 2");
+                var name = Regex.Match(form, @"filename: (IMG_\d{8}_\d{6}\.jpg)").Groups[1].Value;
+                Assert.NotEmpty(name);
+                Assert.Contains("toast: Ajout effectué", BackOfficeFixture.Do("tap btnSave"));
 
-            Assert.Contains(Path.GetFileName(picked) + " | 01002", Device.Phone.Do("item cabSearch 2"));
+                Assert.Contains(name + " | 01002", BackOfficeFixture.Do("item cabSearch 2"));
+            }
         }
 
         [Fact]
@@ -111,7 +116,7 @@ namespace CyveNix.Tests
         public void J24_AStarMovesADocumentIntoMesFavoris()
         {
             Documents(null, "tap radioPermanent", "item cabSearch 1", "tap ImageFavorite 2");
-            Assert.Contains("[0] statuts_constitutifs.txt | 01001 | Favoris", Device.Phone.Do("tab 0"));
+            Assert.Contains("[0] statuts_constitutifs.txt | 01001 | Favoris", BackOfficeFixture.Do("tab 0"));
         }
     }
 }

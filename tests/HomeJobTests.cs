@@ -27,13 +27,13 @@ namespace CyveNix.Tests
             Start();
             var refused = BackOfficeFixture.SignIn("mdupont", "Faux");
             Assert.Contains("Identifiant, mot de passe ou dossier incorrect.", refused);
-            Device.Phone.Do("press 1");
-            Assert.Contains("LoginButton: Se connecter", Device.Phone.Do("back"));
+            BackOfficeFixture.Do("press 1");
+            Assert.Contains("LoginButton: Se connecter", BackOfficeFixture.Do("back"));
 
             var home = BackOfficeFixture.SignIn();
             Assert.Contains("== Ixriren Expert ==", home);
             Assert.Contains("[0] Mes clients", home);
-            Assert.Contains("[7] Me déconnecter", Device.Phone.Do("drawer"));
+            Assert.Contains("[7] Me déconnecter", BackOfficeFixture.Do("drawer"));
         }
 
         [Fact]
@@ -46,8 +46,8 @@ namespace CyveNix.Tests
             Assert.Contains("MainMenu_gridView", restarted);
             Assert.DoesNotContain("LoginButton", restarted);
 
-            Device.Phone.Do("drawer 7");
-            Device.Phone.Do("press 1");
+            BackOfficeFixture.Do("drawer 7");
+            BackOfficeFixture.Do("press 1");
             Assert.Contains("LoginButton: Se connecter", Start(data));
         }
 
@@ -56,17 +56,28 @@ namespace CyveNix.Tests
         {
             Start();
             BackOfficeFixture.SignIn();
-            Assert.Contains("[6] MARIE DUPONT", Device.Phone.Do("drawer"));
-            Assert.Contains("Souhaitez-vous vous déconnecter ?", Device.Phone.Do("drawer 7"));
-            Assert.Contains("MainMenu_gridView", Device.Phone.Do("press 2"));
-            Device.Phone.Do("drawer 7");
-            var login = Device.Phone.Do("press 1");
+            Assert.Contains("[6] MARIE DUPONT", BackOfficeFixture.Do("drawer"));
+            Assert.Contains("Souhaitez-vous vous déconnecter ?", BackOfficeFixture.Do("drawer 7"));
+            Assert.Contains("MainMenu_gridView", BackOfficeFixture.Do("press 2"));
+            BackOfficeFixture.Do("drawer 7");
+            var login = BackOfficeFixture.Do("press 1");
             Assert.Contains("LoginButton: Se connecter", login);
             Assert.DoesNotContain("MainMenu_gridView", login);
 
             // The drawer names the user signed in now.
             BackOfficeFixture.SignIn("jmartin", "Revision7");
-            Assert.Contains("[6] JEAN MARTIN", Device.Phone.Do("drawer"));
+            Assert.Contains("[6] JEAN MARTIN", BackOfficeFixture.Do("drawer"));
+        }
+
+        [Fact]
+        public void J4_BackOnHomeAsksBeforeQuitting()
+        {
+            Start();
+            BackOfficeFixture.SignIn();
+            Assert.Contains("Souhaitez-vous quitter l'application ?", BackOfficeFixture.Do("back"));
+            Assert.Contains("MainMenu_gridView", BackOfficeFixture.Do("press 2"));
+            BackOfficeFixture.Do("back");
+            Assert.Contains("(no activity: the app is closed)", BackOfficeFixture.Do("press 1"));
         }
 
         [Fact]
@@ -74,12 +85,10 @@ namespace CyveNix.Tests
         {
             Start();
             BackOfficeFixture.SignIn();
-            Assert.Contains("== Mon bloc-notes ==", Device.Phone.Do("item MainMenu_gridView 3"));
-            Assert.Contains("== Ixriren Expert ==", Device.Phone.Do("back"));
-            Assert.Contains("== Mes clients ==", Device.Phone.Do("drawer 2"));
-            Assert.Contains("Souhaitez-vous quitter l'application ?", Device.Phone.Do("back") + Device.Phone.Do("back"));
-            Device.Phone.Do("press 2");
-            Assert.DoesNotContain("== Ixriren Expert ==", Device.Phone.Do("drawer 8"));
+            Assert.Contains("== Mon bloc-notes ==", BackOfficeFixture.Do("item MainMenu_gridView 3"));
+            Assert.Contains("== Ixriren Expert ==", BackOfficeFixture.Do("back"));
+            Assert.Contains("== Mes clients ==", BackOfficeFixture.Do("drawer 2"));
+            Assert.DoesNotContain("== Ixriren Expert ==", BackOfficeFixture.Do("drawer 8"));
         }
     }
 }

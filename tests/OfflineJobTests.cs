@@ -13,7 +13,7 @@ namespace CyveNix.Tests
         public OfflineJobTests(BackOfficeFixture backOffice) { _backOffice = backOffice; }
 
         /// <summary>The device's network switch holds for the whole test process.</summary>
-        public void Dispose() { Device.Phone.Do("network on"); }
+        public void Dispose() { BackOfficeFixture.Do("network on"); }
 
         string Start(string data = null)
         {
@@ -24,12 +24,12 @@ namespace CyveNix.Tests
         public void J29_BothAboutScreensOpen()
         {
             Start();
-            var fromLogin = Device.Phone.Do("tap AboutButton");
+            var fromLogin = BackOfficeFixture.Do("tap AboutButton");
             Assert.Contains("== Informations légales ==", fromLogin);
             Assert.Contains("Mentions légales", fromLogin);
-            Device.Phone.Do("back");
+            BackOfficeFixture.Do("back");
             BackOfficeFixture.SignIn();
-            Assert.Contains("Licences", Device.Phone.Do("drawer 8"));
+            Assert.Contains("Licences", BackOfficeFixture.Do("drawer 8"));
         }
 
         /// <summary>
@@ -39,12 +39,12 @@ namespace CyveNix.Tests
         string Browse(string data, bool offline)
         {
             Start(data);
-            if (offline) Device.Phone.Do("network off");
+            if (offline) BackOfficeFixture.Do("network off");
             else BackOfficeFixture.SignIn();
-            var seen = Device.Phone.Do("drawer 2") + Device.Phone.Do("item Grid_customers 3");
-            Device.Phone.Do("back");
-            seen += Device.Phone.Do("drawer 4") + Device.Phone.Do("drawer 3") + Device.Phone.Do("tap radioPermanent");
-            return seen + Device.Phone.Do("item cabSearch 1") + Device.Phone.Do("item grid 2");
+            var seen = BackOfficeFixture.Do("drawer 2") + BackOfficeFixture.Do("item Grid_customers 3");
+            BackOfficeFixture.Do("back");
+            seen += BackOfficeFixture.Do("drawer 4") + BackOfficeFixture.Do("drawer 3") + BackOfficeFixture.Do("tap radioPermanent");
+            return seen + BackOfficeFixture.Do("item cabSearch 1") + BackOfficeFixture.Do("item grid 2");
         }
 
         [Fact]
@@ -60,10 +60,10 @@ namespace CyveNix.Tests
                 Assert.Contains(seen, offline);
             }
 
-            Device.Phone.Do("back");
-            Device.Phone.Do("drawer 0");
-            Device.Phone.Do("type MainMenu_Search Dur");
-            Assert.Contains("toast: CyveNix.Core.ViewModels.Customers.CustomerSearchViewModel ExecuteLoadCommand", Device.Phone.Do("enter MainMenu_Search"));
+            BackOfficeFixture.Do("back");
+            BackOfficeFixture.Do("drawer 0");
+            BackOfficeFixture.Do("type MainMenu_Search Dur");
+            Assert.Contains("toast: CyveNix.Core.ViewModels.Customers.CustomerSearchViewModel ExecuteLoadCommand", BackOfficeFixture.Do("enter MainMenu_Search"));
         }
     }
 }

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace CyveNix.Tests
 {
-    /// <summary>Jobs J14-J18: a record's call, SMS, mail, map, website and save-to-contacts buttons, through the device.</summary>
+    /// <summary>Jobs J14-J18 and J27: a record's call, SMS, mail, map, website and save-to-contacts buttons, a row's long press, through the device.</summary>
     [Collection("Device")]
     public class ReachJobTests : IClassFixture<BackOfficeFixture>
     {
@@ -19,8 +19,8 @@ namespace CyveNix.Tests
         {
             _backOffice.StartPhone();
             BackOfficeFixture.SignIn();
-            Device.Phone.Do("drawer " + drawerRow);
-            return Device.Phone.Do("item " + list + " " + position);
+            BackOfficeFixture.Do("drawer " + drawerRow);
+            return BackOfficeFixture.Do("item " + list + " " + position);
         }
 
         /// <summary>A contact in the phone's provider: its raw contact and its name row.</summary>
@@ -50,16 +50,16 @@ namespace CyveNix.Tests
         public void J14_CallOrTextAfterTheConfirmAndNothingForAMissingNumber()
         {
             Open(2, "Grid_customers", 3);
-            Assert.Contains("Souhaitez-vous appeler ?", Device.Phone.Do("tap coordtel"));
-            Device.Phone.Do("press 1");
+            Assert.Contains("Souhaitez-vous appeler ?", BackOfficeFixture.Do("tap coordtel"));
+            BackOfficeFixture.Do("press 1");
             Assert.Equal("intent: android.intent.action.VIEW tel:04 70 10 20 30", LastIntent());
-            Assert.Contains("Souhaitez-vous appeler ou faire un SMS ?", Device.Phone.Do("tap coordmobile"));
-            Device.Phone.Do("press 3");
+            Assert.Contains("Souhaitez-vous appeler ou faire un SMS ?", BackOfficeFixture.Do("tap coordmobile"));
+            BackOfficeFixture.Do("press 3");
             Assert.Equal("intent: android.intent.action.SENDTO smsto:06 11 22 33 44 sms_body=", LastIntent());
 
-            Assert.Contains("coordmobile: Non renseigné", Device.Phone.Do("item ExpandableCustomerLinksList 4"));
+            Assert.Contains("coordmobile: Non renseigné", BackOfficeFixture.Do("item ExpandableCustomerLinksList 4"));
             var sent = Handset.Intents.Count;
-            Assert.DoesNotContain("dialog:", Device.Phone.Do("tap coordmobile"));
+            Assert.DoesNotContain("dialog:", BackOfficeFixture.Do("tap coordmobile"));
             Assert.Equal(sent, Handset.Intents.Count);
         }
 
@@ -67,9 +67,9 @@ namespace CyveNix.Tests
         public void J15_MailAContactAfterTheConfirm()
         {
             Open(2, "Grid_customers", 3);
-            Assert.Contains("Email: sophie.durand@boulangeriemoreau.example", Device.Phone.Do("item ExpandableCustomerLinksList 1"));
-            Assert.Contains("Souhaitez-vous envoyer un mail ?", Device.Phone.Do("tap Email"));
-            Device.Phone.Do("press 1");
+            Assert.Contains("Email: sophie.durand@boulangeriemoreau.example", BackOfficeFixture.Do("item ExpandableCustomerLinksList 1"));
+            Assert.Contains("Souhaitez-vous envoyer un mail ?", BackOfficeFixture.Do("tap Email"));
+            BackOfficeFixture.Do("press 1");
             Assert.Contains("[android.intent.action.SEND type=message/rfc822 android.intent.extra.EMAIL=[sophie.durand@boulangeriemoreau.example]]", LastIntent());
         }
 
@@ -77,8 +77,8 @@ namespace CyveNix.Tests
         public void J16_ShowACollaboratorsAddressOnTheMap()
         {
             Open(4, "assistantsrecents_recentAssistants", 0);
-            Assert.Contains("Lancer la géolocalisation ?", Device.Phone.Do("tap assistant_detail_geoloc_button"));
-            Device.Phone.Do("press 1");
+            Assert.Contains("Lancer la géolocalisation ?", BackOfficeFixture.Do("tap assistant_detail_geoloc_button"));
+            BackOfficeFixture.Do("press 1");
             Assert.Equal("intent: android.intent.action.VIEW geo:0,0?q=5 rue de la République,Lyon", LastIntent());
         }
 
@@ -86,9 +86,28 @@ namespace CyveNix.Tests
         public void J18_OpenACustomersWebsiteAfterTheConfirm()
         {
             Open(2, "Grid_customers", 3);
-            Assert.Contains("Souhaitez-vous voir le site ?", Device.Phone.Do("tap coordweb"));
-            Device.Phone.Do("press 1");
+            Assert.Contains("Souhaitez-vous voir le site ?", BackOfficeFixture.Do("tap coordweb"));
+            BackOfficeFixture.Do("press 1");
             Assert.Contains("[android.intent.action.VIEW https://www.boulangeriemoreau.example/]", LastIntent());
+        }
+
+        [Fact]
+        public void J27_ALongPressOnACustomerOrACollaboratorCallsOrMails()
+        {
+            _backOffice.StartPhone();
+            BackOfficeFixture.SignIn();
+            foreach (var row in new[] {
+                new[] { "2", "Grid_customers 3", "04 70 10 20 30", "contact@boulangeriemoreau.example" },
+                new[] { "4", "assistantsrecents_recentAssistants 0", "04 72 30 40 50", "sophie.durand@cabinet.example" } })
+            {
+                BackOfficeFixture.Do("drawer " + row[0]);
+                Assert.Contains("[1] Appeler : " + row[2], BackOfficeFixture.Do("hold " + row[1]));
+                BackOfficeFixture.Do("menu 1");
+                Assert.Equal("intent: android.intent.action.VIEW tel:" + row[2], LastIntent());
+                Assert.Contains("[3] Email : " + row[3], BackOfficeFixture.Do("hold " + row[1]));
+                BackOfficeFixture.Do("menu 3");
+                Assert.Equal("intent: android.intent.action.SEND type=message/rfc822 android.intent.extra.EMAIL=[" + row[3] + "]", LastIntent());
+            }
         }
 
         [Fact]
@@ -99,8 +118,8 @@ namespace CyveNix.Tests
             AddPhoneContact(null, "Durand");
 
             Open(4, "assistantsrecents_recentAssistants", 0);
-            Assert.Contains("Souhaitez-vous ajouter aux contacts du téléphone ?", Device.Phone.Do("menu addContacts"));
-            Assert.Contains("Sauvegardé dans les contacts du téléphone.", Device.Phone.Do("press 1"));
+            Assert.Contains("Souhaitez-vous ajouter aux contacts du téléphone ?", BackOfficeFixture.Do("menu addContacts"));
+            Assert.Contains("Sauvegardé dans les contacts du téléphone.", BackOfficeFixture.Do("press 1"));
 
             Assert.Equal(new[] { "Paul Martin", " Durand", "Sophie Durand", "04 72 30 40 50", "06 12 30 41 51", "sophie.durand@cabinet.example", "Ixriren Expert" }, DataRows());
             Assert.Equal(3, ContentResolver.Rows.Count(r => Equals(r["table"], "raw_contacts")));
@@ -113,8 +132,8 @@ namespace CyveNix.Tests
             AddPhoneContact(null, "Boulangerie Moreau");
 
             Open(2, "Grid_customers", 3);
-            Assert.Contains("Souhaitez-vous ajouter SARL Boulangerie Moreau aux contacts du téléphone ?", Device.Phone.Do("menu addContacts"));
-            Assert.Contains("toast: Sauvegardé dans les contacts du téléphone.", Device.Phone.Do("press 1"));
+            Assert.Contains("Souhaitez-vous ajouter SARL Boulangerie Moreau aux contacts du téléphone ?", BackOfficeFixture.Do("menu addContacts"));
+            Assert.Contains("toast: Sauvegardé dans les contacts du téléphone.", BackOfficeFixture.Do("press 1"));
 
             Assert.Equal(new[] { " Boulangerie Moreau", "SARL Boulangerie Moreau", "04 70 10 20 30", "06 11 22 33 44", "contact@boulangeriemoreau.example", "Ixriren Expert" }, DataRows());
             Assert.Equal(2, ContentResolver.Rows.Count(r => Equals(r["table"], "raw_contacts")));

@@ -29,7 +29,7 @@ namespace CyveNix.Tests
             StartAndSignIn();
             Mvx.Resolve<ISession>().Logout();
 
-            var screen = Device.Phone.Do("drawer 2");
+            var screen = BackOfficeFixture.Do("drawer 2");
 
             Assert.Contains("toast: Votre session a expiré, reconnectez-vous.", screen);
             Assert.Contains("Souhaitez-vous vous déconnecter ?", screen);
@@ -45,7 +45,7 @@ namespace CyveNix.Tests
             {
                 restarted.StartPhone(data);
 
-                var screen = Device.Phone.Do("drawer 4");
+                var screen = BackOfficeFixture.Do("drawer 4");
 
                 Assert.DoesNotContain("toast:", screen);
                 Assert.Contains("Durand | Sophie", screen);
@@ -64,12 +64,12 @@ namespace CyveNix.Tests
             Assert.Contains("Identifiant, mot de passe ou dossier incorrect.", BackOfficeFixture.SignIn("jmartin", "Refused99"));
             Assert.False(kept("Refused99"));
 
-            Device.Phone.Do("press 1");
-            Device.Phone.Do("type password Revision7");
-            Assert.Contains("drawer_layout", Device.Phone.Do("tap signin"));
+            BackOfficeFixture.Do("press 1");
+            BackOfficeFixture.Do("type password Revision7");
+            Assert.Contains("drawer_layout", BackOfficeFixture.Do("tap signin"));
             Assert.True(kept("Revision7"));
-            Device.Phone.Do("drawer 7");
-            Device.Phone.Do("press 1");
+            BackOfficeFixture.Do("drawer 7");
+            BackOfficeFixture.Do("press 1");
 
             Assert.False(kept("Revision7"));
         }
@@ -78,7 +78,7 @@ namespace CyveNix.Tests
         public void OfflineTheSessionIsKeptWithoutTheBackOffice()
         {
             StartAndSignIn();
-            Device.Phone.Do("network off");
+            BackOfficeFixture.Do("network off");
 
             Assert.True(Mvx.Resolve<ISession>().Renew().Result);
             Assert.True(Mvx.Resolve<ISession>().isLoggedIn());

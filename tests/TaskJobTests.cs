@@ -31,29 +31,29 @@ namespace CyveNix.Tests
         {
             var data = NewData();
             StartAndSignIn(data);
-            Device.Phone.Do("tap MainMenu_Task_AddButton");
-            Device.Phone.Do("type txtNotes Demander le bail");
-            Assert.Contains("[0] Agence Immobilière Dumas SARL | 01014", Device.Phone.Do("type NumDossier Dumas"));
-            Assert.Contains("DossierCode: 01014", Device.Phone.Do("item NumDossier 0"));
-            Assert.Contains("[0] Demander le bail | Note texte | 01014", Device.Phone.Do("tap btnSave"));
+            BackOfficeFixture.Do("tap MainMenu_Task_AddButton");
+            BackOfficeFixture.Do("type txtNotes Demander le bail");
+            Assert.Contains("[0] Agence Immobilière Dumas SARL | 01014", BackOfficeFixture.Do("type NumDossier Dumas"));
+            Assert.Contains("DossierCode: 01014", BackOfficeFixture.Do("item NumDossier 0"));
+            Assert.Contains("[0] Demander le bail | Note texte | 01014", BackOfficeFixture.Do("tap btnSave"));
 
-            // After a restart, the note is in that customer's notes tab; done, it leaves the home grid.
-            StartAndSignIn(data);
-            Device.Phone.Do("drawer 2");
-            Assert.Contains("== Client n° 01014 ==", Device.Phone.Do("item Grid_customers 0"));
-            Assert.Contains("[0] Demander le bail | Note texte | 01014", Device.Phone.Do("tab 2"));
-            Device.Phone.Do("item rootGridView 0");
-            Assert.Contains("switch1: [x] Terminée", Device.Phone.Do("tap switch1"));
-            var done = Device.Phone.Do("tap btnSave");
+            // After a restart, still signed in, the note is in that customer's notes tab; done, it leaves the home grid.
+            Start(data);
+            BackOfficeFixture.Do("drawer 2");
+            Assert.Contains("== Client n° 01014 ==", BackOfficeFixture.Do("item Grid_customers 0"));
+            Assert.Contains("[0] Demander le bail | Note texte | 01014", BackOfficeFixture.Do("tab 2"));
+            BackOfficeFixture.Do("item rootGridView 0");
+            Assert.Contains("switch1: [x] Terminée", BackOfficeFixture.Do("tap switch1"));
+            var done = BackOfficeFixture.Do("tap btnSave");
             Assert.Contains("rootGridView (empty)", done);
             Assert.Contains("[0] Demander le bail | Note texte | 01014", done);
-            Device.Phone.Do("back");
-            Assert.Contains("MainMenu_Task_mainGridView (empty)", Device.Phone.Do("drawer 0"));
+            BackOfficeFixture.Do("back");
+            Assert.Contains("MainMenu_Task_mainGridView (empty)", BackOfficeFixture.Do("drawer 0"));
 
-            Device.Phone.Do("drawer 5");
-            Device.Phone.Do("item grid_notes 0");
-            Assert.Contains("Etes-vous sûr de supprimer la note  ?", Device.Phone.Do("tap Suppr"));
-            Assert.Contains("grid_notes (empty)", Device.Phone.Do("press 1"));
+            BackOfficeFixture.Do("drawer 5");
+            BackOfficeFixture.Do("item grid_notes 0");
+            Assert.Contains("Etes-vous sûr de supprimer la note  ?", BackOfficeFixture.Do("tap Suppr"));
+            Assert.Contains("grid_notes (empty)", BackOfficeFixture.Do("press 1"));
         }
 
         [Fact]
@@ -61,20 +61,20 @@ namespace CyveNix.Tests
         {
             var data = NewData();
             StartAndSignIn(data);
-            Device.Phone.Do("drawer 5");
-            Device.Phone.Do("tap AddButton");
-            Assert.Contains("info: Enregistrement", Device.Phone.Do("tap record"));
-            Assert.Contains("media: recorded", Device.Phone.Do("tap stoprecord"));
-            Assert.Contains("[0] Note audio | Note audio", Device.Phone.Do("tap btnSave"));
+            BackOfficeFixture.Do("drawer 5");
+            BackOfficeFixture.Do("tap AddButton");
+            Assert.Contains("info: Enregistrement", BackOfficeFixture.Do("tap record"));
+            Assert.Contains("media: recorded", BackOfficeFixture.Do("tap stoprecord"));
+            Assert.Contains("[0] Note audio | Note audio", BackOfficeFixture.Do("tap btnSave"));
 
-            Assert.Matches("tvTimer: 00:0[1-9]", Device.Phone.Do("item rootGridView 0"));
-            Assert.Contains("media: played", Device.Phone.Do("tap play"));
+            Assert.Matches("tvTimer: 00:0[1-9]", BackOfficeFixture.Do("item rootGridView 0"));
+            Assert.Contains("media: played", BackOfficeFixture.Do("tap play"));
 
             // Reopened after a restart, Stop does nothing while nothing plays.
             Start(data);
-            Device.Phone.Do("drawer 5");
-            Device.Phone.Do("item rootGridView 0");
-            Assert.DoesNotContain("error:", Device.Phone.Do("tap stoprecord"));
+            BackOfficeFixture.Do("drawer 5");
+            BackOfficeFixture.Do("item rootGridView 0");
+            Assert.DoesNotContain("error:", BackOfficeFixture.Do("tap stoprecord"));
         }
     }
 }

@@ -52,14 +52,15 @@
             }
 
             /// <summary>
-            /// A picked file keeps its name; a photo is named by the time it was taken.
+            /// The plugin hands the picture as a stream, taken or picked: it is named by the time
+            /// it came.
             /// </summary>
             private static Task<string> Choose(bool camera)
             {
                 var result = new TaskCompletionSource<string>();
                 Action<Stream> available = async stream =>
                 {
-                    var name = stream is FileStream file ? Path.GetFileName(file.Name) : string.Format("IMG_{0:yyyyMMdd_HHmmss}.jpg", DateTime.Now);
+                    var name = string.Format("IMG_{0:yyyyMMdd_HHmmss}.jpg", DateTime.Now);
                     var copy = new MemoryStream();
                     using (stream) stream.CopyTo(copy);
                     result.TrySetResult(new System.Uri(await Mvx.Resolve<IFileSaver>().SaveStreamToFile(copy, name)).AbsoluteUri);

@@ -51,11 +51,10 @@ namespace Android.Support.V4.App
         public virtual void OnCreateContextMenu(IContextMenu menu, AView v, IContextMenuContextMenuInfo menuInfo) { }
         public virtual bool OnContextItemSelected(IMenuItem item) { return false; }
 
-        /// <summary>The fragment class registered under that Java name ([Register]), or of that full name.</summary>
+        /// <summary>The fragment class registered under that Java name ([Register]).</summary>
         public static Fragment Instantiate(Context context, string fname)
         {
             var type = Handset.AppAssembly.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<Android.Runtime.RegisterAttribute>()?.Name == fname)
-                ?? Handset.AppAssembly.GetTypes().FirstOrDefault(t => string.Equals(t.FullName, fname, StringComparison.OrdinalIgnoreCase))
                 ?? throw new InvalidOperationException("no fragment class " + fname);
             return (Fragment)Activator.CreateInstance(type);
         }

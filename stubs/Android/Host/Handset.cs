@@ -34,7 +34,6 @@ namespace Android.Host
         public static string ApplicationLabel { get; private set; }
 
         public static Activity Top { get { lock (Activities) return Activities.LastOrDefault(); } }
-        public static bool WaitsForUser { get { lock (Dialogs) return Dialogs.Count > 0; } }
 
         /// <summary>
         /// Prepares the phone for the app in <paramref name="app"/>: reads its manifest, points the
@@ -46,6 +45,8 @@ namespace Android.Host
             lock (Activities) Activities.Clear();
             lock (Dialogs) Dialogs.Clear();
             TakeLog();
+            // Nor does the recorder of an earlier boot run on.
+            Android.Media.MediaRecorder.Recording = false;
             NetworkOn = true;
             System.Net.Http.HttpClient.DefaultProxy = new NetworkOffline();
             MvvmCross.Droid.Views.MvxSplashScreenActivity.SetupDone = false;

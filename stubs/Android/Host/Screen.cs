@@ -66,8 +66,11 @@ namespace Android.Host
                     UiLoop.Invoke(() =>
                     {
                         var dialog = Handset.Dialogs.LastOrDefault();
+                        var top = Handset.Top;
                         if (dialog != null) { if (dialog.Cancelable) dialog.Dismiss(); }
-                        else Handset.Top?.OnBackPressed();
+                        // An open context menu is closed by Back, and nothing else happens.
+                        else if (top?.ContextMenu != null) { top.ContextMenu = null; top.ContextMenuOwner = null; }
+                        else top?.OnBackPressed();
                     });
                     return null;
                 case "press":

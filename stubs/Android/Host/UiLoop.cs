@@ -13,7 +13,7 @@ namespace Android.Host
     {
         static readonly BlockingCollection<Action> Queue = new BlockingCollection<Action>();
         static Thread _thread;
-        static int _pending, _asyncOperations, _requests;
+        static int _pending, _requests;
         static long _lastWork;
 
         public static bool IsUiThread { get { return Thread.CurrentThread == _thread; } }
@@ -58,9 +58,8 @@ namespace Android.Host
         }
 
         /// <summary>
-        /// Waits until the UI thread has been idle for a quiet spell. While an
-        /// async void handler started on the UI thread is still running (a tap waiting on the back
-        /// office), the spell is longer, unless a dialog is waiting for the user.
+        /// Waits until no work runs (UI work queued, work queued for the thread pool, an HTTP
+        /// request in flight, a player playing) and the UI thread has been idle for a quiet spell.
         /// </summary>
         public static void Settle(int maxMilliseconds = 30000)
         {
@@ -74,8 +73,7 @@ namespace Android.Host
                 // Work queued for the thread pool (a close request, a clock tick) is not settled either.
                 if (ThreadPool.PendingWorkItemCount > 0) continue;
                 if (Volatile.Read(ref _pending) > 0 || Volatile.Read(ref _requests) > 0) continue;
-                var quiet = Volatile.Read(ref _asyncOperations) > 0 && !Handset.WaitsForUser ? 1500 : 150;
-                if (Environment.TickCount64 - Interlocked.Read(ref _lastWork) >= quiet) return;
+                if (Environment.TickCount64 - Interlocked.Read(ref _lastWork) >= 150) return;
             }
         }
 
@@ -99,8 +97,8 @@ namespace Android.Host
         {
             public override void Post(SendOrPostCallback d, object state) { UiLoop.Post(() => d(state)); }
             public override void Send(SendOrPostCallback d, object state) { Invoke(() => d(state)); }
-            public override void OperationStarted() { Interlocked.Increment(ref _asyncOperations); Touch(); }
-            public override void OperationCompleted() { Interlocked.Decrement(ref _asyncOperations); Touch(); }
+            public override void OperationStarted() { Touch(); }
+            public override void OperationCompleted() { Touch(); }
             public override SynchronizationContext CreateCopy() { return this; }
         }
     }

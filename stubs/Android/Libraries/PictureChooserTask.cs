@@ -1,7 +1,7 @@
 // Stand-in for the Android part of MvvmCross's PictureChooser plugin (MvxPictureChooserTask):
 // the camera and the gallery are the device's picked file (--pick FILE), handed over as a
-// stream of that file once the UI thread is free, as an activity result would come; with no
-// picked file the user has cancelled.
+// memory stream of its bytes, as the plugin hands the picture it re-encoded, once the UI thread
+// is free, as an activity result would come; with no picked file the user has cancelled.
 using System;
 using System.IO;
 using Android.Host;
@@ -25,7 +25,7 @@ namespace MvvmCross.Plugins.PictureChooser.Droid
             var file = Handset.PickFile;
             UiLoop.Post(() =>
             {
-                if (file != null && File.Exists(file)) pictureAvailable(File.OpenRead(file));
+                if (file != null && File.Exists(file)) pictureAvailable(new MemoryStream(File.ReadAllBytes(file)));
                 else assumeCancelled();
             });
         }

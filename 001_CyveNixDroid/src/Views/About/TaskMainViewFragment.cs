@@ -25,6 +25,7 @@ namespace CyveNix.Droid.Views.About
     Label = "Mon bloc-notes",
     Icon = "@drawable/bloc_notes",
     Theme = "@style/ThemeCustomer")]
+    [global::Android.Runtime.Register("cyvenix.droid.views.about.TaskMainViewFragment")]
     public class TaskMainViewFragment : MvxFragment
     {
         public new TaskMainViewModel ViewModel
