@@ -34,21 +34,26 @@ namespace Xamarin.Auth
     public class AccountStore
     {
         static string FilePath { get { return Path.Combine(Android.Host.Handset.DataDirectory, "files", "Xamarin.Auth.Accounts.json"); } }
+        /// <summary>The store is used from any thread, one access at a time.</summary>
+        static readonly object Gate = new object();
 
         public static AccountStore Create(Context context) { return new AccountStore(); }
 
         static Dictionary<string, Dictionary<string, Dictionary<string, string>>> Read()
         {
-            return File.Exists(FilePath) ? JsonSerializer.Deserialize<Dictionary<string, Dictionary<string, Dictionary<string, string>>>>(File.ReadAllText(FilePath)) : new Dictionary<string, Dictionary<string, Dictionary<string, string>>>();
+            lock (Gate) return File.Exists(FilePath) ? JsonSerializer.Deserialize<Dictionary<string, Dictionary<string, Dictionary<string, string>>>>(File.ReadAllText(FilePath)) : new Dictionary<string, Dictionary<string, Dictionary<string, string>>>();
         }
 
         static void Change(string serviceId, Action<Dictionary<string, Dictionary<string, string>>> change)
         {
-            var services = Read();
-            if (!services.ContainsKey(serviceId)) services[serviceId] = new Dictionary<string, Dictionary<string, string>>();
-            change(services[serviceId]);
-            Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
-            File.WriteAllText(FilePath, JsonSerializer.Serialize(services));
+            lock (Gate)
+            {
+                var services = Read();
+                if (!services.ContainsKey(serviceId)) services[serviceId] = new Dictionary<string, Dictionary<string, string>>();
+                change(services[serviceId]);
+                Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
+                File.WriteAllText(FilePath, JsonSerializer.Serialize(services));
+            }
         }
 
         public IEnumerable<Account> FindAccountsForService(string serviceId)

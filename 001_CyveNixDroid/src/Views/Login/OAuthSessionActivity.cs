@@ -76,23 +76,24 @@ namespace CyveNix.Droid.Views.Login
                 return true;
             var store = AccountStore.Create(Android.App.Application.Context);
             var account = store.FindAccountsForService(ServiceId).FirstOrDefault();
+            IxrirenExpertLogin login = null;
             try
             {
-                var login = await _loginService.GetLogin(account.Properties["Login"], account.Properties["Password"], account.Properties["Folder"]);
-                if (login != null && !string.IsNullOrEmpty(login.AccessToken))
-                {
-                    _login = login;
-                    account.Properties["CryptedIxrirenId"] = login.CryptedIxrirenId;
-                    account.Properties["AccessToken"] = login.AccessToken;
-                    store.Save(account, ServiceId);
-                    return true;
-                }
+                login = await _loginService.GetLogin(account.Properties["Login"], account.Properties["Password"], account.Properties["Folder"]);
             }
             catch (Exception)
             {
             }
-            _login = null;
-            return false;
+            if (login == null || string.IsNullOrEmpty(login.AccessToken))
+            {
+                _login = null;
+                return false;
+            }
+            _login = login;
+            account.Properties["CryptedIxrirenId"] = login.CryptedIxrirenId;
+            account.Properties["AccessToken"] = login.AccessToken;
+            store.Save(account, ServiceId);
+            return true;
         }
 
         public void Logout()
