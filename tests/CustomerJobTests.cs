@@ -49,6 +49,21 @@ namespace CyveNix.Tests
         }
 
         [Fact]
+        public void J10_ACallFromARecordThatCouldNotLoadDoesNothing()
+        {
+            SignIn();
+            BackOfficeFixture.Do("drawer 2");
+            BackOfficeFixture.Do("network off");
+            try
+            {
+                // Never opened online, so nothing of it is cached.
+                BackOfficeFixture.Do("item Grid_customers 5");
+                Assert.DoesNotContain("intent:", BackOfficeFixture.Do("tap coordtel"));
+            }
+            finally { BackOfficeFixture.Do("network on"); }
+        }
+
+        [Fact]
         public void J11_J12_J13_TheCustomersContactsAndContributorsOpen()
         {
             SignIn();

@@ -53,5 +53,19 @@ namespace CyveNix.Tests
             Assert.Empty(dossier.TasksUndone);
             Assert.Equal(new[] { "Appeler", "Relancer" }, Notes(dossier.TasksDone));
         }
+
+        [Fact]
+        public async Task A_new_note_saved_twice_from_the_open_screen_is_kept_once()
+        {
+            Fake.Register<IAudio>();
+            var detail = new TaskDetailViewModel(Mvx.Resolve<IDataTaskService>());
+            detail.Init(0, false, false, "01001", "Martin SA");
+            detail.Task.Notes = "Appeler";
+            detail.InsertCommand.Execute(false);
+            detail.Task.Notes = "Appeler le gérant";
+            detail.InsertCommand.Execute(false);
+
+            Assert.Equal(new[] { "Appeler le gérant" }, Notes((await Listed(new TaskMainViewModel())).TasksUndone));
+        }
     }
 }

@@ -154,7 +154,7 @@ namespace CyveNix.Core.Services
 			httpClient.DefaultRequestHeaders.TryAddWithoutValidation ("documentDTO", documentDto);
 			var streamContent = new StreamContent (file);
 			streamContent.Headers.Add ("Content-Type", "application/octet-stream");
-			var response = await httpClient.PostAsync (_uploadFileUrl, streamContent);
+			var response = await httpClient.PostAsync (url, streamContent, cts);
 			if (response.StatusCode == System.Net.HttpStatusCode.OK) {
 				return true;
 			}
@@ -278,6 +278,7 @@ namespace CyveNix.Core.Services
 					// TrySetResult, because the catch block below may already have completed the
 					// task with false.
 					tcs.TrySetResult(result);
+					ServiceClient.CloseAsync();
 				};
 
 				dortavel.com.DocumentManagement.DocumentService.DocumentDTO docDTO = new dortavel.com.DocumentManagement.DocumentService.DocumentDTO()
@@ -302,7 +303,8 @@ namespace CyveNix.Core.Services
 			}
 			catch (Exception ex)
 			{
-				if (ex is TaskCanceledException == false)
+				// A cancelled token ends quietly with false, like the other uploads.
+				if (ex is OperationCanceledException == false)
 				{
 					Mvx.Resolve<IMessageDialog>().SendError(ex, "AddNewDocument", ToString());
 				}
@@ -601,7 +603,6 @@ namespace CyveNix.Core.Services
 
 		/// <summary>
 		/// Search has no offline path: without a connection, GetStringAsync throws to the caller.
-		/// The query text is inserted unescaped.
 		/// </summary>
 		public async Task<DocumentItemSearchRootObject> GetAllDocumentsSearch(string query, int pageIndex, int pageCount)
 		{
@@ -613,7 +614,7 @@ namespace CyveNix.Core.Services
 			}
 
 			var httpClient = CreateClient();
-			var url = String.Format(_getDocumentElementsUrl, GetSessionId(), query, pageIndex, pageCount);
+			var url = String.Format(_getDocumentElementsUrl, GetSessionId(), Uri.EscapeDataString(query ?? string.Empty), pageIndex, pageCount);
 
 			var content = await httpClient.GetStringAsync(url);
 			return await DeserializeObjectAsync<DocumentItemSearchRootObject>(content);
@@ -716,9 +717,10 @@ namespace CyveNix.Core.Services
 
 			var httpClient = CreateClient();
 			var url = string.Format(_getFileUrl, GetSessionId(), id);
-			var stream = await httpClient.GetStreamAsync(url);
-
-			await stream.CopyToAsync(result);
+			using (var stream = await httpClient.GetStreamAsync(url))
+			{
+				await stream.CopyToAsync(result);
+			}
 
 			// Rewound so the caller reads from the first byte; after CopyToAsync the position is
 			// at the end.
@@ -874,7 +876,7 @@ namespace CyveNix.Core.Services
 			if (isConnect)
 			{
 				var httpClient = CreateClient();
-				var url = String.Format(_findDossierContainsUrl, GetSessionId(), text);
+				var url = String.Format(_findDossierContainsUrl, GetSessionId(), Uri.EscapeDataString(text ?? string.Empty));
 
 				var content = await httpClient.GetStringAsync(url);
 				var result = DeserializeObjectAsync<DossierRootObject>(content).Result;
@@ -889,9 +891,12 @@ namespace CyveNix.Core.Services
 				return new DossierRootObject() { Dossiers = dossiers };
 			}
 		}
+		/// <summary>
+		/// The dossier search address up to its text value, which the caller appends escaped.
+		/// </summary>
 		public string GetDossiersUrl()
 		{
-			return string.Format(_findDossierContainsUrl, GetSessionId());
+			return string.Format(_findDossierContainsUrl, GetSessionId(), string.Empty);
 		}
 		/// <summary>
 		/// No registered session counts as not logged in. Otherwise the session is renewed and its
@@ -915,7 +920,7 @@ namespace CyveNix.Core.Services
 			}
 
 			var httpClient = CreateClient();
-			var url = String.Format(_getPersonElementsUrl, GetSessionId(), text);
+			var url = String.Format(_getPersonElementsUrl, GetSessionId(), Uri.EscapeDataString(text ?? string.Empty));
 
 			var content = await httpClient.GetStringAsync(url);
 			return await DeserializeObjectAsync<ItemSearchRootObject>(content);

@@ -18,7 +18,7 @@ namespace CyveNix.Core.Services
         {
             var client = CreateClient();
             client.Timeout = new TimeSpan(0,0,5);
-            var url = string.Format(_geoCodeAdress, gpsAdress);
+            var url = string.Format(_geoCodeAdress, Uri.EscapeDataString(gpsAdress ?? string.Empty));
             try
             {
                 var result = await client.GetStringAsync(url);

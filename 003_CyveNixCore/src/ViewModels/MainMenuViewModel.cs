@@ -287,12 +287,12 @@ namespace CyveNix.Core.ViewModels
                 // is running returns at once and leaves the current list untouched.
                 if (IsThisBusy(TaskType.TaskTypeRss)) return;
                 SetThisBusy(TaskType.TaskTypeRss, true);
-                // The feed names are reloaded from the store on every search, overwriting the
-                // previous list.
-                _feedsToAggregate = _dataTwitterService.GetFeedsName().Result;
 
                 try
                 {
+                    // The feed names are reloaded from the store on every search, overwriting the
+                    // previous list.
+                    _feedsToAggregate = _dataTwitterService.GetFeedsName().Result;
                 RssAgregator.BaseUrl = Settings.RssBaseUrl;
                 var agregator = new RssAgregator(_feedsToAggregate);
 

@@ -44,12 +44,12 @@ namespace CyveNix.Core.Models.Persons
         public string CommunicationBlobbed { get; set; }
 
         /// <summary>
-        /// Includes WebSiteOK. Throws NullReferenceException when Communication is null.
+        /// Includes WebSiteOK. A null Communication counts as no communication.
         /// </summary>
         [JsonIgnore]
         public bool HaveNoCommunication
         {
-            get { return (!Communication.PhoneOK && !Communication.CellPhoneOK && !Communication.EmailOK && !Communication.WebSiteOK); }
+            get { return Communication == null || (!Communication.PhoneOK && !Communication.CellPhoneOK && !Communication.EmailOK && !Communication.WebSiteOK); }
         }
 
         [JsonProperty("LegalFamilyName")]

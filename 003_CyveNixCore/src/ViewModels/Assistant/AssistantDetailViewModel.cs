@@ -59,8 +59,8 @@ namespace CyveNix.Core.ViewModels.Assistant
 				this.Assistant.EstablishmentWording = "Non renseigné";
 			}
 		
-			// After this, Phone and Phone2 may hold the placeholder text, which the call and SMS
-			// commands below pass on as the number.
+			// After this, Phone and Phone2 may hold the placeholder text, which the direct call and
+			// SMS commands below skip as a value with no digit.
 			if (string.IsNullOrWhiteSpace(this.Assistant.Phone)) {
 
 				this.Assistant.Phone = "Non renseigné";
@@ -112,12 +112,14 @@ namespace CyveNix.Core.ViewModels.Assistant
         }
 
         /// <summary>
-        /// Skips validation and launches the call with the raw value, which may be the placeholder
-        /// text.
+        /// Skips validation and launches the call with the raw value, unless it holds no digit,
+        /// as the placeholder text does.
         /// </summary>
         private void DoMakeDirectCallCommand(string who)
         {
             string phone = (who == "Phone" ? Assistant.Phone : Assistant.Phone2);
+            if (Validator.CleanPhoneNumber(phone).Length == 0)
+                return;
             Mvx.Resolve<ICommunicationLauncher>().LaunchCall(phone, Assistant.FullName);
         }
 
@@ -146,6 +148,8 @@ namespace CyveNix.Core.ViewModels.Assistant
         private void DoMakeDirectSMSCommand(string who)
         {
             string phone = (who == "Phone" ? Assistant.Phone : Assistant.Phone2);
+            if (Validator.CleanPhoneNumber(phone).Length == 0)
+                return;
             Mvx.Resolve<ICommunicationLauncher>().LaunchSMS(phone);
         }
 

@@ -26,6 +26,7 @@ namespace CyveNix.Core.ViewModels.Assistant
         private MvxCommand _refreshCommand;
         private MvxCommand _loadMoreCommand;
         private bool _loadEnded;
+        private int _loadVersion;
 
         public AssistantsViewModel(ICyveNixService cyveNixService)
         {
@@ -103,10 +104,11 @@ namespace CyveNix.Core.ViewModels.Assistant
         private async Task ExecuteLoadCommand(bool clearBefore)
         {
             // Load-more is dropped while a load runs, but refresh always proceeds and resets the
-            // list.
+            // list; a load overtaken by a later one drops its reply and leaves the busy flag to it.
             if (!clearBefore && IsThisBusy(TaskType.TaskTypeAssistant))
                 return;
             SetThisBusy(TaskType.TaskTypeAssistant, true);
+            var version = ++_loadVersion;
             try
             {
                 if (clearBefore)
@@ -130,6 +132,8 @@ namespace CyveNix.Core.ViewModels.Assistant
                         0,
                         Constants.LOAD_COUNT_SIZE);
                 }
+                if (version != _loadVersion)
+                    return;
 
                 if (assistantsRootObject != null
                     && assistantsRootObject.Assisants != null)
@@ -144,16 +148,15 @@ namespace CyveNix.Core.ViewModels.Assistant
                     {
                         if(assistant!=null)
                         {
-                            // A null item is still added to the list; only the favourite lookup is
-                            // skipped for it.
+                            // A null item is skipped: no row is added for it.
                             assistant.IsFavorite = GetFavorite(assistant.Resource);
-                        }
 
-                        RecentsAssistants.Add(new AssistantEvents(
-                            assistant,
-								new MvxCommand(()=>ToggleFavorite(assistant)),
-                            new MvxCommand(() =>SelectedCommand.Execute(assistant))
-                            ));
+                            RecentsAssistants.Add(new AssistantEvents(
+                                assistant,
+									new MvxCommand(()=>ToggleFavorite(assistant)),
+                                new MvxCommand(() =>SelectedCommand.Execute(assistant))
+                                ));
+                        }
                     }
                     // Loading ends on a short page or an oversized one; exactly one full page
                     // means more may follow.
@@ -175,7 +178,11 @@ namespace CyveNix.Core.ViewModels.Assistant
                 // calls.
                 Throw(ex, "ExecuteLoadCommand");
             }
-            finally { SetThisBusy(TaskType.TaskTypeAssistant, false); }
+            finally
+            {
+                if (version == _loadVersion)
+                    SetThisBusy(TaskType.TaskTypeAssistant, false);
+            }
         }
 
          public bool LoadEnded

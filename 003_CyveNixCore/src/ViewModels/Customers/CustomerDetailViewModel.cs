@@ -406,7 +406,7 @@ namespace CyveNix.Core.ViewModels.Customers
                         {
                             customerFile.SocialAndTaxInfos.TaxCategoryWording = "Non renseignée";
                         }
-                        if (string.IsNullOrWhiteSpace(customerFile.SocialAndTaxInfos.TaxSystem))
+                        if (string.IsNullOrWhiteSpace(customerFile.SocialAndTaxInfos.TaxSystemWording))
                         {
                             customerFile.SocialAndTaxInfos.TaxSystemWording = "Non renseigné";
                         }
@@ -416,8 +416,8 @@ namespace CyveNix.Core.ViewModels.Customers
                         }
 
                         // Phone values replaced here become "Non renseigné". The call and SMS
-                        // commands later read these same properties, so they can receive that text
-                        // instead of a number.
+                        // commands later read these same properties; the direct ones skip a value
+                        // holding no digit.
                         if (customerFile.Communication != null)
                         {
                             if (string.IsNullOrWhiteSpace(customerFile.Communication.Phone))
@@ -428,11 +428,11 @@ namespace CyveNix.Core.ViewModels.Customers
                             {
                                 customerFile.Communication.CellPhone = "Non renseigné";
                             }
-                            if (string.IsNullOrWhiteSpace(customerFile.Communication.Email.Trim()))
+                            if (string.IsNullOrWhiteSpace(customerFile.Communication.Email))
                             {
                                 customerFile.Communication.Email = "Non renseigné";
                             }
-                            if (string.IsNullOrWhiteSpace(customerFile.Communication.WebSite.Trim()))
+                            if (string.IsNullOrWhiteSpace(customerFile.Communication.WebSite))
                             {
                                 customerFile.Communication.WebSite = "Non renseigné";
                             }
@@ -650,36 +650,65 @@ namespace CyveNix.Core.ViewModels.Customers
         }
 
         /// <summary>
-        /// Any value of who other than "Phone" selects the cell phone. Customer is not null-checked
-        /// here, unlike the map, e-mail and website commands.
+        /// Any value of who other than "Phone" selects the cell phone. Returns silently before the
+        /// first load completes, like the map, e-mail and website commands.
         /// </summary>
         private async void DoMakeCallCommand(string who)
         {
+            if (Customer == null)
+            {
+                return;
+            }
+
             await Validator.ValidatePhoneNumber((who == "Phone") ? Customer.Communication.Phone : Customer.Communication.CellPhone, Customer.FullName, eNextAction.eNextCall);
         }
 
         /// <summary>
         /// This passes the number straight to the launcher without going through the Validator
-        /// step, so a placeholder text reaches LaunchCall unchanged.
+        /// step; nothing is launched before the first load or for a value with no digit, such as
+        /// the placeholder text.
         /// </summary>
         private void DoMakeDirectCallCommand(string who)
         {
+            if (Customer == null)
+            {
+                return;
+            }
+
             var number = (who == "Phone") ? Customer.Communication.Phone : Customer.Communication.CellPhone;
+            if (Validator.CleanPhoneNumber(number).Length == 0)
+            {
+                return;
+            }
             Mvx.Resolve<ICommunicationLauncher>().LaunchCall(number, Customer.FullName);
         }
 
         private async void DoMakeSMSCommand(string who)
         {
+            if (Customer == null)
+            {
+                return;
+            }
+
             await Validator.ValidatePhoneNumber((who == "Phone") ? Customer.Communication.Phone : Customer.Communication.CellPhone, Customer.FullName, eNextAction.eNextSMS);
         }
 
         /// <summary>
-        /// Same selection rule as the call: "Phone" picks the landline and anything else picks the
-        /// cell phone.
+        /// Same selection rule and same skips as the direct call: "Phone" picks the landline and
+        /// anything else picks the cell phone.
         /// </summary>
         private void DoMakeDirectSMSCommand(string who)
         {
+            if (Customer == null)
+            {
+                return;
+            }
+
             var number = (who == "Phone") ? Customer.Communication.Phone : Customer.Communication.CellPhone;
+            if (Validator.CleanPhoneNumber(number).Length == 0)
+            {
+                return;
+            }
             Mvx.Resolve<ICommunicationLauncher>().LaunchSMS(number);
         }
 

@@ -103,10 +103,10 @@ namespace CyveNix.Core.ViewModels.Customers
                             ProfessionalAdress = linkItem.contributor.ProfessionalAdress ?? new ProfessionalAdress(),
 							Communication = new Communication
 							{
-								Phone = string.IsNullOrWhiteSpace(linkItem.contributor.Communication.Phone) ? "Non renseigné" : linkItem.contributor.Communication.Phone,
-								CellPhone = string.IsNullOrWhiteSpace(linkItem.contributor.Communication.CellPhone) ? "Non renseigné" : linkItem.contributor.Communication.CellPhone,
-								Email = string.IsNullOrWhiteSpace(linkItem.contributor.Communication.Email) ? "Non renseigné" : linkItem.contributor.Communication.Email,
-								WebSite = string.IsNullOrWhiteSpace(linkItem.contributor.Communication.WebSite) ? "Non renseigné" : linkItem.contributor.Communication.WebSite
+								Phone = string.IsNullOrWhiteSpace(linkItem.contributor.Communication?.Phone) ? "Non renseigné" : linkItem.contributor.Communication.Phone,
+								CellPhone = string.IsNullOrWhiteSpace(linkItem.contributor.Communication?.CellPhone) ? "Non renseigné" : linkItem.contributor.Communication.CellPhone,
+								Email = string.IsNullOrWhiteSpace(linkItem.contributor.Communication?.Email) ? "Non renseigné" : linkItem.contributor.Communication.Email,
+								WebSite = string.IsNullOrWhiteSpace(linkItem.contributor.Communication?.WebSite) ? "Non renseigné" : linkItem.contributor.Communication.WebSite
 							},
 							LegalFamilyName = linkItem.contributor.LegalFamilyName ?? "",
 							LegalFamilyNameWording = linkItem.contributor.LegalFamilyNameWording ?? "",
@@ -138,59 +138,70 @@ namespace CyveNix.Core.ViewModels.Customers
 			if (IsThisBusy(TaskType.TaskTypeCustomer))
 				return;
 			SetThisBusy(TaskType.TaskTypeCustomer, true);
-			var contacts = await ExcecuteLoadContacts();
-			var cl = new CustomerLinks("Contacts");
-			var linkItems = new List<Item>();
-			if (contacts.Count > 0)
+			try
 			{
-					foreach (var ct in contacts)
-					{
-						// The display value is "Name FirstName", and the contact sections below
-						// are sorted on this string.
-						linkItems.Add(new Item(ct.Identification.Name+ " " + ct.Identification.FirstName, SelectedCommand)
+				// A refresh replaces the sections, contacts and contributors of the previous load.
+				CustomerLinks.Clear();
+				_contacts.Clear();
+				_contributors.Clear();
+				var contacts = await ExcecuteLoadContacts();
+				var cl = new CustomerLinks("Contacts");
+				var linkItems = new List<Item>();
+				if (contacts.Count > 0)
+				{
+						foreach (var ct in contacts)
 						{
-							ValueLine2 = ct.Identification.Office,
-							CustomerLinkTyp = CustomerLinkTyp.Contact,
-							contact = ct
-						});
-					}
-			}
-			cl.AddRange(linkItems.OrderBy(c=>c.Value).ToList());
-			// Each section count is reported with a null sender, so it reaches the parent per view
-			// type without being replaced by the total.
-			ExecuteDataCountChanged(null, CountEventArgs.Create(cl.Count, true, CustomerLinkViewType.clvtContact));
-			// Sections are appended and never cleared, so every refresh adds another pair of
-			// sections, and the contacts and contributors collections also keep growing.
-			CustomerLinks.Add(cl);
-            var contributors = await ExcecuteLoadContributors();
-            cl = new CustomerLinks("Intervenants externes");
-            // The list is reused for the contributor section. AddRange has already received a
-            // separate sorted copy, so clearing it does not empty the contact section.
-            linkItems.Clear();
-            if (contributors.Count > 0)
-            {
-                    foreach (var cr in contributors)
-                    {
-                        linkItems.Add(new Item(cr.Name + " " + cr.FirstName, SelectedCommand)
+							// The display value is "Name FirstName", and the contact sections below
+							// are sorted on this string.
+							linkItems.Add(new Item(ct.Identification.Name+ " " + ct.Identification.FirstName, SelectedCommand)
+							{
+								ValueLine2 = ct.Identification.Office,
+								CustomerLinkTyp = CustomerLinkTyp.Contact,
+								contact = ct
+							});
+						}
+				}
+				cl.AddRange(linkItems.OrderBy(c=>c.Value).ToList());
+				// Each section count is reported with a null sender, so it reaches the parent per view
+				// type without being replaced by the total.
+				ExecuteDataCountChanged(null, CountEventArgs.Create(cl.Count, true, CustomerLinkViewType.clvtContact));
+				CustomerLinks.Add(cl);
+                var contributors = await ExcecuteLoadContributors();
+                cl = new CustomerLinks("Intervenants externes");
+                // The list is reused for the contributor section. AddRange has already received a
+                // separate sorted copy, so clearing it does not empty the contact section.
+                linkItems.Clear();
+                if (contributors.Count > 0)
+                {
+                        foreach (var cr in contributors)
                         {
-                            ValueLine2 = cr.FonctionWording,
-                            CustomerLinkTyp = CustomerLinkTyp.Contributor,
-                            contributor = cr
-                        });
-                    }
-            }
-            // Contributors are grouped by role wording, then sorted by display name within each
-            // role.
-            cl.AddRange(linkItems.OrderBy(c => c.contributor.FonctionWording).ThenBy(x => x.Value).ToList());
-		    ExecuteDataCountChanged(null, CountEventArgs.Create(cl.Count, true, CustomerLinkViewType.clvtIntervenant));
-		    CustomerLinks.Add(cl);
-		    // Here the sender is not null, so the reported count becomes the summed TotalCount
-		    // instead of the number of sections.
-		    ExecuteDataCountChanged(CustomerLinks, CountEventArgs.Create(CustomerLinks.Count, true));
-			RaisePropertyChanged(() => CustomerLinks);
-			// The busy flag is only reset on this path. An exception thrown before this point
-			// leaves the customer task marked busy.
-			SetThisBusy(TaskType.TaskTypeCustomer, false);
+                            linkItems.Add(new Item(cr.Name + " " + cr.FirstName, SelectedCommand)
+                            {
+                                ValueLine2 = cr.FonctionWording,
+                                CustomerLinkTyp = CustomerLinkTyp.Contributor,
+                                contributor = cr
+                            });
+                        }
+                }
+                // Contributors are grouped by role wording, then sorted by display name within each
+                // role.
+                cl.AddRange(linkItems.OrderBy(c => c.contributor.FonctionWording).ThenBy(x => x.Value).ToList());
+			    ExecuteDataCountChanged(null, CountEventArgs.Create(cl.Count, true, CustomerLinkViewType.clvtIntervenant));
+			    CustomerLinks.Add(cl);
+			    // Here the sender is not null, so the reported count becomes the summed TotalCount
+			    // instead of the number of sections.
+			    ExecuteDataCountChanged(CustomerLinks, CountEventArgs.Create(CustomerLinks.Count, true));
+				RaisePropertyChanged(() => CustomerLinks);
+			}
+			catch (Exception ex)
+			{
+				Throw(ex, "ExecuteLoadCommand");
+			}
+			finally
+			{
+				// Reset on success and failure alike, so a failed load does not block later ones.
+				SetThisBusy(TaskType.TaskTypeCustomer, false);
+			}
 		}
 		public CustomerLinksViewModel(ICyveNixService cyveNixService, string customerId)
 		{

@@ -155,10 +155,9 @@ namespace CyveNix.Core.ViewModels.Customers
                     this.CustomerSearch.Add(ContactSearchType);
 
                     this.RaisePropertyChanged(() => this.CustomerSearch);
-                    // The count shown includes every returned element, also those of types placed
-                    // in no group, while nbResult counts only grouped ones; so the title may show
-                    // results while the "no result" toast appears.
-                    this.ElementCount = listResult.Elements.Count();
+                    // Only the elements placed in a group are counted, so the title and the
+                    // "no result" toast agree.
+                    this.ElementCount = nbResult;
                     // ElementCountFormatted has no setter, so its change must be raised here after
                     // ElementCount changes.
                     this.RaisePropertyChanged(() => this.ElementCountFormatted);

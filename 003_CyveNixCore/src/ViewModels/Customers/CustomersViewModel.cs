@@ -21,6 +21,7 @@ namespace CyveNix.Core.ViewModels.Customers
         MvxCommand _loadMoreCommand;
 
         bool _loadEnded = false;
+        int _loadVersion;
 
         public CustomersViewModel(ICyveNixService cyveNixService)
         {
@@ -91,11 +92,13 @@ namespace CyveNix.Core.ViewModels.Customers
 		async Task ExecuteLoadCommand(bool clearBefore)
 		{
 			// A load-more while a customer load is running is dropped, but a refresh always
-			// proceeds so it can clear and restart the list.
+			// proceeds so it can clear and restart the list; a load overtaken by a later one drops
+			// its reply and leaves the busy flag to it.
 			if (!clearBefore && IsThisBusy(TaskType.TaskTypeCustomer))
 				return;
 
 			SetThisBusy(TaskType.TaskTypeCustomer, true);
+			var version = ++_loadVersion;
 
 			try
 			{
@@ -121,6 +124,8 @@ namespace CyveNix.Core.ViewModels.Customers
 				{
 					result = await _cyveNixService.FindDossiers(0, Constants.LOAD_COUNT_SIZE);
 				}
+				if (version != _loadVersion)
+					return;
 
 				if (result != null && result.CustomerIds != null)
 				{
@@ -160,7 +165,8 @@ namespace CyveNix.Core.ViewModels.Customers
 			{
 				// Runs even after a failure, so the busy flag never stays set and blocks later
 				// load-more calls.
-				SetThisBusy(TaskType.TaskTypeCustomer, false);
+				if (version == _loadVersion)
+					SetThisBusy(TaskType.TaskTypeCustomer, false);
 			}
 		}
 

@@ -11,7 +11,8 @@ namespace CyveNix.Core.ViewModels.Tasks
 {
     /// <summary>
     /// Edit screen for one note. Insert mode is the default; Init switches to Update when it is
-    /// given an existing id, and that choice then decides whether saving inserts or updates.
+    /// given an existing id, as does a first save that keeps the screen open, and the mode then
+    /// decides whether saving inserts or updates.
     /// </summary>
     public class TaskDetailViewModel : BaseViewModel
     {
@@ -178,7 +179,8 @@ namespace CyveNix.Core.ViewModels.Tasks
         public string ViewTitle { get { return Inserting ? "Nouvelle Note" : "Détails de la note"; } }
 
         /// <summary>
-        /// closeAfter is false when the note should be saved and the screen kept open.
+        /// closeAfter is false when the note should be saved and the screen kept open; a note
+        /// inserted so is updated by the next save.
         /// </summary>
         private void DoInsert(bool closeAfter = true)
         {
@@ -192,6 +194,8 @@ namespace CyveNix.Core.ViewModels.Tasks
                 }
                 _dataTaskService.Insert(Task);
                 Task.isModified = false;
+                _mode = Mode.Update;
+                RaisePropertyChanged(() => Inserting);
             }
             else
             {
@@ -479,8 +483,8 @@ namespace CyveNix.Core.ViewModels.Tasks
                     this.SetSuggestionsEmpty();
                     return;
                 }
-                // Each non-blank keystroke starts a server query. The calls are not awaited, so a
-                // slower earlier reply can overwrite the suggestions from a later one.
+                // Each non-blank keystroke starts a server query. The calls are not awaited; a reply
+                // for a text since changed is dropped.
                 this.ExecuteLoadDossierCommand();
                 RaisePropertyChanged("EnteredText");
             }
@@ -507,7 +511,10 @@ namespace CyveNix.Core.ViewModels.Tasks
         {
             try
             {
-                var result = await this.CyveNixService.GetDossiers(_enteredText);
+                var text = _enteredText;
+                var result = await this.CyveNixService.GetDossiers(text);
+                if (text != _enteredText)
+                    return;
                 List<Models.Dossier.Dossier> _list = new List<Models.Dossier.Dossier>();
                 // If the result's Dossiers is null, this throws, and the exception is passed to
                 // Throw.
