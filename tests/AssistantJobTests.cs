@@ -27,6 +27,11 @@ namespace CyveNix.Tests
             Assert.Contains("[24] NonFavoris | Rousseau | Laura | Manager | R025", list);
             Assert.DoesNotContain("[25]", BackOfficeFixture.Do("tap assistantsrecents_pulltorefresh"));
 
+            // Back to the list from the other tab: the list's busy handler is there once, not once per visit.
+            BackOfficeFixture.Do("tab 0");
+            Assert.Contains("[24] NonFavoris | Rousseau", BackOfficeFixture.Do("tab 1"));
+            Assert.Single(((CyveNix.Droid.Views.HomeMenu)Android.Host.Handset.Top).ViewModel.AssistantViewModel.IsBusyChanged.GetInvocationList());
+
             var record = BackOfficeFixture.Do("item assistantsrecents_recentAssistants 1");
             Assert.Contains("== Collaborateur ==", record);
             Assert.Contains("assistant_detail_lastname_text: Leroy", record);

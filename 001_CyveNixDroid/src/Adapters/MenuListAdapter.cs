@@ -45,6 +45,19 @@ namespace CyveNix.Droid.Adapters
           data = objects;
         }
 
+        /// <summary>
+        /// Two row layouts, so the list hands a row back only to a position of the same layout.
+        /// </summary>
+        public override int ViewTypeCount { get { return 2; } }
+
+        /// <summary>
+        /// 1 for the callout positions 1 and 6, 0 for the selection rows.
+        /// </summary>
+        public override int GetItemViewType(int position)
+        {
+            return position == 1 || position == 6 ? 1 : 0;
+        }
+
         public override View GetView(int position, View convertView, Android.Views.ViewGroup parent)
         {
             var inflater = LayoutInflater.From(mContext);

@@ -45,6 +45,9 @@ namespace CyveNix.Droid.Bindings
 
 		protected override void Dispose ( bool isDisposing )
 		{
+			// The view may outlive the binding: it lets go of the click handler, and so of the command.
+			if (isDisposing)
+				_image.Click -= _image_Click;
 			base.Dispose( isDisposing );
 		}
 

@@ -81,7 +81,7 @@ namespace CyveNix.Droid.Fragments
 					VM.DossierTypeSelected = VM.DossierType[0];
 				}
 			};
-			view.FocusChange += (sender, e) =>
+			_autoComplete.FocusChange += (sender, e) =>
 			{
 				if (sender == _autoComplete && e.HasFocus)
 				{

@@ -131,13 +131,25 @@ namespace CyveNix.Droid.Fragments
 
 			_menu = menu;
 			// The loading item must exist in the menu the activity inflated. The icon has to be an
-			// AnimationDrawable for this cast to work.
+			// AnimationDrawable for this cast to work. It shows and runs only while the view model
+			// is still loading (or not there yet).
 			waiting = _menu.FindItem(Resource.Id.img_loading);
 			waiting.SetIcon (Resource.Drawable.loading);
-			waiting.SetVisible(true);
+			waiting.SetVisible(VM == null || VM.IsBusy);
 			_animation = (AnimationDrawable)waiting.Icon;
-			_animation.Start ();
+			if (VM == null || VM.IsBusy)
+				_animation.Start ();
 
+        }
+
+        /// <summary>
+        /// The view model outlives this view: the busy handler added in OnCreateView goes with it.
+        /// </summary>
+        public override void OnDestroyView()
+        {
+            if (VM != null)
+                VM.IsBusyChanged -= BusyChangedEvent;
+            base.OnDestroyView();
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

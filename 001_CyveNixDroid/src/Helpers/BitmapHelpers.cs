@@ -12,7 +12,7 @@ namespace CyveNix.Droid.Helpers
     {
         /// <summary>
         /// First pass with InJustDecodeBounds reads only the size without loading pixels; the
-        /// second pass does the real decode.
+        /// second pass does the real decode, sampled down towards width by height.
         /// </summary>
         public static Bitmap LoadAndResizeBitmap(this string fileName, int width, int height)
         {
@@ -21,27 +21,27 @@ namespace CyveNix.Droid.Helpers
 
             int outHeight = options.OutHeight;
             int outWidth = options.OutWidth;
+            // An image that already fits is decoded whole; a larger one is sampled by the ratio of
+            // its shorter side to the size asked.
+            int inSampleSize = 1;
             if (outHeight > height || outWidth > width)
             {
-                // This computed value is never used; the fixed sample size below is applied
-                // instead.
-                int inSampleSize = outWidth > outHeight ? outHeight / height : outWidth / width;
+                inSampleSize = outWidth > outHeight ? outHeight / height : outWidth / width;
             }
-            // A sample size of 5 decodes about one fifth of each side whatever width and height
-            // are asked for. Example: a 4000x3000 photo comes out near 800x600.
-            options.InSampleSize = 5;
+            options.InSampleSize = inSampleSize;
             options.InJustDecodeBounds = false;
             return BitmapFactory.DecodeFile(fileName, options);
         }
         /// <summary>
         /// Stretches to exactly width by height, ignoring aspect ratio. The full-size original is
-        /// recycled at once, so it must not be used after this call.
+        /// recycled at once, unless it already has that size and is itself the result.
         /// </summary>
         public static Bitmap ResizeBitmap(this string fileName, int width, int height)
         {
             Bitmap originalImage = BitmapFactory.DecodeFile(fileName);
             Bitmap resizedImage = Bitmap.CreateScaledBitmap(originalImage, width, height, true);
-            originalImage.Recycle();
+            if (resizedImage != originalImage)
+                originalImage.Recycle();
             return resizedImage;
         }
         /// <summary>
@@ -132,7 +132,7 @@ namespace CyveNix.Droid.Helpers
         {
             int receivedBytes = 0;
             int totalBytes = 0;
-            WebClient client = new WebClient();
+            using (WebClient client = new WebClient())
             using (Stream stream = await client.OpenReadTaskAsync(urlToDownload))
             {
                 byte[] buffer = new byte[DownloadHelper.BufferSize];
@@ -172,6 +172,7 @@ namespace CyveNix.Droid.Helpers
             client.DownloadFileCompleted += (sender, e) =>
             {
                 bool success = !e.Cancelled && e.Error == null;
+                client.Dispose();
                 // TrySetResult keeps a second completion event from throwing.
                 tsc.TrySetResult(success);
             };

@@ -29,8 +29,9 @@ namespace CyveNix.Droid.PlateFormSpecific
             MvxGridView MyContactGridView = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.FindViewById<MvxGridView>(CyveNix.Droid.Resource.Id.MyContactGridView);
             MyContactGridView.RefreshDrawableState();
             int PositionSynchro = -1;
-            // PositionSynchro ends as the index of the matching item; with no match it ends as the
-            // last index, not -1, and that item's star is still redrawn.
+            bool found = false;
+            // PositionSynchro ends as the index of the matching item; with no match it is set back
+            // to -1, so no star is redrawn.
             foreach (CustomerIdEvents item in MyContactGridView.Adapter.ItemsSource)
             {
                 PositionSynchro += 1;
@@ -39,9 +40,12 @@ namespace CyveNix.Droid.PlateFormSpecific
                 if (customer.CustomerCode.Equals(customerId.CustomerCode))
                 {
                     customer.isFavorite = customerId.isFavorite;
+                    found = true;
                     break;
                 }
             }
+            if (!found)
+                PositionSynchro = -1;
             // GetChildAt takes an index among visible children, so the adapter index is shifted by
             // the first visible position. Example: item 12 with first visible 10 is child 2.
             PositionSynchro = PositionSynchro - MyContactGridView.FirstVisiblePosition;
@@ -51,9 +55,8 @@ namespace CyveNix.Droid.PlateFormSpecific
             if (ViewPagerCalendarCenter.CurrentItem == 0)
             {
                 visible = false;
-                // The upper bound is exclusive, so the item at LastVisiblePosition never counts as
-                // visible here.
-                for (int i = MyContactGridView.FirstVisiblePosition; i < MyContactGridView.LastVisiblePosition; i++)
+                // Both bounds are visible positions, so the item at LastVisiblePosition counts.
+                for (int i = MyContactGridView.FirstVisiblePosition; i <= MyContactGridView.LastVisiblePosition; i++)
                 {
                     if (((CustomerIdEvents)MyContactGridView.Adapter.ItemsSource.ElementAt(i)).Customer.CustomerCode == customerId.CustomerCode)
                     {
@@ -105,6 +108,7 @@ namespace CyveNix.Droid.PlateFormSpecific
             MvxGridView ContactGridView = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.FindViewById<MvxGridView>(CyveNix.Droid.Resource.Id.ContactGridView);
             ContactGridView.RefreshDrawableState();
             int PositionSynchro = -1;
+            bool found = false;
             foreach (DocumentIdEvents item in ContactGridView.Adapter.ItemsSource)
             {
                 PositionSynchro += 1;
@@ -112,13 +116,16 @@ namespace CyveNix.Droid.PlateFormSpecific
                 if (document.Guid.Equals(documentId.Guid))
                 {
                     document.isFavorite = documentId.isFavorite;
+                    found = true;
                     break;
                 }
             }
+            if (!found)
+                PositionSynchro = -1;
             PositionSynchro = PositionSynchro - ContactGridView.FirstVisiblePosition;
             bool visible = true;
             visible = false;
-            for (int i = ContactGridView.FirstVisiblePosition; i < ContactGridView.LastVisiblePosition; i++)
+            for (int i = ContactGridView.FirstVisiblePosition; i <= ContactGridView.LastVisiblePosition; i++)
             {
                 if (((DocumentIdEvents)ContactGridView.Adapter.ItemsSource.ElementAt(i)).Document.Guid == documentId.Guid)
                 {
@@ -126,8 +133,7 @@ namespace CyveNix.Droid.PlateFormSpecific
                     break;
                 }
             }
-            // Index 0 after the shift, the first visible row, is forced visible even when the
-            // bounded loop above skipped it.
+            // Index 0 after the shift, the first visible row, is visible.
             if (PositionSynchro == 0)
             {
                 visible = true;
@@ -164,6 +170,7 @@ namespace CyveNix.Droid.PlateFormSpecific
             MvxGridView MyContactGridView = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.FindViewById<MvxGridView>(CyveNix.Droid.Resource.Id.ContactAssistantGridView);
             MyContactGridView.RefreshDrawableState();
             int PositionSynchro = -1;
+            bool found = false;
             foreach (CyveNix.Core.ViewModels.Assistant.AssistantEvents item in MyContactGridView.Adapter.ItemsSource)
             {
                 PositionSynchro += 1;
@@ -171,15 +178,18 @@ namespace CyveNix.Droid.PlateFormSpecific
                 if (assistantLocal.Resource.Equals(assistant.Resource))
                 {
                     assistantLocal.IsFavorite = assistant.IsFavorite;
+                    found = true;
                     break;
                 }
             }
+            if (!found)
+                PositionSynchro = -1;
             PositionSynchro = PositionSynchro - MyContactGridView.FirstVisiblePosition;
             bool visible = true;
             if (ViewPagerCalendarCenter.CurrentItem == 0)
             {
                 visible = false;
-                for (int i = MyContactGridView.FirstVisiblePosition; i < MyContactGridView.LastVisiblePosition; i++)
+                for (int i = MyContactGridView.FirstVisiblePosition; i <= MyContactGridView.LastVisiblePosition; i++)
                 {
                     if (((CyveNix.Core.ViewModels.Assistant.AssistantEvents)MyContactGridView.Adapter.ItemsSource.ElementAt(i)).Assistant.Resource == assistant.Resource)
                     {
@@ -288,9 +298,11 @@ namespace CyveNix.Droid.PlateFormSpecific
         {
             try
             {
-                System.Net.WebClient webclient = new System.Net.WebClient();
-                string data = webclient.DownloadString(url);
-                return data;
+                using (System.Net.WebClient webclient = new System.Net.WebClient())
+                {
+                    string data = webclient.DownloadString(url);
+                    return data;
+                }
             }
             catch (Exception ex)
             {

@@ -162,6 +162,9 @@ namespace Android.Widget
         public virtual Java.Lang.Object GetItem(int position) { return null; }
         public virtual long GetItemId(int position) { return position; }
         public abstract View GetView(int position, View convertView, ViewGroup parent);
+        /// <summary>How many row layouts GetView builds; a list recycles a row only into a position of its type.</summary>
+        public virtual int ViewTypeCount { get { return 1; } }
+        public virtual int GetItemViewType(int position) { return 0; }
         public void NotifyDataSetChanged() { Changed?.Invoke(this, EventArgs.Empty); }
     }
 
@@ -312,6 +315,33 @@ namespace Android.Widget
         public int CheckedItemPosition { get; private set; } = -1;
         public void SetItemChecked(int position, bool value) { if (value) CheckedItemPosition = position; else if (CheckedItemPosition == position) CheckedItemPosition = -1; }
         public void SetOnScrollListener(IOnScrollListener listener) { _scrollListener = listener; }
+
+        /// <summary>The rows put aside at a rebuild with the view type and position they showed (the recycle bin).</summary>
+        readonly List<Tuple<int, int, View>> _scrap = new List<Tuple<int, int, View>>();
+        readonly List<int> _types = new List<int>();
+        IAdapter _recycled;
+
+        /// <summary>
+        /// As a list lays out after a change: each row goes to the scrap, and a position gets as
+        /// convertView a scrap row of its own view type, the one it showed before if any.
+        /// </summary>
+        internal override void Rebuild()
+        {
+            if (RawAdapter != _recycled) { _scrap.Clear(); _recycled = RawAdapter; }
+            else for (var i = 0; i < ChildCount; i++) _scrap.Add(Tuple.Create(_types[i], i, GetChildAt(i)));
+            RemoveAllViews();
+            _types.Clear();
+            if (RawAdapter == null) return;
+            for (var i = 0; i < RawAdapter.Count; i++)
+            {
+                var type = (RawAdapter as BaseAdapter)?.GetItemViewType(i) ?? 0;
+                var scrap = _scrap.LastOrDefault(s => s.Item1 == type && s.Item2 == i) ?? _scrap.LastOrDefault(s => s.Item1 == type);
+                _scrap.Remove(scrap);
+                _types.Add(type);
+                AddView(RawAdapter.GetView(i, scrap?.Item3, this));
+            }
+            AfterRebuild();
+        }
 
         /// <summary>Every row is on screen: after each rebuild the listener sees them all, as at the end of a scroll.</summary>
         internal override void AfterRebuild()

@@ -52,8 +52,9 @@ namespace CyveNix.Droid.Views.Assistant
 
         AnimationDrawable _animation;
         /// <summary>
-        /// Starts the toolbar loading animation as soon as the menu exists; BusyChangedEvent only
-        /// drives the icon once _animation is set here.
+        /// Shows and starts the toolbar loading animation as soon as the menu exists if the view
+        /// model is still loading (or not there yet); BusyChangedEvent only drives the icon once
+        /// _animation is set here.
         /// </summary>
         public override void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater)
         {
@@ -61,9 +62,10 @@ namespace CyveNix.Droid.Views.Assistant
             _menu = menu;
             waiting = _menu.FindItem(Resource.Id.loading);
             waiting.SetIcon(Resource.Drawable.loading_animation);
-            waiting.SetVisible(true);
+            waiting.SetVisible(VM == null || VM.IsBusy);
             _animation = (AnimationDrawable)waiting.Icon; 
-            _animation.Start();
+            if (VM == null || VM.IsBusy)
+                _animation.Start();
         }
 
         public override void OnCreateContextMenu(IContextMenu menu, View v, IContextMenuContextMenuInfo menuInfo)
@@ -140,6 +142,16 @@ namespace CyveNix.Droid.Views.Assistant
         public override void OnResume()
         {
             base.OnResume();
+        }
+
+        /// <summary>
+        /// The view model outlives this view: the busy handler added in OnCreateView goes with it.
+        /// </summary>
+        public override void OnDestroyView()
+        {
+            if (VM != null)
+                VM.IsBusyChanged -= BusyChangedEvent;
+            base.OnDestroyView();
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
