@@ -152,13 +152,16 @@ namespace CyveNix.Droid.Views
 			public override WebResourceResponse ShouldInterceptRequest(WebView view, string url)
 			{
 				// Requests to these hosts, or any URL containing "mobile", load through the
-				// default handling. Every other request is a resource of the widget page, asked on
-				// a background thread: it gets an empty answer, and opens no link nor reloads the
-				// page (links the user follows go through ShouldOverrideUrlLoading).
+				// default handling. Every other request goes to the link handler and reloads the
+				// widget page; this runs on a background thread, so the reload is posted to the
+				// view's UI thread.
 				if (url.Contains("syndication.twitter.com") || url.Contains("platform.twitter.com")|| url.Contains("pbs.twimg.com")|| url.Contains("cdn.syndication.twimg.com")|| url.Contains("abs.twimg.com")|| url.Contains("mobile"))
 					return base.ShouldInterceptRequest(view, url);
 
-				return new WebResourceResponse("text/plain", "UTF-8", new System.IO.MemoryStream());
+				_linkSelected(url);
+				view.Post(() => view.LoadDataWithBaseURL(BaseURl, WidgetInfo, "text/html", "UTF-8", null));
+				// Returning null lets the WebView continue with its own loading of the request.
+				return null;
 				
 			}
 		}

@@ -153,14 +153,7 @@ namespace Android
 
 namespace Android.Webkit
 {
-    /// <summary>The answer a WebViewClient gives for a request instead of loading it.</summary>
-    public class WebResourceResponse : Java.Lang.Object
-    {
-        public WebResourceResponse(string mimeType, string encoding, System.IO.Stream data) { MimeType = mimeType; Encoding = encoding; Data = data; }
-        public string MimeType { get; }
-        public string Encoding { get; }
-        public System.IO.Stream Data { get; }
-    }
+    public class WebResourceResponse : Java.Lang.Object { }
 
     /// <summary>Pages are not rendered on the device: the view keeps what it was given.</summary>
     public class WebView : Android.Views.View

@@ -53,6 +53,9 @@ namespace Android.Views
         internal object ContextMenuOwner;
         internal bool IsAttached { get { return _attached; } }
 
+        /// <summary>Runs the action later on the UI thread, from any thread.</summary>
+        public bool Post(Action action) { UiLoop.Post(action); return true; }
+
         public event EventHandler Click;
         public event EventHandler<FocusChangeEventArgs> FocusChange;
 
