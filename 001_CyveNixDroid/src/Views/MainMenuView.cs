@@ -153,12 +153,13 @@ namespace CyveNix.Droid.Views
 			{
 				// Requests to these hosts, or any URL containing "mobile", load through the
 				// default handling. Every other request goes to the link handler and reloads the
-				// widget page.
+				// widget page; this runs on a background thread, so the reload is posted to the
+				// view's UI thread.
 				if (url.Contains("syndication.twitter.com") || url.Contains("platform.twitter.com")|| url.Contains("pbs.twimg.com")|| url.Contains("cdn.syndication.twimg.com")|| url.Contains("abs.twimg.com")|| url.Contains("mobile"))
 					return base.ShouldInterceptRequest(view, url);
 
 				_linkSelected(url);
-				view.LoadDataWithBaseURL(BaseURl, WidgetInfo, "text/html", "UTF-8", null);
+				view.Post(() => view.LoadDataWithBaseURL(BaseURl, WidgetInfo, "text/html", "UTF-8", null));
 				// Returning null lets the WebView continue with its own loading of the request.
 				return null;
 				
