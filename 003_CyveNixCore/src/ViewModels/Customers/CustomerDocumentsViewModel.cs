@@ -223,14 +223,14 @@ namespace CyveNix.Core.ViewModels.Customers
             this.lastCodeGed = codeGed;
 
             bool isCanceled = false;
+            CancellationTokenSource cancellationSource = null;
             try
             {
-                // Clearing here leaves ContentCount at zero, so the page request below always asks
-                // for page 0.
-                _customerDocuments.Clear();
+                // The callers that start a new list have emptied it already; a load-more keeps the
+                // pages held, so the page request below follows them.
                 this.ExecuteDataCountChanged(this.CustomerDocuments, CountEventArgs.Create(this.CustomerDocuments.Count, true));
 
-                this._cancellationSource = new CancellationTokenSource();
+                this._cancellationSource = cancellationSource = new CancellationTokenSource();
                 // Page index is items already held divided by page size: with 40 held and pages of
                 // 20, page 2 is requested.
                 var documentsResult = this.CustomerDocuments.ContentCount > 0 ?
@@ -239,7 +239,7 @@ namespace CyveNix.Core.ViewModels.Customers
 
                 // A cancelled request may still return; its result is discarded so it cannot mix
                 // with the newer load's list.
-                isCanceled = _cancellationSource.IsCancellationRequested;
+                isCanceled = cancellationSource.IsCancellationRequested;
                 if (!isCanceled)
                 {
                     if (documentsResult != null && documentsResult.DocumentIds != null)
@@ -283,9 +283,9 @@ namespace CyveNix.Core.ViewModels.Customers
             }
             finally
             {
-                // A cancelled load leaves the busy flag set because the newer load that cancelled
+                // A superseded load leaves the busy flag set because the newer load that cancelled
                 // it now owns it and clears it.
-                if (!isCanceled)
+                if (cancellationSource == this._cancellationSource)
                 {
                     this.SetThisBusy(TaskType.TaskTypeDocument, false);
                 }

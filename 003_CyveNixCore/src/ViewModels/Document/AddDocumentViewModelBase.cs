@@ -45,6 +45,11 @@ namespace CyveNix.Core.ViewModels.Document
         /// The _content.
         /// </summary>
         private byte[] _content;
+
+        /// <summary>
+        /// The read of the chosen file's content, which an upload waits for.
+        /// </summary>
+        private Task _contentRead;
         
         /// <summary>
         /// The _current text hint.
@@ -120,19 +125,27 @@ namespace CyveNix.Core.ViewModels.Document
                         this.Description = System.IO.Path.GetFileNameWithoutExtension(this.urlDocument);
                     }
 
-                    // The content loads in the background. Content stays at its old value until
-                    // the task finishes, and the continuation may run off the UI thread.
-                    Mvx.Resolve<IAddDocument>().GetFileContent(this.urlDocument).ContinueWith(task =>
+                    // The content loads in the background and an upload waits for it. The
+                    // continuation may run off the UI thread; a read of a file chosen before this
+                    // one changes nothing when it ends.
+                    var path = this.urlDocument;
+                    this._contentRead = Mvx.Resolve<IAddDocument>().GetFileContent(path).ContinueWith(task =>
                     {
+                        if (path != this.urlDocument)
+                        {
+                            return;
+                        }
+
                         if (task.Status == TaskStatus.RanToCompletion)
                         {
                             this.Content = task.Result;
                         }
                         else
                         {
-                            // A failed or cancelled read leaves Content as null, and that null is
-                            // what an upload sends.
+                            // A failed or cancelled read leaves Content as null, so no upload
+                            // sends it, and the error is shown.
                             this.Content = null;
+                            this.Throw(task.Exception != null ? task.Exception.GetBaseException() : new TaskCanceledException(task), "urlDocument");
                         }
                     });
 
@@ -542,6 +555,15 @@ namespace CyveNix.Core.ViewModels.Document
                 // When validation fails, the method returns false with no upload and no toast
                 // here.
                 if (Mvx.Resolve<IValidateObject> ().IsDocumentValidate ()) {
+
+                    // The chosen file's content may still be loading; a file that could not be
+                    // read is not sent.
+                    if (this._contentRead != null) {
+                        await this._contentRead;
+                    }
+                    if (this.Content == null) {
+                        return false;
+                    }
 
                     string workbook;
 

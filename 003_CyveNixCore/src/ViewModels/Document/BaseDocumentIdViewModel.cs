@@ -539,8 +539,8 @@ namespace CyveNix.Core.ViewModels.Document
                     return;
                 }
 
-                // The search is started without waiting for it. A slower earlier reply can
-                // overwrite the suggestions of a later one.
+                // The search is started without waiting for it; a reply for text changed since is
+                // dropped.
                 ExecuteLoadDossierCommand();
                 RaisePropertyChanged("EnteredText");
             }
@@ -577,7 +577,10 @@ namespace CyveNix.Core.ViewModels.Document
         {
             try
             {
-                var dossiers = await CyveNixService.GetDossiers(_enteredText);
+                var text = _enteredText;
+                var dossiers = await CyveNixService.GetDossiers(text);
+                if (text != _enteredText)
+                    return;
                 var collection = new List<Dossier>();
                 foreach (var doss in dossiers.Dossiers)
                     collection.Add(doss);
@@ -641,15 +644,16 @@ namespace CyveNix.Core.ViewModels.Document
             SetThisBusy(TaskType.TaskTypeCupBoard);
             lastobj = obj;
             var _isCancellationRequested = false;
+            CancellationTokenSource cancellationSource = null;
             Clear();
             try
             {
-                _cancellationSourceCupboards = new CancellationTokenSource();
+                _cancellationSourceCupboards = cancellationSource = new CancellationTokenSource();
                 // Each load gets a fresh source, so a cancel only hits the request that was still
                 // running; the older response is then dropped by the IsCancellationRequested check
-                // below.
+                // below, made on the load's own source.
                 var value = await CyveNixService.GetAllCupboardsByLevel(obj, _cancellationSourceCupboards.Token);
-                _isCancellationRequested = _cancellationSourceCupboards.IsCancellationRequested;
+                _isCancellationRequested = cancellationSource.IsCancellationRequested;
                 if (!_isCancellationRequested)
                 {
                     if (value != null && value.DocumentTrees != null)
@@ -702,10 +706,10 @@ namespace CyveNix.Core.ViewModels.Document
             }
             finally
             {
-                // A cancelled load leaves the busy flag set, because the call that cancelled it
+                // A superseded load leaves the busy flag set, because the call that cancelled it
                 // has already set it again and still owns it; clearing it here would let a third
-                // call start alongside that one.
-                if (!_isCancellationRequested)
+                // call start alongside that one. A load still current clears it, even on a timeout.
+                if (cancellationSource == _cancellationSourceCupboards)
                     SetThisBusy(TaskType.TaskTypeCupBoard, false);
             }
         }
@@ -757,6 +761,7 @@ namespace CyveNix.Core.ViewModels.Document
             SetThisBusy(TaskType.TaskTypeWorkBooks);
             lastCupboard = cupboard.Code.Trim();
             var _isCancellationRequested=false;
+            CancellationTokenSource cancellationSource = null;
             // On the labelled platforms the lists are not cleared again here, so their label rows
             // stay visible while the request is running.
             if (!_addLibelleToFirst)
@@ -766,9 +771,9 @@ namespace CyveNix.Core.ViewModels.Document
             }
             try
             {
-                _cancellationSourceWorkBooks = new CancellationTokenSource();
+                _cancellationSourceWorkBooks = cancellationSource = new CancellationTokenSource();
                 var value = await CyveNixService.GetAllWorkbookFromCupboard(cupboard.Code.Trim(), _cancellationSourceWorkBooks.Token);
-                _isCancellationRequested = _cancellationSourceWorkBooks.IsCancellationRequested;
+                _isCancellationRequested = cancellationSource.IsCancellationRequested;
                 if (!_isCancellationRequested)
                 {
                     if (value != null && value.DocumentTrees != null)
@@ -811,9 +816,9 @@ namespace CyveNix.Core.ViewModels.Document
             }
             finally
             {
-                // The same rule as for cupboards applies: a cancelled load leaves the busy flag to
+                // The same rule as for cupboards applies: a superseded load leaves the busy flag to
                 // the call that replaced it.
-                if (!_isCancellationRequested)
+                if (cancellationSource == _cancellationSourceWorkBooks)
                     SetThisBusy(TaskType.TaskTypeWorkBooks, false);
             }
         }
@@ -851,12 +856,13 @@ namespace CyveNix.Core.ViewModels.Document
             SetThisBusy(TaskType.TaskTypeInserts);
             lastWorkBook = workBook.Code.Trim();
             var _isCancellationRequested = false;
+            CancellationTokenSource cancellationSource = null;
 
             try
             {
-                _cancellationSourceWorkInserts = new CancellationTokenSource();
+                _cancellationSourceWorkInserts = cancellationSource = new CancellationTokenSource();
                 var value = await CyveNixService.GetAllInsetFromWorkbook(workBook.Code.Trim(), _cancellationSourceWorkInserts.Token);
-                _isCancellationRequested = _cancellationSourceWorkInserts.IsCancellationRequested;
+                _isCancellationRequested = cancellationSource.IsCancellationRequested;
                 if (!_isCancellationRequested)
                 {
                     if (value != null && value.DocumentTrees != null)
@@ -896,8 +902,8 @@ namespace CyveNix.Core.ViewModels.Document
             }
             finally
             {
-                // The busy flag is kept after a cancel, so the newer insert load still owns it.
-                if (!_isCancellationRequested)
+                // The busy flag is kept by a superseded load, so the newer insert load still owns it.
+                if (cancellationSource == _cancellationSourceWorkInserts)
                     SetThisBusy(TaskType.TaskTypeInserts, false);
             }
         }

@@ -14,6 +14,7 @@ namespace CyveNix.Core.ViewModels.Document
 		private readonly ICyveNixService _cyveNixService;
 		private ObservableCollection<DocumentItemSearch> _documentsSearch;
 		private int _elementCount;
+		private string _lastQuery;
 
 
 		public DocumentSearchViewModel(ICyveNixService cyveNixService)
@@ -114,12 +115,17 @@ namespace CyveNix.Core.ViewModels.Document
             try
             {
                 DocumentItemSearchRootObject documentSearch;
-				// The page index is the number of items already loaded divided by the page size of
-				// 10: 25 items ask for page 2. Results are appended, so a new query is added to
-				// any existing list.
+				// A new query starts a new list; the same query asks for the page after the items
+				// already loaded, with the page size of 10: 20 items ask for page 2, and 25 items,
+				// whose last page was short, ask for page 3.
+				if (query != _lastQuery)
+				{
+					DocumentsSearch.Clear();
+					_lastQuery = query;
+				}
 				if (DocumentsSearch.Count > 0)
 				{
-					documentSearch = await _cyveNixService.GetAllDocumentsSearch(query, DocumentsSearch.Count / 10, 10);
+					documentSearch = await _cyveNixService.GetAllDocumentsSearch(query, (DocumentsSearch.Count + 9) / 10, 10);
 				}
                 else
                 {
@@ -139,9 +145,8 @@ namespace CyveNix.Core.ViewModels.Document
                         RaisePropertyChanged(() => DocumentsSearch);
                         RaisePropertyChanged(() => DocumentIdsSearch);
 
-                        // Holds the size of the last page received, not the running total: after
-                        // two full pages it is 10, not 20.
-                        ElementCount = documentSearch.DocumentItemSearches.Count();
+                        // Holds the number of items listed: after two full pages it is 20.
+                        ElementCount = DocumentsSearch.Count;
                         RaisePropertyChanged(() => ElementCountFormatted);
 
                         ExecuteDataCountChanged(DocumentsSearch, CountEventArgs.Create(ElementCount, true));

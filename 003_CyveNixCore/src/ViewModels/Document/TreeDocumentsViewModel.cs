@@ -299,9 +299,10 @@ namespace CyveNix.Core.ViewModels.Document
                 lastCodeGed = codeGed;
                 lastDossier = "";
                 bool isCancel = false;
+                CancellationTokenSource cancellationSource = null;
                 try
                 {
-                    _cancellationSource = new CancellationTokenSource();
+                    _cancellationSource = cancellationSource = new CancellationTokenSource();
                     DocumentByTreeRootObject res;
                     // Page index is the number of items loaded divided by the page size. With
                     // LOAD_COUNT_SIZE 20 and 40 items, page 2 is asked for. An empty list always
@@ -311,9 +312,9 @@ namespace CyveNix.Core.ViewModels.Document
                     else
                         res = await CyveNixService.GetAllDocumentsByTree(codeGed, 0, Constants.LOAD_COUNT_SIZE, _cancellationSource.Token);
                     // Checked after the await because cancellation may not surface as an
-                    // exception; the check reads the field, which a newer request may have
-                    // replaced, and the busy flag is then left to that request.
-                    isCancel = _cancellationSource.IsCancellationRequested;
+                    // exception; the check reads this request's own source, since the field may
+                    // already hold a newer request's.
+                    isCancel = cancellationSource.IsCancellationRequested;
                     if (isCancel) return;
                     if (res != null && res.DocumentIds != null)
                     {
@@ -350,12 +351,13 @@ namespace CyveNix.Core.ViewModels.Document
                 }
                 catch (Exception e)
                 {
-                    // A cancelled request keeps the busy flag, since a newer request owns it now.
                     if (e is TaskCanceledException) isCancel = true; else Throw(e, "ExecuteRefreshDocuments-3");
                 }
                 finally
                 {
-                    if (!isCancel) SetThisBusy(TaskType.TaskTypeDocument, false);
+                    // Only the latest request clears the busy flag: a superseded one leaves it to the
+                    // newer request, while a timed-out one still releases it.
+                    if (cancellationSource == _cancellationSource) SetThisBusy(TaskType.TaskTypeDocument, false);
                 }
             }
             catch (Exception e)
@@ -390,9 +392,10 @@ namespace CyveNix.Core.ViewModels.Document
             lastCodeGed = codeGed;
             lastDossier = dossier;
             bool isCancel = false;
+            CancellationTokenSource cancellationSource = null;
             try
             {
-                _cancellationSource = new CancellationTokenSource();
+                _cancellationSource = cancellationSource = new CancellationTokenSource();
                 DocumentByTreeByDossierRootObject res;
                 if (Documents.Count > 0)
                     res = await CyveNixService.GetAllDocumentsByTreeByDossierByPage(dossier, codeGed, Documents.ContentCount / Constants.LOAD_COUNT_SIZE, Constants.LOAD_COUNT_SIZE, _cancellationSource.Token);
@@ -400,7 +403,7 @@ namespace CyveNix.Core.ViewModels.Document
                     res = await CyveNixService.GetAllDocumentsByTreeByDossierByPage(dossier, codeGed, 0, Constants.LOAD_COUNT_SIZE, _cancellationSource.Token);
                 // Same page, cancellation and end-of-list rules as the tree-only path, but without
                 // the per-item catch: one failing item aborts the whole page through Throw.
-                isCancel = _cancellationSource.IsCancellationRequested;
+                isCancel = cancellationSource.IsCancellationRequested;
                 if (isCancel) return;
                 if (res != null && res.DocumentIds != null)
                 {
@@ -428,7 +431,7 @@ namespace CyveNix.Core.ViewModels.Document
             }
             finally
             {
-                if (!isCancel) SetThisBusy(TaskType.TaskTypeDocument, false);
+                if (cancellationSource == _cancellationSource) SetThisBusy(TaskType.TaskTypeDocument, false);
             }
         }
 
