@@ -77,29 +77,33 @@ namespace CyveNix.Droid.PlateFormSpecific
             bool isinsert;          
             List<ContentProviderOperation> operationlist = new List<ContentProviderOperation>();
             var phoneUrl = Android.Provider.ContactsContract.Contacts.ContentUri;
-            string[] pronames = { ContactsContract.Contacts.InterfaceConsts.DisplayName };
+            string[] pronames = { ContactsContract.Contacts.InterfaceConsts.DisplayName, ContactsContract.Contacts.InterfaceConsts.NameRawContactId };
             string prosel = string.Format("{0} = ?", ContactsContract.Contacts.InterfaceConsts.DisplayName);
+            string datasel = "raw_contact_id = ? AND mimetype = ?";
 
             var getcontact = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
             // Looks up an existing contact whose display name equals the surname alone; a null
             // name is searched as an empty string.
             var cursSor = getcontact.ApplicationContext.ContentResolver.Query(phoneUrl, pronames, prosel, new[] { name ?? string.Empty }, null);
-            // Always an insert batch: an update with no selection would rewrite every contact of
-            // the phone, whatever the lookup found.
-            isinsert = true;
+            // Zero matches build an insert batch; a match builds an update batch of the raw contact
+            // that gives the first match its name, and of that raw contact's data rows.
+            isinsert = !cursSor.MoveToFirst();
+            string rawid = isinsert ? null : cursSor.GetString(1);
+            cursSor.Close();
 
             //add Parent Contact
-            ContentProviderOperation.Builder builder1 = isinsert ? ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.RawContacts.ContentUri) : ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.RawContacts.ContentUri);
+            ContentProviderOperation.Builder builder1 = isinsert ? ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.RawContacts.ContentUri) : ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.RawContacts.ContentUri).WithSelection("_id = ?", new[] { rawid });
             // Null account type and name create a device-local raw contact.
             builder1.WithValue(ContactsContract.RawContacts.InterfaceConsts.AccountType, null);
             builder1.WithValue(ContactsContract.RawContacts.InterfaceConsts.AccountName, null);
             operationlist.Add(builder1.Build());
 
             //Add Name
-            builder1 = isinsert ? ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri);
-            // Back reference 0 points to the result of the first operation, so the raw contact
-            // must stay first in the list and every data row links to it.
-            builder1.WithValueBackReference("raw_contact_id", 0);
+            builder1 = isinsert ? ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri).WithSelection(datasel, new[] { rawid, "vnd.android.cursor.item/name" });
+            // On insert, back reference 0 points to the result of the first operation, so the raw
+            // contact must stay first in the list and every data row links to it; an update keeps
+            // the rows of the matched raw contact.
+            if (isinsert) builder1.WithValueBackReference("raw_contact_id", 0);
             // data3 holds the family name and data2 the given name for this MIME type.
             builder1.WithValue("mimetype", "vnd.android.cursor.item/name"); // this content type indicates that you want to insert a name
             builder1.WithValue("data3", name); // Android uses data3 for the name field
@@ -107,8 +111,9 @@ namespace CyveNix.Droid.PlateFormSpecific
             operationlist.Add(builder1.Build());
 
             //Add Phone number
-            builder1 = isinsert ? ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri);
-            builder1.WithValueBackReference("raw_contact_id", 0);
+            // The two numbers share their kind; their label tells their rows apart.
+            builder1 = isinsert ? ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri).WithSelection(datasel + " AND data3 = ?", new[] { rawid, "vnd.android.cursor.item/phone_v2", "Pro." });
+            if (isinsert) builder1.WithValueBackReference("raw_contact_id", 0);
             builder1.WithValue("mimetype", "vnd.android.cursor.item/phone_v2");
             builder1.WithValue("data1", phone);
             // Type 0 is the custom type, which is why the label in data3 is used.
@@ -116,8 +121,8 @@ namespace CyveNix.Droid.PlateFormSpecific
             builder1.WithValue("data3", "Pro.");
             operationlist.Add(builder1.Build());
 
-            builder1 = isinsert ? ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri);
-            builder1.WithValueBackReference("raw_contact_id", 0);
+            builder1 = isinsert ? ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri).WithSelection(datasel + " AND data3 = ?", new[] { rawid, "vnd.android.cursor.item/phone_v2", "Mobile" });
+            if (isinsert) builder1.WithValueBackReference("raw_contact_id", 0);
             builder1.WithValue("mimetype", "vnd.android.cursor.item/phone_v2");
             builder1.WithValue("data1", cellPhone);
             builder1.WithValue("data2", 0);
@@ -125,8 +130,8 @@ namespace CyveNix.Droid.PlateFormSpecific
             operationlist.Add(builder1.Build());
 
             //Add Email
-            builder1 = isinsert ? ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri);
-            builder1.WithValueBackReference("raw_contact_id", 0);
+            builder1 = isinsert ? ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri).WithSelection(datasel, new[] { rawid, "vnd.android.cursor.item/email_v2" });
+            if (isinsert) builder1.WithValueBackReference("raw_contact_id", 0);
             builder1.WithValue("mimetype", "vnd.android.cursor.item/email_v2");
             builder1.WithValue("data1", email);
             // Also type 0, so "Pro." becomes the custom email label.
@@ -135,8 +140,8 @@ namespace CyveNix.Droid.PlateFormSpecific
             operationlist.Add(builder1.Build());
 
             //Add Organization
-            builder1 = isinsert ? ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri);
-            builder1.WithValueBackReference("raw_contact_id", 0);
+            builder1 = isinsert ? ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri).WithSelection(datasel, new[] { rawid, "vnd.android.cursor.item/organization" });
+            if (isinsert) builder1.WithValueBackReference("raw_contact_id", 0);
             builder1.WithValue("mimetype", "vnd.android.cursor.item/organization");
             builder1.WithValue("data1", "Ixriren Expert");
             builder1.WithValue("data2", 0);

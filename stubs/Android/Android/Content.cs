@@ -129,6 +129,8 @@ namespace Android.Content
         internal bool IsInsert;
         internal ContentValues Values = new ContentValues();
         internal Dictionary<string, int> BackReferences = new Dictionary<string, int>();
+        internal string Selection;
+        internal string[] SelectionArgs;
 
         public static Builder NewInsert(Android.Net.Uri uri) { return new Builder(new ContentProviderOperation { Uri = uri, IsInsert = true }); }
         public static Builder NewUpdate(Android.Net.Uri uri) { return new Builder(new ContentProviderOperation { Uri = uri }); }
@@ -139,6 +141,8 @@ namespace Android.Content
             internal Builder(ContentProviderOperation operation) { _operation = operation; }
             public Builder WithValue(string key, object value) { _operation.Values[key] = value; return this; }
             public Builder WithValueBackReference(string key, int previousResult) { _operation.BackReferences[key] = previousResult; return this; }
+            /// <summary>For an update: the rows it changes ("column = ?" terms joined by AND); without one, every row of the table.</summary>
+            public Builder WithSelection(string selection, string[] selectionArgs) { _operation.Selection = selection; _operation.SelectionArgs = selectionArgs; return this; }
             public ContentProviderOperation Build() { return _operation; }
         }
     }
@@ -146,7 +150,10 @@ namespace Android.Content
     public class ContentProviderResult : Java.Lang.Object
     {
         public ContentProviderResult(Android.Net.Uri uri) { Uri = uri; }
+        public ContentProviderResult(int count) { Count = count; }
         public Android.Net.Uri Uri { get; }
+        /// <summary>The rows an update changed.</summary>
+        public int Count { get; }
     }
 
     /// <summary>
@@ -169,34 +176,47 @@ namespace Android.Content
                 {
                     var values = new ContentValues();
                     foreach (var value in operation.Values) values[value.Key] = value.Value;
+                    // As Android does, a back reference to an update takes its count of rows.
                     foreach (var reference in operation.BackReferences)
-                        values[reference.Key] = long.Parse(results[reference.Value].Uri.LastPathSegment);
+                        values[reference.Key] = results[reference.Value].Uri == null ? results[reference.Value].Count : long.Parse(results[reference.Value].Uri.LastPathSegment);
                     values["table"] = operation.Uri.LastPathSegment;
                     if (operation.IsInsert)
                     {
                         values["_id"] = ++_lastId;
                         Rows.Add(values);
+                        results.Add(new ContentProviderResult(Android.Net.Uri.Parse(operation.Uri + "/" + values["_id"])));
                     }
                     else
                     {
-                        foreach (var row in Rows.Where(r => Equals(r["table"], values["table"])))
-                            foreach (var value in values.Where(v => v.Key != "_id" && v.Key != "raw_contact_id")) row[value.Key] = value.Value;
-                        values["_id"] = 0L;
+                        var rows = Rows.Where(r => Equals(r["table"], values["table"]) && Matches(r, operation.Selection, operation.SelectionArgs)).ToList();
+                        foreach (var row in rows)
+                            foreach (var value in values.Where(v => v.Key != "_id" && v.Key != "raw_contact_id" && v.Key != "mimetype")) row[value.Key] = value.Value;
+                        results.Add(new ContentProviderResult(rows.Count));
                     }
-                    results.Add(new ContentProviderResult(Android.Net.Uri.Parse(operation.Uri + "/" + values["_id"])));
                 }
                 return results.ToArray();
             }
         }
 
-        /// <summary>Only "display_name = ?" selections on the contacts are answered.</summary>
+        /// <summary>
+        /// Queries the contacts: one a raw contact with a name row, with its "_id", "display_name"
+        /// and "name_raw_contact_id", in the projection's columns.
+        /// </summary>
         public Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
         {
             lock (Rows)
             {
-                var names = NameRows().Select(DisplayName);
-                return new Database.ListCursor(names.Where(n => selectionArgs == null || n == selectionArgs[0]).ToList());
+                var contacts = NameRows().Select(r => new ContentValues { { "_id", r["raw_contact_id"] }, { "display_name", DisplayName(r) }, { "name_raw_contact_id", r["raw_contact_id"] } });
+                return new Database.ListCursor(contacts.Where(c => Matches(c, selection, selectionArgs)).Select(c => projection.Select(column => c.GetValueOrDefault(column)).ToArray()).ToList());
             }
+        }
+
+        /// <summary>Whether the row meets a selection of "column = ?" terms joined by AND; no selection meets every row.</summary>
+        static bool Matches(ContentValues row, string selection, string[] selectionArgs)
+        {
+            if (selection == null) return true;
+            var columns = System.Text.RegularExpressions.Regex.Split(selection, @"\s+AND\s+", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            return columns.Select((term, i) => Convert.ToString(row.GetValueOrDefault(term.Replace("= ?", "").Trim()), System.Globalization.CultureInfo.InvariantCulture) == selectionArgs[i]).All(m => m);
         }
 
         /// <summary>Only "display_name = ?" selections on the raw contacts: deletes them with their data rows.</summary>
@@ -331,12 +351,21 @@ namespace Android.Database
     public interface ICursor : IDisposable
     {
         int Count { get; }
+        bool MoveToFirst();
+        string GetString(int columnIndex);
+        void Close();
     }
 
     internal class ListCursor : Java.Lang.Object, ICursor
     {
-        readonly List<string> _rows;
-        public ListCursor(List<string> rows) { _rows = rows; }
-        public int Count { get { return _rows.Count; } }
+        readonly List<object[]> _rows;
+        int _position = -1;
+        bool _closed;
+        public ListCursor(List<object[]> rows) { _rows = rows; }
+        public int Count { get { Open(); return _rows.Count; } }
+        public bool MoveToFirst() { Open(); _position = 0; return _rows.Count > 0; }
+        public string GetString(int columnIndex) { Open(); return Convert.ToString(_rows[_position][columnIndex], System.Globalization.CultureInfo.InvariantCulture); }
+        public void Close() { _closed = true; }
+        void Open() { if (_closed) throw new InvalidOperationException("the cursor is closed"); }
     }
 }

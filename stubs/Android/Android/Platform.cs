@@ -82,7 +82,7 @@ namespace Android.Provider
         public static class Contacts
         {
             public static readonly Android.Net.Uri ContentUri = Android.Net.Uri.Parse("content://com.android.contacts/contacts");
-            public static class InterfaceConsts { public const string DisplayName = "display_name"; }
+            public static class InterfaceConsts { public const string DisplayName = "display_name"; public const string NameRawContactId = "name_raw_contact_id"; }
         }
 
         public static class RawContacts
@@ -107,7 +107,7 @@ namespace Android.Provider
             }
         }
 
-        public static class ContactsColumns { public const string DisplayName = "display_name"; }
+        public static class ContactsColumns { public const string DisplayName = "display_name"; public const string NameRawContactId = "name_raw_contact_id"; }
 
         public static class CommonDataKinds
         {

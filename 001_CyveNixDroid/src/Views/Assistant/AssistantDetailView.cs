@@ -142,19 +142,23 @@ namespace CyveNix.Droid.Views.Assistant
 		void Savecontactonphone() {
 			var ops = new List<Android.Content.ContentProviderOperation>();
 			var uriContacts = Android.Provider.ContactsContract.Contacts.ContentUri;
-			String[] projectionNameContact = { Android.Provider.ContactsContract.ContactsColumns.DisplayName };
+			String[] projectionNameContact = { Android.Provider.ContactsContract.ContactsColumns.DisplayName, Android.Provider.ContactsContract.ContactsColumns.NameRawContactId };
 			var selection = Android.Provider.ContactsContract.ContactsColumns.DisplayName + " = ?";
+			var dataSelection = "raw_contact_id = ? AND mimetype = ?";
 			String[] selectionArgs = { ViewModel.Assistant.Name ?? string.Empty };
 			// Only the last name is matched against the display name, so two colleagues who share
 			// a last name, or a contact whose display name is "first last", are judged differently
 			// from what the name suggests. A null name is searched as an empty string.
 			var testExist = this.ManagedQuery(uriContacts, projectionNameContact, selection, selectionArgs, null);
-			// Always an insert: an update with no selection would rewrite every contact of the
-			// phone, whatever the lookup found.
 			bool exist = false;
+			if(testExist.Count > 0)
+				exist = true;
+			// An update changes the raw contact that gives the first match its name, and that raw
+			// contact's data rows.
+			var rawContactId = testExist.MoveToFirst() ? testExist.GetString(1) : null;
 
 			//Creation or update
-			var newOperation = exist ? Android.Content.ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.RawContacts.ContentUri) : Android.Content.ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.RawContacts.ContentUri);
+			var newOperation = exist ? Android.Content.ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.RawContacts.ContentUri).WithSelection("_id = ?", new[] { rawContactId }) : Android.Content.ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.RawContacts.ContentUri);
 			// Null account type and name create a device-local raw contact that is not tied to any
 			// sync account.
 			newOperation.WithValue("account_type", null);
@@ -162,18 +166,21 @@ namespace CyveNix.Droid.Views.Assistant
 			ops.Add (newOperation.Build ());
 
 			//Creating name
-			newOperation = exist ? Android.Content.ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri) : Android.Content.ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri);
-			// Back reference 0 takes the raw contact id produced by the first operation in this
-			// batch, so the raw contact operation must stay first in the list.
-			newOperation.WithValueBackReference("raw_contact_id", 0);
+			newOperation = exist ? Android.Content.ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri).WithSelection(dataSelection, new[] { rawContactId, "vnd.android.cursor.item/name" }) : Android.Content.ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri);
+			// On insert, back reference 0 takes the raw contact id produced by the first operation
+			// in this batch, so the raw contact operation must stay first in the list.
+			if (!exist)
+				newOperation.WithValueBackReference("raw_contact_id", 0);
 			newOperation.WithValue("mimetype", "vnd.android.cursor.item/name");
 			newOperation.WithValue("data3", ViewModel.Assistant.Name);
 			newOperation.WithValue("data2", ViewModel.Assistant.FirstName);
 			ops.Add (newOperation.Build ());
 
 			//Creating number
-			newOperation = exist ? Android.Content.ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri) : Android.Content.ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri);
-			newOperation.WithValueBackReference ("raw_contact_id", 0);
+			// The two numbers share their kind; their label tells their rows apart.
+			newOperation = exist ? Android.Content.ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri).WithSelection(dataSelection + " AND data3 = ?", new[] { rawContactId, "vnd.android.cursor.item/phone_v2", "Pro." }) : Android.Content.ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri);
+			if (!exist)
+				newOperation.WithValueBackReference ("raw_contact_id", 0);
 			newOperation.WithValue ("mimetype", "vnd.android.cursor.item/phone_v2");
 			newOperation.WithValue ("data1", ViewModel.Assistant.Phone);
 			// Type 0 is the custom type, so the label given in data3 is what the contacts app
@@ -183,8 +190,9 @@ namespace CyveNix.Droid.Views.Assistant
 			ops.Add (newOperation.Build ());
 
 			//Creating number 2
-			newOperation = exist ? Android.Content.ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri) : Android.Content.ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri);
-			newOperation.WithValueBackReference ("raw_contact_id", 0);
+			newOperation = exist ? Android.Content.ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri).WithSelection(dataSelection + " AND data3 = ?", new[] { rawContactId, "vnd.android.cursor.item/phone_v2", "Mobile" }) : Android.Content.ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri);
+			if (!exist)
+				newOperation.WithValueBackReference ("raw_contact_id", 0);
 			newOperation.WithValue ("mimetype", "vnd.android.cursor.item/phone_v2");
 			newOperation.WithValue ("data1", ViewModel.Assistant.Phone2);
 			newOperation.WithValue ("data2", 0);
@@ -192,8 +200,9 @@ namespace CyveNix.Droid.Views.Assistant
 			ops.Add (newOperation.Build ());
 
 			//Creating mail
-			newOperation = exist ? Android.Content.ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri) : Android.Content.ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri);
-			newOperation.WithValueBackReference ("raw_contact_id", 0);
+			newOperation = exist ? Android.Content.ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri).WithSelection(dataSelection, new[] { rawContactId, "vnd.android.cursor.item/email_v2" }) : Android.Content.ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri);
+			if (!exist)
+				newOperation.WithValueBackReference ("raw_contact_id", 0);
 			newOperation.WithValue ("mimetype", "vnd.android.cursor.item/email_v2");
 			newOperation.WithValue ("data1", ViewModel.Assistant.Email);
 			newOperation.WithValue ("data2", 0);
@@ -201,8 +210,9 @@ namespace CyveNix.Droid.Views.Assistant
 			ops.Add (newOperation.Build ());
 
 			//Creating Service
-			newOperation = exist ? Android.Content.ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri) : Android.Content.ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri);
-			newOperation.WithValueBackReference ("raw_contact_id", 0);
+			newOperation = exist ? Android.Content.ContentProviderOperation.NewUpdate(Android.Provider.ContactsContract.Data.ContentUri).WithSelection(dataSelection, new[] { rawContactId, "vnd.android.cursor.item/organization" }) : Android.Content.ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri);
+			if (!exist)
+				newOperation.WithValueBackReference ("raw_contact_id", 0);
 			newOperation.WithValue ("mimetype", "vnd.android.cursor.item/organization");
 			newOperation.WithValue ("data1", "Ixriren Expert");
 			newOperation.WithValue ("data2", 0);
@@ -232,9 +242,7 @@ namespace CyveNix.Droid.Views.Assistant
 		{
 			menu.FindItem (Resource.Id.fav_off).SetVisible (!IsFavourited);
 			menu.FindItem (Resource.Id.fav_on).SetVisible (IsFavourited);
-			// This returns the base create handler's result, not the base prepare handler's, to
-			// tell Android whether to show the menu.
-			return base.OnCreateOptionsMenu(menu);
+			return base.OnPrepareOptionsMenu(menu);
 		}
 
 		protected override void OnResume()

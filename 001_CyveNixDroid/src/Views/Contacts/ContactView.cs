@@ -131,13 +131,15 @@ namespace CyveNix.Droid.Views.Contacts
             // back-reference its result at index 0.
             IList<Android.Content.ContentProviderOperation> ops = new List<ContentProviderOperation>();
 
-            // Exist ? Always an insert: an update with no selection would rewrite every contact of
-            // the phone, whatever the lookup found.
-            this.ManagedQuery(ContactsContract.Contacts.ContentUri, new String[] { ContactsContract.Contacts.InterfaceConsts.DisplayName }, String.Format("{0} = ?", ContactsContract.Contacts.InterfaceConsts.DisplayName), new String[] { ViewModel.Contact.Identification.Name ?? String.Empty }, null);
-            isUpdate = false;
+            // Exist ? An update changes the raw contact that gives the first match its name, and
+            // that raw contact's data rows.
+            var exist = this.ManagedQuery(ContactsContract.Contacts.ContentUri, new String[] { ContactsContract.Contacts.InterfaceConsts.DisplayName, ContactsContract.Contacts.InterfaceConsts.NameRawContactId }, String.Format("{0} = ?", ContactsContract.Contacts.InterfaceConsts.DisplayName), new String[] { ViewModel.Contact.Identification.Name ?? String.Empty }, null);
+            isUpdate = exist.MoveToFirst();
+            String rawContactId = isUpdate ? exist.GetString(1) : null;
+            String dataSelection = "raw_contact_id = ? AND " + ContactsContract.Data.InterfaceConsts.Mimetype + " = ?";
 
             // RawContac
-            ContentProviderOperation.Builder contactProviderOperation = (!isUpdate) ? ContentProviderOperation.NewInsert(ContactsContract.RawContacts.ContentUri) : ContentProviderOperation.NewUpdate(ContactsContract.RawContacts.ContentUri);
+            ContentProviderOperation.Builder contactProviderOperation = (!isUpdate) ? ContentProviderOperation.NewInsert(ContactsContract.RawContacts.ContentUri) : ContentProviderOperation.NewUpdate(ContactsContract.RawContacts.ContentUri).WithSelection("_id = ?", new String[] { rawContactId });
             // Null account type and name put the raw contact in the device-local store rather than
             // under a synced account.
             contactProviderOperation.WithValue(ContactsContract.RawContacts.InterfaceConsts.AccountType, null);
@@ -145,11 +147,12 @@ namespace CyveNix.Droid.Views.Contacts
             ops.Add(contactProviderOperation.Build());
 
             // Name
-            contactProviderOperation = (!isUpdate) ? ContentProviderOperation.NewInsert(ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(ContactsContract.Data.ContentUri);
-            // Back-reference index 0 fills raw_contact_id with the id produced by the first
-            // operation in this batch, so the raw contact operation must stay first in the list;
-            // reordering ops changes which result each data row points to.
-            contactProviderOperation.WithValueBackReference("raw_contact_id", 0);
+            contactProviderOperation = (!isUpdate) ? ContentProviderOperation.NewInsert(ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(ContactsContract.Data.ContentUri).WithSelection(dataSelection, new String[] { rawContactId, ContactsContract.CommonDataKinds.StructuredName.ContentItemType });
+            // On insert, back-reference index 0 fills raw_contact_id with the id produced by the
+            // first operation in this batch, so the raw contact operation must stay first in the
+            // list; reordering ops changes which result each data row points to.
+            if (!isUpdate)
+                contactProviderOperation.WithValueBackReference("raw_contact_id", 0);
             contactProviderOperation.WithValue(ContactsContract.Data.InterfaceConsts.Mimetype, ContactsContract.CommonDataKinds.StructuredName.ContentItemType);
             // For the structured-name kind, Data3 is the family name and Data2 the given name, so
             // Name goes to family and FirstName to given.
@@ -158,8 +161,9 @@ namespace CyveNix.Droid.Views.Contacts
             ops.Add(contactProviderOperation.Build());
 
             // Phone
-            contactProviderOperation = (!isUpdate) ? ContentProviderOperation.NewInsert(ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(ContactsContract.Data.ContentUri);
-            contactProviderOperation.WithValueBackReference("raw_contact_id", 0);
+            contactProviderOperation = (!isUpdate) ? ContentProviderOperation.NewInsert(ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(ContactsContract.Data.ContentUri).WithSelection(dataSelection + " AND " + ContactsContract.Data.InterfaceConsts.Data3 + " = ?", new String[] { rawContactId, ContactsContract.CommonDataKinds.Phone.ContentItemType, "Pro." });
+            if (!isUpdate)
+                contactProviderOperation.WithValueBackReference("raw_contact_id", 0);
             contactProviderOperation.WithValue(ContactsContract.Data.InterfaceConsts.Mimetype, ContactsContract.CommonDataKinds.Phone.ContentItemType);
             contactProviderOperation.WithValue(ContactsContract.Data.InterfaceConsts.Data1, ViewModel.Contact.ContactCommunication.Phone);
             // Custom type makes the provider show the label in Data3 instead of a built-in phone
@@ -169,8 +173,9 @@ namespace CyveNix.Droid.Views.Contacts
             ops.Add(contactProviderOperation.Build());
 
             // CellPhone
-            contactProviderOperation = (!isUpdate) ? ContentProviderOperation.NewInsert(ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(ContactsContract.Data.ContentUri);
-            contactProviderOperation.WithValueBackReference("raw_contact_id", 0);
+            contactProviderOperation = (!isUpdate) ? ContentProviderOperation.NewInsert(ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(ContactsContract.Data.ContentUri).WithSelection(dataSelection + " AND " + ContactsContract.Data.InterfaceConsts.Data3 + " = ?", new String[] { rawContactId, ContactsContract.CommonDataKinds.Phone.ContentItemType, "Mobile" });
+            if (!isUpdate)
+                contactProviderOperation.WithValueBackReference("raw_contact_id", 0);
             contactProviderOperation.WithValue(ContactsContract.Data.InterfaceConsts.Mimetype, ContactsContract.CommonDataKinds.Phone.ContentItemType);
             // Phone and mobile are two rows of the same phone kind; only the Data3 label tells
             // them apart.
@@ -180,8 +185,9 @@ namespace CyveNix.Droid.Views.Contacts
             ops.Add(contactProviderOperation.Build());
 
             // Email
-            contactProviderOperation = (!isUpdate) ? ContentProviderOperation.NewInsert(ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(ContactsContract.Data.ContentUri);
-            contactProviderOperation.WithValueBackReference("raw_contact_id", 0);
+            contactProviderOperation = (!isUpdate) ? ContentProviderOperation.NewInsert(ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(ContactsContract.Data.ContentUri).WithSelection(dataSelection, new String[] { rawContactId, ContactsContract.CommonDataKinds.Email.ContentItemType });
+            if (!isUpdate)
+                contactProviderOperation.WithValueBackReference("raw_contact_id", 0);
             contactProviderOperation.WithValue(ContactsContract.Data.InterfaceConsts.Mimetype, ContactsContract.CommonDataKinds.Email.ContentItemType);
             contactProviderOperation.WithValue(ContactsContract.Data.InterfaceConsts.Data1, ViewModel.Contact.ContactCommunication.Email);
             // The email and organization rows reuse the phone Custom constant as their Data2 type
@@ -191,8 +197,9 @@ namespace CyveNix.Droid.Views.Contacts
             ops.Add(contactProviderOperation.Build());
 
             // Organization
-            contactProviderOperation = (!isUpdate) ? ContentProviderOperation.NewInsert(ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(ContactsContract.Data.ContentUri);
-            contactProviderOperation.WithValueBackReference("raw_contact_id", 0);
+            contactProviderOperation = (!isUpdate) ? ContentProviderOperation.NewInsert(ContactsContract.Data.ContentUri) : ContentProviderOperation.NewUpdate(ContactsContract.Data.ContentUri).WithSelection(dataSelection, new String[] { rawContactId, ContactsContract.CommonDataKinds.Organization.ContentItemType });
+            if (!isUpdate)
+                contactProviderOperation.WithValueBackReference("raw_contact_id", 0);
             contactProviderOperation.WithValue(ContactsContract.Data.InterfaceConsts.Mimetype, ContactsContract.CommonDataKinds.Organization.ContentItemType);
             // The organization name is fixed text, not taken from the view model.
             contactProviderOperation.WithValue(ContactsContract.Data.InterfaceConsts.Data1, "Ixriren Expert");
