@@ -81,7 +81,7 @@ namespace CyveNix.Tests
             Open(4, "assistantsrecents_recentAssistants", 0);
             Assert.Contains("Lancer la géolocalisation ?", BackOfficeFixture.Do("tap assistant_detail_geoloc_button"));
             BackOfficeFixture.Do("press 1");
-            Assert.Equal("intent: android.intent.action.VIEW geo:0,0?q=5 rue de la République,Lyon", LastIntent());
+            Assert.Equal("intent: android.intent.action.VIEW geo:0,0?q=5%20rue%20de%20la%20R%C3%A9publique%2CLyon", LastIntent());
         }
 
         [Fact]

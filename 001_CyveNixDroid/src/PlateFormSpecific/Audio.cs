@@ -38,12 +38,10 @@ namespace CyveNix.Droid.PlateFormSpecific
                 folderStorage.Mkdirs();
             }
 
-            var sndPath = new Java.IO.File(App._dir, string.Format("myRecord_{0}.3gpp", Guid.NewGuid()));
+            var sndPath = new Java.IO.File(folderStorage, string.Format("myRecord_{0}.3gpp", Guid.NewGuid()));
 
-            // Concatenates two absolute paths, e.g. folder "/sdcard/Music/F" plus
-            // "/d/myRecord_x.3gpp" gives "/sdcard/Music/F/d/myRecord_x.3gpp"; one file per
-            // instance, shared by recording and playback.
-            _path = folderStorage.AbsolutePath + sndPath.AbsolutePath;
+            // One file per instance in that folder, shared by recording and playback.
+            _path = sndPath.AbsolutePath;
         }
 
         /// <summary>
@@ -97,12 +95,23 @@ namespace CyveNix.Droid.PlateFormSpecific
 
             // MediaRecorder requires this order: source, format, encoder, output file, prepare,
             // start; any other order throws IllegalStateException.
-            _recorder.SetAudioSource(AudioSource.Mic);
-            _recorder.SetOutputFormat(OutputFormat.ThreeGpp);
-            _recorder.SetAudioEncoder(AudioEncoder.AmrNb);
-            _recorder.SetOutputFile(_path);
-            _recorder.Prepare();
-            _recorder.Start();
+            try
+            {
+                _recorder.SetAudioSource(AudioSource.Mic);
+                _recorder.SetOutputFormat(OutputFormat.ThreeGpp);
+                _recorder.SetAudioEncoder(AudioEncoder.AmrNb);
+                _recorder.SetOutputFile(_path);
+                _recorder.Prepare();
+                _recorder.Start();
+            }
+            catch
+            {
+                // A recorder that cannot start stops the clock and is released.
+                _tm.Stop();
+                _recorder.Release();
+                _recorder = null;
+                throw;
+            }
 
             _isRecording = true;
 
@@ -157,13 +166,15 @@ namespace CyveNix.Droid.PlateFormSpecific
             _player.Prepare();
             _player.Start();
 
-            // Attached after Start; the timer stops at completion only when PlayingChanged is set.
+            // Attached after Start; at completion the timer stops and the player is released.
             _player.Completion += (sender, args) =>
             {
+                _tm.Stop();
+                _player.Release();
+                _player = null;
                 if (PlayingChanged != null)
                 {
                     PlayingChanged.Execute(false);
-                    _tm.Stop();
                 }
             };
         }
@@ -173,8 +184,8 @@ namespace CyveNix.Droid.PlateFormSpecific
         /// </summary>
         public void StopPlaySound()
         {
-            // Safe to call when nothing is playing (no player, or the one that measured a length);
-            // it then does nothing.
+            // Safe to call when nothing is playing (no player, or a finished one); it then does
+            // nothing.
             if (isPlaying())
             {
                 _tm.Stop();
@@ -193,14 +204,16 @@ namespace CyveNix.Droid.PlateFormSpecific
 
         public double GetAudioLength(byte[] sound)
         {
-            // Replaces _player with a prepared, unstarted player; Duration is in milliseconds, so
-            // 2500 returns 2.5 seconds.
-            _player = new MediaPlayer();
+            // A prepared, unstarted player of its own measures the sound and is released; Duration
+            // is in milliseconds, so 2500 returns 2.5 seconds.
+            var player = new MediaPlayer();
             System.IO.File.WriteAllBytes(_path, sound);
-            _player.SetDataSource(_path);
-            _player.Prepare();
+            player.SetDataSource(_path);
+            player.Prepare();
+            var length = player.Duration * 0.001;
+            player.Release();
 
-            return _player.Duration * 0.001;
+            return length;
         }
 
         void TmElapsed(object sender, ElapsedEventArgs e)

@@ -40,8 +40,8 @@ namespace CyveNix.Droid.PlateFormSpecific
         public void LaunchMap(string name, string tel, string adress)
         {
             // geo:0,0?q= asks the map app to search for the address text, not to show coordinates.
-            // The address is added without encoding.
-            var uri = Android.Net.Uri.Parse("geo:0,0?q=" + adress);
+            // The address is encoded as a query value.
+            var uri = Android.Net.Uri.Parse("geo:0,0?q=" + Uri.EscapeDataString(adress));
             var intent = new Intent(Intent.ActionView, uri);
             Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.StartActivity(intent);
         }
@@ -52,14 +52,14 @@ namespace CyveNix.Droid.PlateFormSpecific
         /// </summary>
         public void LaunchMap(Customer customer, string adress)
         {
-            var uri = Android.Net.Uri.Parse("geo:0,0?q=" + adress);
+            var uri = Android.Net.Uri.Parse("geo:0,0?q=" + Uri.EscapeDataString(adress));
             var intent = new Intent(Intent.ActionView, uri);
             Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.StartActivity(intent);
         }
 
         public void LaunchMap(Contributor contributor, string adress)
         {
-            var uri = Android.Net.Uri.Parse("geo:0,0?q=" + adress);
+            var uri = Android.Net.Uri.Parse("geo:0,0?q=" + Uri.EscapeDataString(adress));
             var intent = new Intent(Intent.ActionView, uri);
             Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.StartActivity(intent);
         }
@@ -67,7 +67,7 @@ namespace CyveNix.Droid.PlateFormSpecific
 
         public void LaunchMap(Assistant assistant, string adress)
         {
-            var uri = Android.Net.Uri.Parse("geo:0,0?q=" + adress);
+            var uri = Android.Net.Uri.Parse("geo:0,0?q=" + Uri.EscapeDataString(adress));
             var intent = new Intent(Intent.ActionView, uri);
             Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.StartActivity(intent);
         }

@@ -58,9 +58,15 @@ namespace CyveNix.Droid.PlateFormSpecific
 
         public Task<string> SaveStreamToFile(Stream content, string filename)
         {
-            // A stream that is not a MemoryStream becomes null here, and the copy then throws
-            // NullReferenceException.
-            return SaveStreamToFile(content as MemoryStream, filename);
+            // A stream that is not a MemoryStream is copied into one first; like the saved stream,
+            // it is disposed.
+            var memoryStream = content as MemoryStream;
+            if (memoryStream == null)
+            {
+                memoryStream = new MemoryStream();
+                using (content) content.CopyTo(memoryStream);
+            }
+            return SaveStreamToFile(memoryStream, filename);
         }
 
         public Task<string> LocalFileName(Document doc)

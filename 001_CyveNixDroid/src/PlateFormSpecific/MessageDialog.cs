@@ -72,18 +72,22 @@ namespace CyveNix.Droid.PlateFormSpecific
         }
 
         /// <summary>
-        /// Blocks on Result until a button is pressed. If called on the UI thread, the button
-        /// handlers can never run and the call never returns.
+        /// For a worker thread: the dialog is shown on the UI thread and the call blocks on Result
+        /// until a button is pressed. On the UI thread the button handlers could never run, so
+        /// the call is refused.
         /// </summary>
         public bool ShowConfirmSync(string message, string title, string OKButtonContent, string CancelButtonContent)
         {
             var tcs = new TaskCompletionSource<bool>();
+            if (Android.OS.Looper.MyLooper() == Android.OS.Looper.MainLooper)
+                throw new InvalidOperationException("La confirmation synchrone ne peut pas attendre sur le thread de l'interface.");
 
-            var builder = new AlertDialog.Builder(Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity);
+            var activity = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
+            var builder = new AlertDialog.Builder(activity);
             builder.SetTitle(title).SetMessage(message).SetCancelable(false)
                 .SetPositiveButton(OKButtonContent, (s, args) => tcs.SetResult(true))
                 .SetNegativeButton(CancelButtonContent, (s, args) => tcs.SetResult(false));
-            builder.Create().Show();
+            activity.RunOnUiThread(() => builder.Create().Show());
 
             return tcs.Task.Result;
         }
@@ -102,9 +106,9 @@ namespace CyveNix.Droid.PlateFormSpecific
             alert.SetPositiveButton(ButtonContent[0], delegate { tcs.SetResult(0); });
             alert.SetNeutralButton(ButtonContent[1], delegate { tcs.SetResult(1); });
             alert.SetNegativeButton(ButtonContent[2], delegate { tcs.SetResult(2); });
-            // This dialog stays cancellable. Dismissing it without pressing a button leaves the
-            // task unfinished.
-            alert.Show();
+            // This dialog stays cancellable. Dismissing it without pressing a button answers as
+            // the third button does.
+            alert.Show().CancelEvent += delegate { tcs.TrySetResult(2); };
 
             return tcs.Task;
         }

@@ -14,20 +14,23 @@ namespace CyveNix.Droid.PlateFormSpecific
     /// </summary>
     public class ShowWaiting : IShowWaitingView
     {
+        const int LoadingRequestCode = 1;
+        Android.App.Activity _caller;
+
         #region IShowWaitingView Members
 
         public void Show()
         {
            
             Intent intent = new Intent(Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity, typeof(LoadingActivity));
-            Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.StartActivity(intent);
+            _caller = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
+            _caller.StartActivityForResult(intent, LoadingRequestCode);
         }
 
         public void Hide()
         {
-            // Finishes whichever activity is on top. Hide must follow Show while LoadingActivity
-            // is still on top, or a different screen is closed.
-            Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.Finish();
+            // Finishes the LoadingActivity that Show started, also when it is not on top yet.
+            _caller.FinishActivity(LoadingRequestCode);
         }
 
         #endregion

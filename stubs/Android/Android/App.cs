@@ -174,6 +174,25 @@ namespace Android.App
 
         public void RunOnUiThread(Action action) { UiLoop.Post(action); }
 
+        readonly List<KeyValuePair<int, Intent>> _startedForResult = new List<KeyValuePair<int, Intent>>();
+
+        public void StartActivityForResult(Intent intent, int requestCode)
+        {
+            _startedForResult.Add(new KeyValuePair<int, Intent>(requestCode, intent));
+            StartActivity(intent);
+        }
+
+        /// <summary>Finishes the activities this one started with that request code, on top or not, once the starts asked before are done.</summary>
+        public void FinishActivity(int requestCode)
+        {
+            UiLoop.Post(() =>
+            {
+                List<Activity> started;
+                lock (Handset.Activities) started = Handset.Activities.Where(a => _startedForResult.Any(r => r.Key == requestCode && r.Value == a.Intent)).ToList();
+                foreach (var activity in started) activity.Finish();
+            });
+        }
+
         public virtual void Finish()
         {
             IsFinishing = true;
@@ -235,6 +254,15 @@ namespace Android.App
         public void Hide() { Dismiss(); }
 
         public void Dismiss() { lock (Handset.Dialogs) Handset.Dialogs.Remove(this); }
+
+        public event EventHandler CancelEvent;
+
+        /// <summary>Back or a tap outside a cancelable dialog: it closes and raises CancelEvent.</summary>
+        public void Cancel()
+        {
+            Dismiss();
+            CancelEvent?.Invoke(this, EventArgs.Empty);
+        }
 
         /// <summary>Presses button <paramref name="index"/> (0 = first printed) and closes the dialog.</summary>
         internal void Press(int index)

@@ -27,7 +27,8 @@ namespace Android.Media
         public void SetOutputFormat(OutputFormat format) { }
         public void SetAudioEncoder(AudioEncoder encoder) { }
         public void SetOutputFile(string path) { _path = path; }
-        public void Prepare() { Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(_path))); }
+        /// <summary>Opens the output file, as Android does: a missing folder fails.</summary>
+        public void Prepare() { File.Create(_path).Dispose(); }
         public void Start() { _start = DateTime.Now; Recording = true; Android.Host.Handset.Log("media: recording " + Path.GetFileName(_path)); }
         public void Stop()
         {

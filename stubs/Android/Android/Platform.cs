@@ -15,6 +15,13 @@ namespace Android.OS
 
     public interface IBinder { }
 
+    /// <summary>The message loops: the UI thread's is the only one the app's threads have.</summary>
+    public class Looper : Java.Lang.Object
+    {
+        public static Looper MainLooper { get; } = new Looper();
+        public static Looper MyLooper() { return UiLoop.IsUiThread ? MainLooper : null; }
+    }
+
     /// <summary>Killing the app's own process closes every screen of the app.</summary>
     public static class Process
     {

@@ -67,7 +67,7 @@ namespace Android.Host
                     {
                         var dialog = Handset.Dialogs.LastOrDefault();
                         var top = Handset.Top;
-                        if (dialog != null) { if (dialog.Cancelable) dialog.Dismiss(); }
+                        if (dialog != null) { if (dialog.Cancelable) dialog.Cancel(); }
                         // An open context menu is closed by Back, and nothing else happens.
                         else if (top?.ContextMenu != null) { top.ContextMenu = null; top.ContextMenuOwner = null; }
                         else top?.OnBackPressed();

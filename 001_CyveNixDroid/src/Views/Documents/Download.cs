@@ -83,7 +83,7 @@ namespace CyveNix.Droid.Views.Documents
             // same name is then opened for preview.
             var downloaded = await DownloadHelper.CreateDownloadTask(_url, docName, progressReporter);
 
-            _myProgressDialog.Hide();
+            _myProgressDialog.Dismiss();
 
             if (downloaded)
             {
