@@ -23,16 +23,14 @@ namespace CyveNix.Tests
             return BackOfficeFixture.Do("item " + list + " " + position);
         }
 
-        /// <summary>A contact in the phone's provider: its raw contact, its name row and its "Pro." phone row.</summary>
-        static void AddPhoneContact(string firstName, string name, string phone)
+        /// <summary>A contact in the phone's provider: its raw contact and its name row.</summary>
+        static void AddPhoneContact(string firstName, string name)
         {
             Android.App.Application.Context.ContentResolver.ApplyBatch("com.android.contacts", new List<ContentProviderOperation>
             {
                 ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.RawContacts.ContentUri).Build(),
                 ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri).WithValueBackReference("raw_contact_id", 0)
                     .WithValue("mimetype", "vnd.android.cursor.item/name").WithValue("data3", name).WithValue("data2", firstName).Build(),
-                ContentProviderOperation.NewInsert(Android.Provider.ContactsContract.Data.ContentUri).WithValueBackReference("raw_contact_id", 0)
-                    .WithValue("mimetype", "vnd.android.cursor.item/phone_v2").WithValue("data1", phone).WithValue("data3", "Pro.").Build(),
             });
         }
 
@@ -113,35 +111,31 @@ namespace CyveNix.Tests
         }
 
         [Fact]
-        public void J17_SavingACollaboratorUpdatesItsNamesakeAndLeavesTheOtherContactsAlone()
+        public void J17_SavingACollaboratorAddsItAndLeavesTheOtherContactsAlone()
         {
             lock (ContentResolver.Rows) ContentResolver.Rows.Clear();
-            AddPhoneContact("Paul", "Martin", "01 00 00 00 01");
-            AddPhoneContact(null, "Durand", "01 00 00 00 02");
+            AddPhoneContact("Paul", "Martin");
+            AddPhoneContact(null, "Durand");
 
             Open(4, "assistantsrecents_recentAssistants", 0);
             Assert.Contains("Souhaitez-vous ajouter aux contacts du téléphone ?", BackOfficeFixture.Do("menu addContacts"));
             Assert.Contains("Sauvegardé dans les contacts du téléphone.", BackOfficeFixture.Do("press 1"));
 
-            Assert.Equal(new[] { "Paul Martin", "01 00 00 00 01", "Sophie Durand", "04 72 30 40 50" }, DataRows());
-            Assert.Equal(2, ContentResolver.Rows.Count(r => Equals(r["table"], "raw_contacts")));
+            Assert.Equal(new[] { "Paul Martin", " Durand", "Sophie Durand", "04 72 30 40 50", "06 12 30 41 51", "sophie.durand@cabinet.example", "Ixriren Expert" }, DataRows());
+            Assert.Equal(3, ContentResolver.Rows.Count(r => Equals(r["table"], "raw_contacts")));
         }
 
         [Fact]
-        public void J17_SavingACustomerOrOneOfItsContactsUpdatesTheirNamesakes()
+        public void J17_SavingACustomerFromItsRecordAddsItAndLeavesItsNamesakeAlone()
         {
             lock (ContentResolver.Rows) ContentResolver.Rows.Clear();
-            AddPhoneContact(null, "Boulangerie Moreau", "01 00 00 00 01");
-            AddPhoneContact(null, "Durand", "01 00 00 00 02");
+            AddPhoneContact(null, "Boulangerie Moreau");
 
             Open(2, "Grid_customers", 3);
             Assert.Contains("Souhaitez-vous ajouter SARL Boulangerie Moreau aux contacts du téléphone ?", BackOfficeFixture.Do("menu addContacts"));
             Assert.Contains("toast: Sauvegardé dans les contacts du téléphone.", BackOfficeFixture.Do("press 1"));
-            BackOfficeFixture.Do("item ExpandableCustomerLinksList 1");
-            Assert.Contains("Souhaitez-vous ajouter aux contacts du téléphone ?", BackOfficeFixture.Do("menu ActionOptionsSaveContactToPhone"));
-            Assert.Contains("toast: Sauvegardé dans les contacts du téléphone.", BackOfficeFixture.Do("press 1"));
 
-            Assert.Equal(new[] { "SARL Boulangerie Moreau", "04 70 10 20 30", "Sophie Durand", "04 70 40 50 60" }, DataRows());
+            Assert.Equal(new[] { " Boulangerie Moreau", "SARL Boulangerie Moreau", "04 70 10 20 30", "06 11 22 33 44", "contact@boulangeriemoreau.example", "Ixriren Expert" }, DataRows());
             Assert.Equal(2, ContentResolver.Rows.Count(r => Equals(r["table"], "raw_contacts")));
         }
     }

@@ -85,10 +85,11 @@ namespace CyveNix.Droid.PlateFormSpecific
             // Looks up an existing contact whose display name equals the surname alone; a null
             // name is searched as an empty string.
             var cursSor = getcontact.ApplicationContext.ContentResolver.Query(phoneUrl, pronames, prosel, new[] { name ?? string.Empty }, null);
-            // Zero matches build an insert batch; a match builds an update batch of the raw contact
-            // that gives the first match its name, and of that raw contact's data rows.
-            isinsert = !cursSor.MoveToFirst();
-            string rawid = isinsert ? null : cursSor.GetString(1);
+            // Always an insert batch: an update would rewrite the contact the lookup found, a
+            // namesake of the user's own. An update batch would select the raw contact that gives
+            // the first match its name, and that raw contact's data rows.
+            isinsert = true;
+            string rawid = cursSor.MoveToFirst() ? cursSor.GetString(1) : null;
             cursSor.Close();
 
             //add Parent Contact

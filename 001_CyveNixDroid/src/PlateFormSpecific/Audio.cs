@@ -148,6 +148,8 @@ namespace CyveNix.Droid.PlateFormSpecific
         /// </summary>
         public void StartPlaySound(byte[] sound)
         {
+            // A sound still playing is stopped first, its player and clock released.
+            StopPlaySound();
             _mOffset = new TimeSpan(0);
             _mStartTime = DateTime.Now;
 
@@ -170,8 +172,9 @@ namespace CyveNix.Droid.PlateFormSpecific
             _player.Completion += (sender, args) =>
             {
                 _tm.Stop();
-                _player.Release();
-                _player = null;
+                ((MediaPlayer)sender).Release();
+                if (_player == sender)
+                    _player = null;
                 if (PlayingChanged != null)
                 {
                     PlayingChanged.Execute(false);

@@ -150,11 +150,10 @@ namespace CyveNix.Droid.Views.Assistant
 			// a last name, or a contact whose display name is "first last", are judged differently
 			// from what the name suggests. A null name is searched as an empty string.
 			var testExist = this.ManagedQuery(uriContacts, projectionNameContact, selection, selectionArgs, null);
+			// Always an insert: an update would rewrite the contact the lookup found, a namesake of
+			// the user's own. An update would change the raw contact that gives the first match its
+			// name, and that raw contact's data rows.
 			bool exist = false;
-			if(testExist.Count > 0)
-				exist = true;
-			// An update changes the raw contact that gives the first match its name, and that raw
-			// contact's data rows.
 			var rawContactId = testExist.MoveToFirst() ? testExist.GetString(1) : null;
 
 			//Creation or update

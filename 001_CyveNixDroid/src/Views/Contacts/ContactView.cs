@@ -131,11 +131,12 @@ namespace CyveNix.Droid.Views.Contacts
             // back-reference its result at index 0.
             IList<Android.Content.ContentProviderOperation> ops = new List<ContentProviderOperation>();
 
-            // Exist ? An update changes the raw contact that gives the first match its name, and
-            // that raw contact's data rows.
+            // Exist ? Always an insert: an update would rewrite the contact the lookup found, a
+            // namesake of the user's own. An update would change the raw contact that gives the
+            // first match its name, and that raw contact's data rows.
             var exist = this.ManagedQuery(ContactsContract.Contacts.ContentUri, new String[] { ContactsContract.Contacts.InterfaceConsts.DisplayName, ContactsContract.Contacts.InterfaceConsts.NameRawContactId }, String.Format("{0} = ?", ContactsContract.Contacts.InterfaceConsts.DisplayName), new String[] { ViewModel.Contact.Identification.Name ?? String.Empty }, null);
-            isUpdate = exist.MoveToFirst();
-            String rawContactId = isUpdate ? exist.GetString(1) : null;
+            String rawContactId = exist.MoveToFirst() ? exist.GetString(1) : null;
+            isUpdate = false;
             String dataSelection = "raw_contact_id = ? AND " + ContactsContract.Data.InterfaceConsts.Mimetype + " = ?";
 
             // RawContac
