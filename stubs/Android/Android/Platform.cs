@@ -15,6 +15,13 @@ namespace Android.OS
 
     public interface IBinder { }
 
+    /// <summary>The message loops: the UI thread's is the only one the app's threads have.</summary>
+    public class Looper : Java.Lang.Object
+    {
+        public static Looper MainLooper { get; } = new Looper();
+        public static Looper MyLooper() { return UiLoop.IsUiThread ? MainLooper : null; }
+    }
+
     /// <summary>Killing the app's own process closes every screen of the app.</summary>
     public static class Process
     {
@@ -82,7 +89,7 @@ namespace Android.Provider
         public static class Contacts
         {
             public static readonly Android.Net.Uri ContentUri = Android.Net.Uri.Parse("content://com.android.contacts/contacts");
-            public static class InterfaceConsts { public const string DisplayName = "display_name"; }
+            public static class InterfaceConsts { public const string DisplayName = "display_name"; public const string NameRawContactId = "name_raw_contact_id"; }
         }
 
         public static class RawContacts
@@ -107,7 +114,7 @@ namespace Android.Provider
             }
         }
 
-        public static class ContactsColumns { public const string DisplayName = "display_name"; }
+        public static class ContactsColumns { public const string DisplayName = "display_name"; public const string NameRawContactId = "name_raw_contact_id"; }
 
         public static class CommonDataKinds
         {
