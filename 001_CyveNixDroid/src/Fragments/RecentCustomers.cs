@@ -135,9 +135,10 @@ namespace CyveNix.Droid.Fragments
 			// is still loading (or not there yet).
 			waiting = _menu.FindItem(Resource.Id.img_loading);
 			waiting.SetIcon (Resource.Drawable.loading);
-			waiting.SetVisible(VM == null || VM.IsBusy);
+			var loading = VM == null || VM.IsBusy;
+			waiting.SetVisible(loading);
 			_animation = (AnimationDrawable)waiting.Icon;
-			if (VM == null || VM.IsBusy)
+			if (loading)
 				_animation.Start ();
 
         }

@@ -62,9 +62,10 @@ namespace CyveNix.Droid.Views.Assistant
             _menu = menu;
             waiting = _menu.FindItem(Resource.Id.loading);
             waiting.SetIcon(Resource.Drawable.loading_animation);
-            waiting.SetVisible(VM == null || VM.IsBusy);
+            var loading = VM == null || VM.IsBusy;
+            waiting.SetVisible(loading);
             _animation = (AnimationDrawable)waiting.Icon; 
-            if (VM == null || VM.IsBusy)
+            if (loading)
                 _animation.Start();
         }
 
