@@ -151,7 +151,7 @@ namespace CyveNix.Core
 				{
 					// LinkType 0 marks top-level cupboards, 1 workbooks and 2 inserts; results are
 					// ordered by Code.
-					return connectionDocumentTree.GetAllWithChildren<DocumentTree>(x => x.TreeType == type && (int)x.LinkType == 0).OrderBy(x => x.Code).ToList();
+					return connectionDocumentTree.GetAllWithChildren<DocumentTree>(x => x.TreeType == type && x.LinkType == LinkType.Cupboard).OrderBy(x => x.Code).ToList();
 				}
 			});
 		}
@@ -169,7 +169,7 @@ namespace CyveNix.Core
 				{
 					// Workbooks are matched by code prefix, so every workbook whose Code starts
 					// with the cupboard code is returned.
-					return connectionDocumentTree.GetAllWithChildren<DocumentTree>(x => x.Code.StartsWith(code) && (int)x.LinkType == 1).OrderBy(x => x.Code).ToList();
+					return connectionDocumentTree.GetAllWithChildren<DocumentTree>(x => x.Code.StartsWith(code) && x.LinkType == LinkType.Workbook).OrderBy(x => x.Code).ToList();
 				}
 			});
 		}
@@ -185,7 +185,7 @@ namespace CyveNix.Core
 			{
 				lock (connectionDocumentTree)
 				{
-					return connectionDocumentTree.GetAllWithChildren<DocumentTree>(x => x.Code.StartsWith(code) && (int)x.LinkType == 2).OrderBy(x => x.Code).ToList();
+					return connectionDocumentTree.GetAllWithChildren<DocumentTree>(x => x.Code.StartsWith(code) && x.LinkType == LinkType.Inset).OrderBy(x => x.Code).ToList();
 				}
 			});
 		}

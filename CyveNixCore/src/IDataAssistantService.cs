@@ -12,6 +12,6 @@ namespace CyveNix.Core
     public interface IDataAssistantService : IDisposable
     {
         Task<List<Assistant>> GetOfflineAssistants();
-        Task SetOfflineAssistants(List<Assistant> contacts);
+        Task SetOfflineAssistants(List<Assistant> assistants);
     }
 }

@@ -34,7 +34,7 @@ namespace CyveNix.Core {
 
         #region customer => contributors
         Task<List<Contributor>> GetOfflineCustomerContributors(string CustomerId);
-        Task SetOfflineCustomerContributors(List<Contributor> contacts, string CustomerId);
+        Task SetOfflineCustomerContributors(List<Contributor> contribs, string CustomerId);
         #endregion
 
         #region Get contact
@@ -46,7 +46,7 @@ namespace CyveNix.Core {
         /// Dossiers are looked up by a text filter rather than by identifier.
         /// </summary>
         Task<List<Dossier>> GetOfflineDossiers(string contains);
-        Task SetOfflineDossiers(List<Dossier> ids);
+        Task SetOfflineDossiers(List<Dossier> dossiers);
         #endregion
 
     }

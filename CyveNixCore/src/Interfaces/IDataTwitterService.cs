@@ -15,9 +15,9 @@ namespace CyveNix.Core.Interfaces {
         /// </summary>
         Task<String[]> GetFeedsName();
         String GetFeedCaption(String name);
-        void Insert(Feed feeds);
+        void Insert(Feed feed);
 
-        void Insert(IEnumerable<Feed> feed);
+        void Insert(IEnumerable<Feed> feeds);
         void Update(Feed feed);
         void Delete(Feed feed);
         void DeleteAll();

@@ -247,7 +247,7 @@ namespace CyveNix.Core.Services
 			{
 				Name = "basicHttpBinding",
 				MaxBufferSize = int.MaxValue,
-				MaxReceivedMessageSize = 2147483647
+				MaxReceivedMessageSize = int.MaxValue
 			};
 			TimeSpan timeout = new TimeSpan(0, 0, 30);
 			binding.SendTimeout = timeout;
@@ -1009,8 +1009,7 @@ namespace CyveNix.Core.Services
 				if (objectType == typeof(byte[]))
 					return bytes;
 
-				var instance = new List<byte>(bytes);
-				return instance;
+				return new List<byte>(bytes);
 			}
 		}
 	}

@@ -22,8 +22,7 @@ namespace CyveNix.Core.Services
             try
             {
                 var result = await client.GetStringAsync(url);
-                var payload = result;
-                return await DeserializeObjectAsync<RootObject>(payload);
+                return await DeserializeObjectAsync<RootObject>(result);
             }
             catch (Exception ex)
             {

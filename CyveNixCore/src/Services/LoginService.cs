@@ -38,8 +38,7 @@ namespace CyveNix.Core.Services
             Uri.EscapeDataString(folder ?? string.Empty));
          var httpResult = await httpClient.GetStringAsync(getLoginUrl);
 
-         var result = await this.DeserializeObjectAsync<IxrirenExpertLogin>(httpResult);
-         return result;
+         return await this.DeserializeObjectAsync<IxrirenExpertLogin>(httpResult);
       }
 
       /// <summary>

@@ -50,8 +50,7 @@ namespace CyveNix.Core.Services
 
         protected HttpClient CreateClientNoHandler()
         {
-            var httpClient = new HttpClient ();
-            return httpClient;
+            return new HttpClient ();
         }
 
         /// <summary>

@@ -230,7 +230,7 @@ namespace CyveNix.Core.ViewModels
         /// Exposes the live list, not a copy; changes made by a caller change what this view model
         /// tracks.
         /// </summary>
-        public List<System.ComponentModel.PropertyChangedEventHandler> ProperyChangeEvocatonList
+        public List<System.ComponentModel.PropertyChangedEventHandler> PropertyChangedInvocationList
         {
 
             get

@@ -307,8 +307,7 @@ namespace CyveNix.Core.ViewModels
                         foreach (var rssItem in rssResults)
                         {
                             // Mise à jour d'auteurs plus Ixriren-friendly:
-                            var fname = _dataTwitterService.GetFeedCaption(rssItem.Author);
-                            rssItem.Author = fname;
+                            rssItem.Author = _dataTwitterService.GetFeedCaption(rssItem.Author);
 
                             // Cleanup Html Tags:
                             rssItem.Description = HtmlToPlainText(rssItem.Description);

@@ -16,7 +16,7 @@ namespace CyveNix.Core.Services.Customers
 
 		SQLiteConnection connectionCustomer;
 		SQLiteConnection connectionCustomerId;
-        SQLiteConnection connectionConstributor;
+        SQLiteConnection connectionContributor;
         SQLiteConnection connectionContact;
 
         SQLiteConnection connectionDossier;
@@ -33,8 +33,8 @@ namespace CyveNix.Core.Services.Customers
             connectionCustomerId = new SQLiteConnection(sqlitePlatform, PathFinder.FindPath("_customerids.sql"));
             connectionCustomerId.CreateTable<CustomerId>(CreateFlags.ImplicitPK);
 
-            connectionConstributor = new SQLiteConnection(sqlitePlatform, PathFinder.FindPath("_contributors.sql"));
-            connectionConstributor.CreateTable<Contributor>(CreateFlags.ImplicitPK);
+            connectionContributor = new SQLiteConnection(sqlitePlatform, PathFinder.FindPath("_contributors.sql"));
+            connectionContributor.CreateTable<Contributor>(CreateFlags.ImplicitPK);
 
             connectionContact = new SQLiteConnection(sqlitePlatform, PathFinder.FindPath("_contacts.sql"));
             connectionContact.CreateTable<Models.Persons.Contact>(CreateFlags.ImplicitPK);
@@ -54,8 +54,8 @@ namespace CyveNix.Core.Services.Customers
 			connectionCustomerId.Close();
 			connectionCustomerId = null;
 
-            connectionConstributor.Close();
-            connectionConstributor = null;
+            connectionContributor.Close();
+            connectionContributor = null;
 
             connectionContact.Close();
             connectionContact = null;
@@ -190,9 +190,9 @@ namespace CyveNix.Core.Services.Customers
         {
             return Task.Factory.StartNew(() =>
             {
-                lock (connectionConstributor)
+                lock (connectionContributor)
                 {
-                    return connectionConstributor.GetAllWithChildren<Contributor>(x => x.ParentCustomerCode == customerId).OrderBy(x => x.Fonction).ToList();
+                    return connectionContributor.GetAllWithChildren<Contributor>(x => x.ParentCustomerCode == customerId).OrderBy(x => x.Fonction).ToList();
                 }
             });
         }
@@ -204,18 +204,18 @@ namespace CyveNix.Core.Services.Customers
                 if (contribs == null)
                     return;
 
-                lock (connectionConstributor)
+                lock (connectionContributor)
                 {
                     // Same replace rule as contacts: old contributors of the customer are deleted,
                     // then the given list is stamped and inserted.
-                    var ids = connectionConstributor.GetAllWithChildren<Contributor>(x => x.ParentCustomerCode == customerId).Select(x => x.Id).ToList();
+                    var ids = connectionContributor.GetAllWithChildren<Contributor>(x => x.ParentCustomerCode == customerId).Select(x => x.Id).ToList();
                     foreach (var id in ids)
-                       connectionConstributor.Delete<Contributor>(id);
+                       connectionContributor.Delete<Contributor>(id);
 
                     foreach (var x in contribs)
                         x.ParentCustomerCode = customerId;
 
-                    connectionConstributor.InsertOrReplaceAllWithChildren(contribs, false);
+                    connectionContributor.InsertOrReplaceAllWithChildren(contribs, false);
                 }
             });
         }
@@ -295,22 +295,22 @@ namespace CyveNix.Core.Services.Customers
                 });
         }
 
-        public Task SetOfflineDossiers(List<Models.Dossier.Dossier> ids)
+        public Task SetOfflineDossiers(List<Models.Dossier.Dossier> dossiers)
 		{
 			return Task.Factory.StartNew(() =>
 				{
                     // Null or empty input is ignored so the stored dossiers are not touched.
-                    if (ids == null)
+                    if (dossiers == null)
                         return;
 
-                    if (ids.Count == 0)
+                    if (dossiers.Count == 0)
                         return;
 
 					lock (connectionDossier)
 					{
 						try
 						{
-							connectionDossier.InsertOrReplaceAllWithChildren(ids, false);
+							connectionDossier.InsertOrReplaceAllWithChildren(dossiers, false);
 						}
 						catch(Exception e)
 						{

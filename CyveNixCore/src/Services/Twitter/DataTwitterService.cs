@@ -63,19 +63,19 @@ namespace CyveNix.Core.Services.Twitter
             }
         }
 
-        public void Insert(Feed feeds)
+        public void Insert(Feed feed)
         {
             lock (_connection)
             {
-                if (feeds.ID > 0) _connection.Update(feeds); else _connection.Insert(feeds);
+                if (feed.ID > 0) _connection.Update(feed); else _connection.Insert(feed);
             }
         }
 
-        public void Insert(IEnumerable<Feed> feed)
+        public void Insert(IEnumerable<Feed> feeds)
         {
             lock (_connection)
             {
-                _connection.InsertAll(feed);
+                _connection.InsertAll(feeds);
             }
         }
 

@@ -26,7 +26,7 @@ namespace CyveNix.Core.ViewModels.Assistant
         private MvxCommand<string> _makeDirectSMSCommand;
         private MvxCommand _makeEmailCommand;
         private MvxCommand _makeMapCommand;
-        private MvxCommand _toggleFavortiteCommand;
+        private MvxCommand _toggleFavoriteCommand;
 
         public void Init(CyveNix.Core.Models.Persons.Assistant assistant)
         {
@@ -190,7 +190,7 @@ namespace CyveNix.Core.ViewModels.Assistant
         {
             get
             {
-                return _toggleFavortiteCommand ?? (_toggleFavortiteCommand = new MvxCommand(ToggleFavorite));
+                return _toggleFavoriteCommand ?? (_toggleFavoriteCommand = new MvxCommand(ToggleFavorite));
             }
         }
        

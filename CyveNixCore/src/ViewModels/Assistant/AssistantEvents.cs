@@ -24,7 +24,7 @@ namespace CyveNix.Core.ViewModels.Assistant
 
             GoPopupCommand = new MvxCommand<object>((obj) =>
             {
-                Mvx.Resolve<IPopup>().GoPopup((CyveNix.Core.Models.Persons.Assistant)assistant, obj);
+                Mvx.Resolve<IPopup>().GoPopup(assistant, obj);
             });
         }
 

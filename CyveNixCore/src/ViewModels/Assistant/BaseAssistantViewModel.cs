@@ -19,14 +19,14 @@ namespace CyveNix.Core.ViewModels.Assistant
     {
         #region private & constructor
 
-        protected readonly IFavoriteDataAssistantService DataAssistantervice;
+        protected readonly IFavoriteDataAssistantService FavoriteDataAssistantService;
         private ObservableCollection<AssistantEvents> _favouritesAssistants;
 
         private MvxCommand _reloadFavoriteCommand;
 
         public BaseAssistantViewModel()
         {
-            DataAssistantervice = Mvx.Resolve<IFavoriteDataAssistantService>();
+            FavoriteDataAssistantService = Mvx.Resolve<IFavoriteDataAssistantService>();
             _favouritesAssistants = new ObservableCollection<AssistantEvents>();
         }
 
@@ -87,7 +87,7 @@ namespace CyveNix.Core.ViewModels.Assistant
                     FavouritesAssistants.Clear();
                     // Blocks on the store's task with Result; a failure surfaces wrapped in an
                     // AggregateException and goes to Throw.
-                    foreach (var assistant in DataAssistantervice.GetAssistants().Result)
+                    foreach (var assistant in FavoriteDataAssistantService.GetAssistants().Result)
                     {
 						if (assistant != null) {
 							// Everything read from the favourites store is a favourite by
@@ -141,16 +141,16 @@ namespace CyveNix.Core.ViewModels.Assistant
             }
         }
 
-        public CyveNix.Core.Models.Persons.Assistant GetFavoriteAssistants(string customerCode)
+        public CyveNix.Core.Models.Persons.Assistant GetFavoriteAssistants(string assistantCode)
         {
-            return DataAssistantervice.GetFavourites(customerCode);
+            return FavoriteDataAssistantService.GetFavourites(assistantCode);
         }
 
         public bool GetFavorite(string assistantCode)
         {
             // An assistant counts as favourite exactly when the store returns a non-null entry for
             // its code.
-            return DataAssistantervice.GetFavourites(assistantCode) != null;
+            return FavoriteDataAssistantService.GetFavourites(assistantCode) != null;
         }
         #endregion
 
@@ -158,12 +158,12 @@ namespace CyveNix.Core.ViewModels.Assistant
 
         protected void DoDelete(CyveNix.Core.Models.Persons.Assistant assistant)
         {
-            DataAssistantervice.Delete(assistant);
+            FavoriteDataAssistantService.Delete(assistant);
         }
 
         protected void DoInsert(CyveNix.Core.Models.Persons.Assistant assistant)
         {
-            DataAssistantervice.Insert(assistant);
+            FavoriteDataAssistantService.Insert(assistant);
         }
         #endregion
 

@@ -157,14 +157,12 @@ namespace CyveNix.Core.ViewModels.Customers
 		/// </summary>
 		public CustomerIdEvents CreateEvent(CustomerId customerId)
 		{
-			var customeridevents = new CustomerIdEvents(customerId, new MvxCommand(() => 
+			return new CustomerIdEvents(customerId, new MvxCommand(() => 
 			{
 				this.ToggleFavorite(customerId);
 				
 			}
 			), new MvxCommand(() => this.DoCustomerSelect(customerId)));
-			
-			return customeridevents;
 		}
 		#endregion
 		#endregion

@@ -90,18 +90,17 @@ namespace CyveNix.Core.ViewModels.Customers
 			
 			try
 			{
-				ICyveNixService cyveNixService = this._cyveNixService;
 				// "C" loads a customer contact and "Y" a directory contact; any other type leaves
 				// Contact unchanged but still sets the title and raises the change.
 				switch (this._type)
 				{
 					case "C":
-						CustomerContactRootObject customerContactRootObject = await cyveNixService.FindOneCustomerContact(this._contactCode, _number);
-						this.Contact = (Contact)Contact.ContactFormatted(customerContactRootObject.Contact);
+						CustomerContactRootObject customerContactRootObject = await this._cyveNixService.FindOneCustomerContact(this._contactCode, _number);
+						this.Contact = Contact.ContactFormatted(customerContactRootObject.Contact);
 						break;
 					case "Y":
-						YearBookContactRootObject yearBookContactRootObject = await cyveNixService.FindOneYearBookContact(this._contactCode, _number);
-						this.Contact = (Contact)Contact.ContactFormatted(yearBookContactRootObject.Contact);
+						YearBookContactRootObject yearBookContactRootObject = await this._cyveNixService.FindOneYearBookContact(this._contactCode, _number);
+						this.Contact = Contact.ContactFormatted(yearBookContactRootObject.Contact);
 						break;
 				}
 				if (Mvx.Resolve<IDevice>().isAndroid || Mvx.Resolve<IDevice>().isWindowsPhone)
@@ -130,7 +129,7 @@ namespace CyveNix.Core.ViewModels.Customers
 		{
 				// Picks the landline when the argument is "Phone" and the cell phone for anything
 				// else, then hands it to validation with the call as the next step.
-				var validatedNumber = await Validator.ValidatePhoneNumber((who=="Phone")?Contact.ContactCommunication.Phone:Contact.ContactCommunication.CellPhone, Contact.Identification.FullName, eNextAction.eNextCall);
+				await Validator.ValidatePhoneNumber((who=="Phone")?Contact.ContactCommunication.Phone:Contact.ContactCommunication.CellPhone, Contact.Identification.FullName, eNextAction.eNextCall);
 		}
 		#endregion
 
@@ -158,7 +157,7 @@ namespace CyveNix.Core.ViewModels.Customers
 		private async void DoMakeSMSCommand(string who)
 		{
 			// Same number choice as the call, but validation is followed by a text message.
-			var validatedNumber = await Validator.ValidatePhoneNumber((who == "Phone") ? Contact.ContactCommunication.Phone : Contact.ContactCommunication.CellPhone, Contact.Identification.FullName, eNextAction.eNextSMS);
+			await Validator.ValidatePhoneNumber((who == "Phone") ? Contact.ContactCommunication.Phone : Contact.ContactCommunication.CellPhone, Contact.Identification.FullName, eNextAction.eNextSMS);
 		}
 		#endregion
 
@@ -186,7 +185,7 @@ namespace CyveNix.Core.ViewModels.Customers
 		/// </summary>
 		private async void DoMakeEmailCommand()
 		{
-				var validatedMail = await Validator.ValidateMail(Contact.ContactCommunication.Email);
+				await Validator.ValidateMail(Contact.ContactCommunication.Email);
 			
 		}
 		#endregion

@@ -334,9 +334,7 @@ namespace CyveNix.Core.ViewModels.Customers
 
             try
             {
-                var responseObject = await _cyveNixService.FindOneCustomer(_customerCode);
-
-                CustomerRootObject myRootObj = responseObject;
+                CustomerRootObject myRootObj = await _cyveNixService.FindOneCustomer(_customerCode);
 
                 if (myRootObj != null)
                 {

@@ -75,7 +75,7 @@ namespace CyveNix.Core.ViewModels.Customers
             set
             {
                 base.SelectedCupboard = value;
-                ReFrehdocumentIfNeeded();
+                RefreshDocumentsIfNeeded();
             }
         }
 
@@ -85,7 +85,7 @@ namespace CyveNix.Core.ViewModels.Customers
             set
             {
                 base.SelectedWorkBook = value;
-                ReFrehdocumentIfNeeded();
+                RefreshDocumentsIfNeeded();
             }
         }
 
@@ -95,7 +95,7 @@ namespace CyveNix.Core.ViewModels.Customers
             set
             {
                 base.SelectedInsert = value;
-                ReFrehdocumentIfNeeded();
+                RefreshDocumentsIfNeeded();
             }
         }
 
@@ -103,7 +103,7 @@ namespace CyveNix.Core.ViewModels.Customers
         /// Reloads only when the selected tree node yields a different code, so reselecting the
         /// same node keeps the loaded pages.
         /// </summary>
-        private void ReFrehdocumentIfNeeded()
+        private void RefreshDocumentsIfNeeded()
         {
             if (this.lastCodeGed != this.GetLastCode())
             {

@@ -67,8 +67,7 @@ namespace CyveNix.Core.ViewModels.Customers
 		/// </summary>
 		protected void ShowViewModel<TViewModel>(object parameter) where TViewModel : IMvxViewModel
 		{
-			var s = Mvx.Resolve<IMvxJsonConverter>();
-			var json = s.SerializeObject(parameter);
+			var json = Mvx.Resolve<IMvxJsonConverter>().SerializeObject(parameter);
 			try
 			{
 				var parameterValues = new Dictionary<string, string>
@@ -91,8 +90,8 @@ namespace CyveNix.Core.ViewModels.Customers
 					case CustomerLinkTyp.Contact:
 						// A contact is reformatted before display, while a contributor is copied
 						// field by field below so that its null strings become empty strings.
-						var customer = Core.Models.Persons.Contact.ContactFormatted(linkItem.contact);
-						ShowViewModel<ContactViewModel>(customer);
+						var contact = Core.Models.Persons.Contact.ContactFormatted(linkItem.contact);
+						ShowViewModel<ContactViewModel>(contact);
 						break;
 					case CustomerLinkTyp.Contributor:
 						var contributor = new Contributor

@@ -438,11 +438,9 @@ namespace CyveNix.Core.ViewModels.Document
         /// </summary>
         private async void TakePictureCommand()
         {
-            var resP = await Mvx.Resolve<IAddDocument>().TakeAPicture();
-
             // A cancelled or empty pick returns null or empty, which the urlDocument setter
             // ignores, so the previous file stays.
-            this.urlDocument = resP;
+            this.urlDocument = await Mvx.Resolve<IAddDocument>().TakeAPicture();
             this.RaisePropertyChanged("urlDocument");
         }
         #endregion
@@ -469,9 +467,7 @@ namespace CyveNix.Core.ViewModels.Document
         /// </summary>
         private async void ChoosePictureCommand()
         {
-            var resP = await Mvx.Resolve<IAddDocument>().Browse();
-
-            this.urlDocument = resP;
+            this.urlDocument = await Mvx.Resolve<IAddDocument>().Browse();
             this.RaisePropertyChanged("urlDocument");
 
         }
@@ -499,9 +495,7 @@ namespace CyveNix.Core.ViewModels.Document
         /// </summary>
         private async void ChoosePictureCommandObject(object sender)
         {
-            var resP = await Mvx.Resolve<IAddDocument>().Browse(sender);
-
-            this.urlDocument = resP;
+            this.urlDocument = await Mvx.Resolve<IAddDocument>().Browse(sender);
             this.RaisePropertyChanged("urlDocument");
 
         }

@@ -35,7 +35,7 @@ namespace CyveNix.Core.ViewModels.Document
         private Dossier _currentDossier;
         private string _enteredText;
         private CancellationTokenSource _cancellationSourceCupboards;
-        private int lastobj;
+        private int lastLevel;
         private CancellationTokenSource _cancellationSourceWorkBooks;
         private string lastCupboard;
         private CancellationTokenSource _cancellationSourceWorkInserts;
@@ -279,8 +279,7 @@ namespace CyveNix.Core.ViewModels.Document
         }
         public bool GetFavorite(string docGuid)
         {
-            var d = FavoriteDataDocumentService.GetFavourites(docGuid);
-            return d != null;
+            return FavoriteDataDocumentService.GetFavourites(docGuid) != null;
         }
         protected void DoDelete(DocumentId document)
         {
@@ -621,13 +620,13 @@ namespace CyveNix.Core.ViewModels.Document
             return string.Empty;
         }
 
-        private async void ExecuteRefreshCupboards(int obj)
+        private async void ExecuteRefreshCupboards(int level)
         {
             if (IsThisBusy(TaskType.TaskTypeCupBoard))
             {
                 // A second call for the same level while one is already running is ignored; a call
                 // for a different level cancels the running load and takes over the busy flag.
-                if (lastobj != obj)
+                if (lastLevel != level)
                 {
                     Mvx.Resolve<IMvxTrace>().Trace(MvxTraceLevel.Diagnostic, "ExecuteRefreshCupboards", " !!!! Was already busy !");
 
@@ -642,7 +641,7 @@ namespace CyveNix.Core.ViewModels.Document
             }
 
             SetThisBusy(TaskType.TaskTypeCupBoard);
-            lastobj = obj;
+            lastLevel = level;
             var _isCancellationRequested = false;
             CancellationTokenSource cancellationSource = null;
             Clear();
@@ -652,7 +651,7 @@ namespace CyveNix.Core.ViewModels.Document
                 // Each load gets a fresh source, so a cancel only hits the request that was still
                 // running; the older response is then dropped by the IsCancellationRequested check
                 // below, made on the load's own source.
-                var value = await CyveNixService.GetAllCupboardsByLevel(obj, _cancellationSourceCupboards.Token);
+                var value = await CyveNixService.GetAllCupboardsByLevel(level, _cancellationSourceCupboards.Token);
                 _isCancellationRequested = cancellationSource.IsCancellationRequested;
                 if (!_isCancellationRequested)
                 {

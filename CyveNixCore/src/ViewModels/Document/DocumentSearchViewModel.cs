@@ -44,9 +44,9 @@ namespace CyveNix.Core.ViewModels.Document
 			{
 				var documentEvents = new ObservableCollection<DocumentIdEvents>();
 
-				foreach (var map in DocumentsSearch)
+				foreach (var itemSearch in DocumentsSearch)
 				{
-					var doc = map.ToDocumentId(FavoriteDataDocumentService);
+					var doc = itemSearch.ToDocumentId(FavoriteDataDocumentService);
 					documentEvents.Add(CreateEvent(doc));
 				}
 

@@ -65,7 +65,7 @@ namespace CyveNix.Core.ViewModels.Parameters
             {
                 // A new command is built on every get, so bindings that read the property twice
                 // hold different command objects.
-                return new MvxCommand<Parameter>(this.DoParamSelectect);
+                return new MvxCommand<Parameter>(this.DoParamSelect);
             }
         }
 
@@ -77,7 +77,7 @@ namespace CyveNix.Core.ViewModels.Parameters
         /// Dos the param selectect.
         /// </summary>
         /// <param name="parameter">Parameter.</param>
-        private void DoParamSelectect(Parameter parameter)
+        private void DoParamSelect(Parameter parameter)
         {
             // Any ParamType other than Twitter falls through the switch and does nothing; a null
             // parameter would throw here.

@@ -117,14 +117,14 @@ namespace CyveNix.Core.ViewModels.Parameters.Twitter
         {
             // The parameter is serialized before the try, so a serialization failure is not caught
             // by the handler below.
-            var serialisedUser = MvvmCross.Platform.Mvx.Resolve<MvvmCross.Platform.Platform.IMvxJsonConverter>().SerializeObject(parameter);
+            var json = MvvmCross.Platform.Mvx.Resolve<MvvmCross.Platform.Platform.IMvxJsonConverter>().SerializeObject(parameter);
 
             try
             {
                 var bundle = new System.Collections.Generic.Dictionary<string, string>();
                 // The receiving view model reads the JSON back from the "parameter" key, so this
                 // name must match what its base class expects.
-                bundle.Add(ParameterName, serialisedUser);
+                bundle.Add(ParameterName, json);
 
                 base.ShowViewModel<TViewModel>(bundle);
             }
