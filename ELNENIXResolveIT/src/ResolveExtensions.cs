@@ -17,7 +17,7 @@ namespace ELNENIX.ResolveIT
 
         public static R FirstResolveOrDefault<T, R>(this IEnumerable<T> arg, Func<T, R> getter) where T : class
         {
-            if (!(arg == null) && arg.Any())
+            if (arg != null && arg.Any())
                 return arg.FirstOrDefault().Resolve(getter);
             return default(R);
         }
