@@ -50,7 +50,7 @@ namespace CyveNix.Droid
         {
             // The handler body is empty, so unhandled managed exceptions are only observed here,
             // not recovered from.
-            AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(HandleExceptions);
+            AppDomain.CurrentDomain.UnhandledException += HandleExceptions;
             // Only the current thread's CurrentCulture is set directly; other new threads get
             // French through the default culture properties, while this thread's UI culture keeps
             // its previous value.

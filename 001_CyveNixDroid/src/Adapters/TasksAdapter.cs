@@ -39,11 +39,11 @@ namespace CyveNix.Droid.Adapters
 
             // The handler is removed from the old list before the list is replaced, so the old
             // collection no longer triggers refreshes.
-            var newObservable = _itemsSource as INotifyCollectionChanged;
+            var oldObservable = _itemsSource as INotifyCollectionChanged;
 
-            if (newObservable != null)
+            if (oldObservable != null)
             {
-                newObservable.CollectionChanged -= OnItemsSourceCollectionChanged;
+                oldObservable.CollectionChanged -= OnItemsSourceCollectionChanged;
             }
 
             // A source that is not an IList becomes null here, so Count reports 0 for it.
@@ -58,7 +58,7 @@ namespace CyveNix.Droid.Adapters
             // Only null is passed to the base. A non-null source is held by this adapter alone.
             if (value == null)
             {
-                base.SetItemsSource((IEnumerable)null);
+                base.SetItemsSource(null);
             }
         }
        

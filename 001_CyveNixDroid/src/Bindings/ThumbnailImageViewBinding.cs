@@ -26,8 +26,8 @@ namespace CyveNix.Droid.Bindings
             var image = target as ImageView;
             // The value must be a non-null byte array that holds an encoded image. The whole
             // array, from offset 0, is decoded again on every update.
-            var bitmap = (byte[])value;
-            image.SetImageBitmap(BitmapFactory.DecodeByteArray(bitmap, 0, bitmap.Length));
+            var bytes = (byte[])value;
+            image.SetImageBitmap(BitmapFactory.DecodeByteArray(bytes, 0, bytes.Length));
         }
         
         public override System.Type TargetType {

@@ -33,7 +33,7 @@ namespace CyveNix.Droid.Controls
             _context = context;
             // Captures the binding context current during layout inflation; its inflater holder is
             // reused for every item view.
-            _bindingContext = _bindingContext = MvxAndroidBindingContextHelpers.Current();
+            _bindingContext = MvxAndroidBindingContextHelpers.Current();
         }
 
         public CommandAdapter(Context context, IMvxAndroidBindingContext bindingContext)

@@ -25,7 +25,7 @@ namespace CyveNix.Droid.Controls
 			var set = this.CreateBindingSet<CommandListItemView, Command>();
 			set.Bind(Name).To(vm => vm.Name);
 
-			((ImageView)Image).SetImageBitmap(BitmapFactory.DecodeByteArray(((Command)dataContext).PictureBytes, 0, ((Command)dataContext).PictureBytes.Length));
+			Image.SetImageBitmap(BitmapFactory.DecodeByteArray(((Command)dataContext).PictureBytes, 0, ((Command)dataContext).PictureBytes.Length));
 			set.Apply();
 		}
 	}

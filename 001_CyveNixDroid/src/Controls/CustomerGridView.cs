@@ -34,7 +34,7 @@ namespace CyveNix.Droid.Controls
 			_context = context;
 			// Uses the binding context current while the layout is inflated, so item inflation
 			// follows the hosting view's context.
-			_bindingContext = _bindingContext = MvxAndroidBindingContextHelpers.Current();
+			_bindingContext = MvxAndroidBindingContextHelpers.Current();
 		}
 
 		public CustomerAdapter(Context context, IMvxAndroidBindingContext bindingContext)

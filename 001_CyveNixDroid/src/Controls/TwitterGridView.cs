@@ -34,7 +34,7 @@ namespace CyveNix.Droid.Controls
 			_context = context;
 			// Takes the binding context current while the layout is inflated; item views later
 			// draw their inflater from it.
-			_bindingContext = _bindingContext = MvxAndroidBindingContextHelpers.Current();
+			_bindingContext = MvxAndroidBindingContextHelpers.Current();
 		}
 
 		public TwitterAdapter(Context context, IMvxAndroidBindingContext bindingContext)

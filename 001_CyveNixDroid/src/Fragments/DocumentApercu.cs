@@ -32,11 +32,11 @@ namespace CyveNix.Droid.Fragments
             //Establish a component linked to a Binding Context we can use for data binding
             var set = this.CreateBindingSet<DocumentApercu, DocumentDetailViewModel>();
 
-            var addToMyFavouriteButton = view.FindViewById<ImageView>(Resource.Id.article_apercu);  //We Bind the element of the view to a element of the ViewModel
+            var apercu = view.FindViewById<ImageView>(Resource.Id.article_apercu);  //We Bind the element of the view to a element of the ViewModel
             
             // The "Thumbnail" target name must match a custom binding registered for ImageView, or
             // the image never updates.
-            set.Bind(addToMyFavouriteButton).For("Thumbnail").To(vm => vm.Document.Thumbnail);
+            set.Bind(apercu).For("Thumbnail").To(vm => vm.Document.Thumbnail);
            
             // Nothing is bound until Apply runs.
             set.Apply();

@@ -169,7 +169,7 @@ namespace CyveNix.Droid.Fragments
 				_refresher.Refreshing = true;
 			else 
 			{
-				((CustomersViewModel)VM).IsBusyChanged += BusyChangedEvent;
+				VM.IsBusyChanged += BusyChangedEvent;
 				VM.Init();
 				// Copies the current busy state, in case Init has already finished or is still
 				// running.

@@ -24,8 +24,7 @@ namespace CyveNix.Droid.Helpers
                 InPurgeable = true
             };
 
-            Bitmap bitmap = BitmapFactory.DecodeByteArray(value, 0, value.Length, options);
-            return bitmap;
+            return BitmapFactory.DecodeByteArray(value, 0, value.Length, options);
         }
     }
 }

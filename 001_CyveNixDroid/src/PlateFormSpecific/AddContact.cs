@@ -118,7 +118,7 @@ namespace CyveNix.Droid.PlateFormSpecific
             builder1.WithValue("mimetype", "vnd.android.cursor.item/phone_v2");
             builder1.WithValue("data1", phone);
             // Type 0 is the custom type, which is why the label in data3 is used.
-            builder1.WithValue("data2", 0);
+            builder1.WithValue("data2", (int)PhoneDataKind.Custom);
             builder1.WithValue("data3", "Pro.");
             operationlist.Add(builder1.Build());
 
@@ -126,7 +126,7 @@ namespace CyveNix.Droid.PlateFormSpecific
             if (isinsert) builder1.WithValueBackReference("raw_contact_id", 0);
             builder1.WithValue("mimetype", "vnd.android.cursor.item/phone_v2");
             builder1.WithValue("data1", cellPhone);
-            builder1.WithValue("data2", 0);
+            builder1.WithValue("data2", (int)PhoneDataKind.Custom);
             builder1.WithValue("data3", "Mobile");
             operationlist.Add(builder1.Build());
 

@@ -28,7 +28,6 @@ namespace CyveNix.Droid.PlateFormSpecific
         {
             return Task.Run(() =>
             {
-                string path;
                 File fileStorageDirectory = new File(Android.OS.Environment.GetExternalStoragePublicDirectory(
                     Android.OS.Environment.DirectoryPictures), "GedDoc");
                 if (!fileStorageDirectory.Exists())
@@ -48,8 +47,7 @@ namespace CyveNix.Droid.PlateFormSpecific
                         fileStream.Write(copyBuffer, 0, byteRead);
                     }
                 }
-                path = System.IO.Path.Combine(fileStorageDirectory.AbsolutePath, filename);
-                return path;
+                return System.IO.Path.Combine(fileStorageDirectory.AbsolutePath, filename);
             });
         }
         #endregion

@@ -300,13 +300,12 @@ namespace CyveNix.Droid.PlateFormSpecific
             {
                 using (System.Net.WebClient webclient = new System.Net.WebClient())
                 {
-                    string data = webclient.DownloadString(url);
-                    return data;
+                    return webclient.DownloadString(url);
                 }
             }
             catch (Exception ex)
             {
-                MvvmCross.Platform.Platform.MvxTrace.Trace("Exception sur getJson " + url + " : " + ex.Message + "\n" + ex.StackTrace, new object[0]);
+                MvvmCross.Platform.Platform.MvxTrace.Trace("Exception sur getJson " + url + " : " + ex.Message + "\n" + ex.StackTrace);
                 return null;
             }        
         }

@@ -130,10 +130,10 @@ namespace CyveNix.Droid.Views
 			if (Intent.ActionSearch.Equals(tmpIntent.Action))
 			{
 				var query = tmpIntent.GetStringExtra(SearchManager.Query);
-				var tmpIntentLoaclActivity = new Intent(this, typeof(CyveNix.Droid.Views.Customers.CustomerSearchView));
-				tmpIntentLoaclActivity.SetAction(Intent.ActionSearch);
-				tmpIntentLoaclActivity.PutExtra(SearchManager.Query, query);
-				this.StartActivity(tmpIntentLoaclActivity);
+				var tmpIntentLocalActivity = new Intent(this, typeof(CyveNix.Droid.Views.Customers.CustomerSearchView));
+				tmpIntentLocalActivity.SetAction(Intent.ActionSearch);
+				tmpIntentLocalActivity.PutExtra(SearchManager.Query, query);
+				this.StartActivity(tmpIntentLocalActivity);
 			}
 		}
 
@@ -160,10 +160,10 @@ namespace CyveNix.Droid.Views
 			{
 
 				case Resource.Id.action_newscan:
-					(this.ViewModel.TreeDocumentsViewModel as BaseViewModel).GoAdddocumentFromCamera("");
+					this.ViewModel.TreeDocumentsViewModel.GoAdddocumentFromCamera("");
 					break;
 				case Resource.Id.action_newfs:
-					(this.ViewModel.TreeDocumentsViewModel as BaseViewModel).GoAdddocumentFromFileSystem("");
+					this.ViewModel.TreeDocumentsViewModel.GoAdddocumentFromFileSystem("");
 					break;
 				
 				
@@ -184,7 +184,7 @@ namespace CyveNix.Droid.Views
 			switch (position)
 			{
 				case 0:
-					tmpFragment = new MainMenuView() { ViewModel = ((HomeViewModel)this.ViewModel).Sub };
+					tmpFragment = new MainMenuView() { ViewModel = this.ViewModel.Sub };
 					break;
 
 				case 2:
@@ -285,10 +285,10 @@ namespace CyveNix.Droid.Views
 					{
 						// Collapse action view
 						searchItem.CollapseActionView();
-						var tmpIntentLoaclActivity = new Intent(this, typeof(DocumentSearchView));
-						tmpIntentLoaclActivity.SetAction(Intent.ActionSearch);
-						tmpIntentLoaclActivity.PutExtra(SearchManager.Query, args.Query);
-						this.StartActivity(tmpIntentLoaclActivity);
+						var tmpIntentLocalActivity = new Intent(this, typeof(DocumentSearchView));
+						tmpIntentLocalActivity.SetAction(Intent.ActionSearch);
+						tmpIntentLocalActivity.PutExtra(SearchManager.Query, args.Query);
+						this.StartActivity(tmpIntentLocalActivity);
                    };
 
 					break;

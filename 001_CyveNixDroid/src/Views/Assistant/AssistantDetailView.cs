@@ -184,7 +184,7 @@ namespace CyveNix.Droid.Views.Assistant
 			newOperation.WithValue ("data1", ViewModel.Assistant.Phone);
 			// Type 0 is the custom type, so the label given in data3 is what the contacts app
 			// shows.
-			newOperation.WithValue ("data2", 0);
+			newOperation.WithValue ("data2", (int)Android.Provider.PhoneDataKind.Custom);
 			newOperation.WithValue ("data3", "Pro.");
 			ops.Add (newOperation.Build ());
 
@@ -194,7 +194,7 @@ namespace CyveNix.Droid.Views.Assistant
 				newOperation.WithValueBackReference ("raw_contact_id", 0);
 			newOperation.WithValue ("mimetype", "vnd.android.cursor.item/phone_v2");
 			newOperation.WithValue ("data1", ViewModel.Assistant.Phone2);
-			newOperation.WithValue ("data2", 0);
+			newOperation.WithValue ("data2", (int)Android.Provider.PhoneDataKind.Custom);
 			newOperation.WithValue ("data3", "Mobile");
 			ops.Add (newOperation.Build ());
 

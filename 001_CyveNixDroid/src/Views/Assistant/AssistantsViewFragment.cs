@@ -22,7 +22,7 @@ namespace CyveNix.Droid.Views.Assistant
 
         private ViewPager _pager;
 
-        private MvxViewPagerFragmentAdapter _adapetrAdapter;
+        private MvxViewPagerFragmentAdapter _adapter;
 
         public AssistantsViewFragment()
         {
@@ -63,7 +63,7 @@ namespace CyveNix.Droid.Views.Assistant
 
             _tabs.IndicatorColor = Android.Graphics.Color.ParseColor("#80AFDA");
 
-            ((View)_tabs).SetBackgroundColor(Android.Graphics.Color.ParseColor("#3A4D60"));
+            _tabs.SetBackgroundColor(Android.Graphics.Color.ParseColor("#3A4D60"));
 
             _tabs.TextColor = Android.Graphics.Color.ParseColor("#FFFFFF");
             _tabs.TextSize = 44;
@@ -87,9 +87,9 @@ namespace CyveNix.Droid.Views.Assistant
 
             // The child fragment manager is used because the tab pages are nested inside this
             // fragment.
-            _adapetrAdapter = new MvxViewPagerFragmentAdapter(fragment.Activity, fragment.ChildFragmentManager, fragments);
+            _adapter = new MvxViewPagerFragmentAdapter(fragment.Activity, fragment.ChildFragmentManager, fragments);
 
-            _pager.Adapter = _adapetrAdapter;
+            _pager.Adapter = _adapter;
 
             // The strip reads its titles from the adapter, so it must be attached after the pager
             // gets its adapter.

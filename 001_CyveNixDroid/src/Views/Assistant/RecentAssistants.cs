@@ -252,9 +252,9 @@ namespace CyveNix.Droid.Views.Assistant
 
                 // As written, the flag is true while more than 4 items lie below the visible ones;
                 // e.g. 0 + 10 < 20 - 4. A load starts only once it turns false, near the end.
-                var isLastItem = firstVisibleItem + visibleItemCount < totalItemCount - 4 ; // 4 : footer
+                var isFarFromEnd = firstVisibleItem + visibleItemCount < totalItemCount - 4 ; // 4 : footer
                 // IsBusy keeps a second load from starting while one is running.
-                if (!isLastItem && !VM.IsBusy)
+                if (!isFarFromEnd && !VM.IsBusy)
                 {
                     VM.LoadMoreCommand.Execute();
                 }

@@ -31,7 +31,7 @@ namespace CyveNix.Droid.Views.Customers
     {
         PagerSlidingTabStrip.PagerSlidingTabStrip _tabs;
         ViewPager _pager;
-        MvxViewPagerFragmentAdapter _adapetrAdapter;
+        MvxViewPagerFragmentAdapter _adapter;
 
         // Not very clean, but supposedly the standard way
         new public CustomersViewModel ViewModel
@@ -108,8 +108,8 @@ namespace CyveNix.Droid.Views.Customers
 
             // The child fragment manager holds the pages, so they belong to this fragment rather
             // than to the activity.
-            _adapetrAdapter = new MvxViewPagerFragmentAdapter(fragment.Activity, fragment.ChildFragmentManager, fragments);
-            _pager.Adapter = _adapetrAdapter;
+            _adapter = new MvxViewPagerFragmentAdapter(fragment.Activity, fragment.ChildFragmentManager, fragments);
+            _pager.Adapter = _adapter;
 
             // This must come after the adapter is assigned, because the strip builds its tabs from
             // the pager's adapter titles.

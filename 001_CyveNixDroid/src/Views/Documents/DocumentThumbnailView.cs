@@ -37,11 +37,11 @@ namespace CyveNix.Droid.Views.Documents
         private void SetBinding()
         {
             var bindingSet = this.CreateBindingSet<DocumentThumbnailView, DocumentThumbnailViewModel>();
-            var context = FindViewById<ImageView>(Resource.Id.document_thumbnail_preview);
+            var preview = FindViewById<ImageView>(Resource.Id.document_thumbnail_preview);
 
             // "Thumbnail" must match a target binding name registered for ImageView, or the image
             // is never set.
-            bindingSet.Bind(context).For("Thumbnail").To(vm => vm.Thumbnail);
+            bindingSet.Bind(preview).For("Thumbnail").To(vm => vm.Thumbnail);
             bindingSet.Apply();
         }
     }

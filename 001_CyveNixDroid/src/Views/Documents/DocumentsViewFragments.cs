@@ -37,7 +37,7 @@ namespace CyveNix.Droid.Views.Documents
 
         private PagerSlidingTabStrip.PagerSlidingTabStrip _tabs;
         private ViewPager _pager;
-        private MvxViewPagerFragmentAdapter _adapetrAdapter;
+        private MvxViewPagerFragmentAdapter _adapter;
 
         public DocumentsViewFragments()
         {
@@ -102,8 +102,8 @@ namespace CyveNix.Droid.Views.Documents
 
             // The child fragment manager nests the tab fragments inside this fragment, so they
             // follow its lifecycle.
-            _adapetrAdapter = new MvxViewPagerFragmentAdapter(fragment.Activity, fragment.ChildFragmentManager, items);
-            _pager.Adapter = _adapetrAdapter;
+            _adapter = new MvxViewPagerFragmentAdapter(fragment.Activity, fragment.ChildFragmentManager, items);
+            _pager.Adapter = _adapter;
             // Must come after the adapter is assigned, because the strip reads its tab titles from
             // the pager's adapter.
             _tabs.SetViewPager(_pager);
